@@ -240,7 +240,7 @@ namespace horaire
 
             return empList;
         }
-        public static employe[] GetTableauEmployeFromDB(string dateMonday) { return GetTableauEmployeFromDB(TranslateDate.TranslateStringToDateTime(dateMonday)); }
+        public static employe[] GetTableauEmployeFromDB(string dateMonday) { return GetTableauEmployeFromDB(TranslateDate.TranslateStringToDate(dateMonday)); }
         public static employe[] GetTableauEmployeFromDB(DateTime dateMonday)
         {
             employe[] empList = new employe[999];
