@@ -3,7 +3,7 @@
 // made of the prefix 2 (in-house use), the employee's ID on 11 digits and the check digit.
 header('Content-Type: text/plain; charset=utf-8');
 try {
-    $db = new mysqli('localhost', 'horaire', 'horaire', 'horaire');
+    $db = new mysqli('localhost', 'horaire', 'horaire', getenv('HORAIRE_DB') ?: 'horaire');
     $set = $db->prepare("UPDATE Employee SET CodeBarre=? WHERE ID=?");
     foreach ($db->query("SELECT ID FROM Employee WHERE CodeBarre=''")->fetch_all() as [$id]) {
         $code = '2' . str_pad($id, 11, '0', STR_PAD_LEFT);

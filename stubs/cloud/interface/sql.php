@@ -5,7 +5,7 @@
 // any other statement prints `OK <rows>`, a failure `ERROR: <message>`.
 header('Content-Type: text/plain; charset=utf-8');
 try {
-    $db = new mysqli('localhost', 'horaire', 'horaire', 'horaire');
+    $db = new mysqli('localhost', 'horaire', 'horaire', getenv('HORAIRE_DB') ?: 'horaire');
     $db->set_charset('utf8mb4');
     $db->query("SET SESSION sql_mode='NO_ENGINE_SUBSTITUTION'");
     $values = $_POST['v'] ?? [];
