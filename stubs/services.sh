@@ -7,9 +7,13 @@
 set -e
 cd "$(dirname "$0")/.."
 db=${HORAIRE_DB:-horaire} port=${HORAIRE_PORT:-8080}
-need="mono-devel xvfb mariadb-server php-cli php-mysql python3-aiosmtpd xdg-utils imagemagick"
+need="mono-devel xvfb mariadb-server php-cli php-mysql python3-aiosmtpd xdg-utils imagemagick locales"
 if ! dpkg -s $need >/dev/null 2>&1; then
     apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q $need >/dev/null
+fi
+# The program runs under fr_BE.UTF-8; without the locale Mono's Encoding.Default is ASCII.
+if ! locale -a | grep -q "fr_BE.utf8"; then
+    sed -i 's/^# *fr_BE.UTF-8 UTF-8/fr_BE.UTF-8 UTF-8/' /etc/locale.gen && locale-gen >/dev/null
 fi
 if ! mariadb-admin ping >/dev/null 2>&1; then
     mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
