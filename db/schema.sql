@@ -7,7 +7,15 @@ CREATE TABLE GENERAL_SETTING (
   ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   Client VARCHAR(64) NOT NULL DEFAULT '',
   emailBureau VARCHAR(255) NOT NULL DEFAULT '',
-  CodeUploadPlanning VARCHAR(64) NOT NULL DEFAULT ''
+  CodeUploadPlanning VARCHAR(64) NOT NULL DEFAULT '',
+  -- The oldest program version (yyyyMMdd) the cloud still accepts; NULL asks for no update.
+  MinProgramVersion INT NULL,
+  -- The mail settings (FrmMailCfg, emailMgr).
+  mailFrom VARCHAR(255) NOT NULL DEFAULT '', mailAddress VARCHAR(255) NOT NULL DEFAULT '',
+  mailUser VARCHAR(255) NOT NULL DEFAULT '', mailPwd VARCHAR(255) NOT NULL DEFAULT '',
+  mailServerReceive VARCHAR(255) NOT NULL DEFAULT '', mailServerSend VARCHAR(255) NOT NULL DEFAULT '',
+  mailPort VARCHAR(20) NOT NULL DEFAULT '', mailSSL TINYINT(1) NOT NULL DEFAULT 0,
+  mailSecretariatSocial VARCHAR(255) NOT NULL DEFAULT ''
 ) CHARACTER SET utf8mb4;
 
 -- ID is the place index used by the program (0, 1, 2 ... without gaps), so it is no AUTO_INCREMENT.
@@ -74,7 +82,9 @@ CREATE TABLE EmpHolidayType (
   ID INT NOT NULL PRIMARY KEY,
   shortType VARCHAR(4) NOT NULL DEFAULT '',
   typeHoliday VARCHAR(100) NOT NULL DEFAULT '',
-  SDW_CODE_NUMBERS VARCHAR(10) NOT NULL DEFAULT ''
+  SDW_CODE_NUMBERS VARCHAR(10) NOT NULL DEFAULT '',
+  -- The types that the statistics count, one column each.
+  Active TINYINT(1) NOT NULL DEFAULT 1
 ) CHARACTER SET utf8mb4;
 
 CREATE TABLE EmpHoliday (
@@ -115,4 +125,39 @@ CREATE TABLE HISTORY_Badging_Employee (
   ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   IDEmployee INT NOT NULL, DateCreation DATE NOT NULL, TimeCreation TIME NOT NULL,
   IDBadgingPos INT NOT NULL DEFAULT 0, BadgingValid TINYINT(1) NOT NULL DEFAULT 1
+) CHARACTER SET utf8mb4;
+
+-- The mails sent (LogMailToDB).
+CREATE TABLE HISTORY_Mail (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  DateSent DATETIME NOT NULL,
+  ToAddress VARCHAR(255) NOT NULL DEFAULT '', Subject VARCHAR(255) NOT NULL DEFAULT '',
+  Body TEXT NOT NULL
+) CHARACTER SET utf8mb4;
+
+-- One shift of an employee's template A-D: DayOfWeek 0 is Monday, IDMainPOS the place index.
+CREATE TABLE EZH_Planning_Horaire_Predef (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  HoraireLetter CHAR(1) NOT NULL, DBIDEmp INT NOT NULL, IDMainPOS INT NOT NULL,
+  DayOfWeek TINYINT NOT NULL, PlageHoraire TINYINT NOT NULL,
+  HoursWorked DECIMAL(6,2) NOT NULL DEFAULT 0,
+  TimeStart DATETIME NOT NULL, TimeStop DATETIME NOT NULL
+) CHARACTER SET utf8mb4;
+
+-- The template letter applied to an employee for the week of this Monday.
+CREATE TABLE EZH_Planning_Horaire_Predef_LetterWeek (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  HoraireLetter CHAR(1) NOT NULL, DateMonday DATE NOT NULL, DBIDEmp INT NOT NULL
+) CHARACTER SET utf8mb4;
+
+-- Why a blocked day of a place was changed, and who unblocked it (IDEmploye: Employee.ID).
+CREATE TABLE EZH_Unblock_Reason (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Reason VARCHAR(100) NOT NULL
+) CHARACTER SET utf8mb4;
+
+CREATE TABLE EZH_Unblock_Day_POS (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  DateUnblock DATE NOT NULL, IDPOS INT NOT NULL, IDEmploye INT NOT NULL DEFAULT 0,
+  IDReason INT NOT NULL, DateCreation DATETIME NOT NULL
 ) CHARACTER SET utf8mb4;

@@ -53,7 +53,7 @@ namespace horaire
 
                         string[] sArray;
                         // opens a file for the employee
-                        string fileHoraire = "data\\historic\\" + CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear + "." + frmParent.emp[empID].EmpID + ".cal";
+                        string fileHoraire = Path.Combine(frmParent.SavedApplicationPath, "data\\historic\\" + CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear + "." + frmParent.emp[empID].EmpID + ".cal");
 
                         FileInfo fiHoraire = new FileInfo(fileHoraire);
 

@@ -30,5 +30,10 @@ namespace horaire
             this.TimeStop = TimeStop;
             this.PlageHoraire = PlageHoraire;
         }
+
+        public int GetIDMainposInt()
+        {
+            return int.Parse(IDMainPOS);
+        }
     }
 }

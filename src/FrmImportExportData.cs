@@ -52,7 +52,7 @@ namespace horaire
         private void FnFillCBPlace()
         {
             this.CBPlace.Items.Clear();
-            for (int i = 0; i < this.frmParent.NbrActivePlaceFRITAPAPA; i++)
+            for (int i = 0; i < this.frmParent.NbrActivePlaceDALDENIA; i++)
             {
                 // Skipped entries shift later items down, and the combo index is used as a site's
                 // block position in .cal files.

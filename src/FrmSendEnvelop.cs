@@ -178,7 +178,7 @@ namespace horaire
             ws.Cells[1, col].EntireColumn.Font.Size = 9;
             ws.Cells[1, col].EntireColumn.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
 
-            String tp = frmParent.ReportToXLS;
+            String tp = frmParent.ReportToXLS.ToString();
             // Reads rows 1 to NbrLinesInXLS, so that field must hold the sheet's row count before
             // this is called.
             for (int i = 1; i <= NbrLinesInXLS; i++)
@@ -198,13 +198,69 @@ namespace horaire
             ws.Cells[1, col].EntireColumn.AutoFit();
         }
 
+        /// <summary>
+        /// The text of the company's tab as a workbook named after the company; returns its path.
+        /// </summary>
+        private string FnGenerateXLS(int soc)
+        {
+            if (soc == 0)
+                return FnGenerateXLS(TBDetail1.Text, frmParent.NomSoc1);
+            else if (soc == 1)
+                return FnGenerateXLS(TBDetail2.Text, frmParent.NomSoc2);
+            return FnGenerateXLS(TBDetail3.Text, frmParent.NomSoc3);
+        }
+
+        /// <summary>
+        /// The text of one letter as a workbook named baseName; returns its path.
+        /// </summary>
+        private string FnGenerateEmailXLSFile(int SocNr, string letterPath, string baseName)
+        {
+            return FnGenerateXLS(FnOpenFile(letterPath), baseName);
+        }
+
+        /// <summary>
+        /// One row per line of text, one cell per ':'-separated part, saved beside the program as
+        /// baseName.xml for the mail.
+        /// </summary>
+        private string FnGenerateXLS(string text, string baseName)
+        {
+            Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
+            Microsoft.Office.Interop.Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
+            Microsoft.Office.Interop.Excel.Worksheet xlWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
+            int nbrCol = 0;
+            NbrLinesInXLS = 0;
+            foreach (string txtLine in text.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+            {
+                NbrLinesInXLS++;
+                string[] cells = txtLine.Split(':');
+                for (int c = 0; c < cells.Length; c++)
+                {
+                    xlWorkSheet.Cells[NbrLinesInXLS, c + 1].Value2 = cells[c].Trim();
+                }
+                nbrCol = Math.Max(nbrCol, cells.Length);
+            }
+            for (int c = 1; c <= nbrCol; c++)
+            {
+                AutoFitColumn(xlWorkSheet, c);
+            }
+            XlsOutputFile = Path.Combine(frmParent.SavedApplicationPath, baseName.Trim() + ".xml");
+            xlWorkBook.SaveAs(XlsOutputFile, Microsoft.Office.Interop.Excel.XlFileFormat.xlXMLSpreadsheet);
+            xlWorkBook.Close(false);
+            xlApp.Quit();
+            releaseObject(xlWorkSheet);
+            releaseObject(xlWorkBook);
+            releaseObject(xlApp);
+            return XlsOutputFile;
+        }
+
         private void releaseObject(object obj)
         {
             try
             {
                 // Drops the runtime wrapper's reference so that Excel can exit. The finally block
                 // forces a collection whether or not the release threw.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 obj = null;
             }
             catch (Exception ex)

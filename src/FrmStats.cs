@@ -501,6 +501,26 @@ namespace horaire
 				int _23h = 0;
 				int plf = 0;
 				int health = 0;
+				// JT, DT and FT count the employee's days with hours in the period: all of them,
+				// the Sundays and the public holidays (md TypeDay 4), as outside cloud mode.
+				List<DateTime> daysWorked = new List<DateTime>();
+				foreach (EZH_Planning_Horaire h in list)
+				{
+					if (h.DBIDEmp == this.frmParent.emp[iMin].DBID && h.HoursWorked != 0f && !daysWorked.Contains(h.DateTimeStart.Date))
+					{
+						daysWorked.Add(h.DateTimeStart.Date);
+						_23h++;
+						if (h.DateTimeStart.DayOfWeek == DayOfWeek.Sunday)
+						{
+							plf++;
+						}
+						int MDIndice = this.frmParent.FnReturnIndiceForMD(int.Parse(h.DateTimeStart.ToString("yyyyMMdd")));
+						if (MDIndice != 999998 && this.frmParent.md[MDIndice].TypeDay == 4)
+						{
+							health++;
+						}
+					}
+				}
 				string childText = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
 				childText = childText.PadRight(this.NameLength, ' ');
 				TextBox tBListing2 = this.TBListing;
@@ -525,8 +545,6 @@ namespace horaire
 					{
 						TextBox tBListing3 = this.TBListing;
 						tBListing3.Text = tBListing3.Text + ":  " + empHolidayType.counter.ToString().PadRight(3, ' ');
-						TextBox tBListing4 = this.TBListing;
-						tBListing4.Text = tBListing4.Text + ":  " + empHolidayType.counter.ToString() + empHolidayType.shortType;
 					}
 				}
 				Console.WriteLine(this.TBListing.Text);
@@ -542,8 +560,8 @@ namespace horaire
 				int ferieTotaux = 0;
 				int health2 = 0;
 				int PAWithMdFS = 0;
-				// The loop stops before the stop date, so that day is not examined.
-				while (int.Parse(aDate.ToString("yyyyMMdd")) < int.Parse(this.DTPStop.Value.ToString("yyyyMMdd")))
+				// The stop date is examined too, as in the cost listing.
+				while (int.Parse(aDate.ToString("yyyyMMdd")) <= int.Parse(this.DTPStop.Value.ToString("yyyyMMdd")))
 				{
 					// Key is the year followed by the unpadded day of year, e.g. 2024 and day 5
 					// give 20245, and day 45 gives 202445. The same key names the historic file
@@ -647,7 +665,6 @@ namespace horaire
 							}
 							catch (Exception)
 							{
-								aDate = aDate.AddDays(1.0);
 							}
 						}
 					}
@@ -826,13 +843,56 @@ namespace horaire
 			this.BTExcelPrint.Enabled = true;
 		}
 
+		/// <summary>
+		/// The listing as a sheet: one row per line, one cell per ':'-separated part. Printed with
+		/// directPrint, shown otherwise.
+		/// </summary>
+		private void FnGenerateXLS()
+		{
+			Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
+			Microsoft.Office.Interop.Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
+			Microsoft.Office.Interop.Excel.Worksheet xlWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
+			int nbrCol = 0;
+			this.NbrLinesInXLS = 0;
+			foreach (string txtLine in this.TBListing.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+			{
+				this.NbrLinesInXLS++;
+				string[] cells = txtLine.Split(':');
+				for (int c = 0; c < cells.Length; c++)
+				{
+					((Microsoft.Office.Interop.Excel.Range)xlWorkSheet.Cells[this.NbrLinesInXLS, c + 1]).Value2 = cells[c].Trim();
+				}
+				nbrCol = Math.Max(nbrCol, cells.Length);
+			}
+			for (int c = 1; c <= nbrCol; c++)
+			{
+				this.AutoFitColumn(xlWorkSheet, c);
+			}
+			this.XlsOutputFile = Path.Combine(this.frmParent.SavedApplicationPath, "Stats." + this.option + "." + this.DTPStart.Value.ToString("yyyyMMdd") + "." + this.DTPStop.Value.ToString("yyyyMMdd") + ".xml");
+			xlWorkBook.SaveAs(this.XlsOutputFile, Microsoft.Office.Interop.Excel.XlFileFormat.xlXMLSpreadsheet);
+			if (this.directPrint)
+			{
+				xlWorkSheet.PrintOut();
+				xlWorkBook.Close(false);
+				xlApp.Quit();
+			}
+			else
+			{
+				xlApp.Visible = true;
+			}
+			this.releaseObject(xlWorkSheet);
+			this.releaseObject(xlWorkBook);
+			this.releaseObject(xlApp);
+		}
+
 		private void releaseObject(object obj)
 		{
 			try
 			{
 				// Excel COM objects are released one by one, and GC.Collect runs whether or not
 				// release failed.
-				Marshal.ReleaseComObject(obj);
+				if (Marshal.IsComObject(obj))
+					Marshal.ReleaseComObject(obj);
 				obj = null;
 			}
 			catch (Exception ex)

@@ -37,6 +37,7 @@ namespace horaire
         private string[,,] myTableHours = new string[7, 3, 99];
         private string[, ,] myTableColorStart = new string[7, 3, 99];
         private string[, ,] myTableColorEnd = new string[7, 3, 99];
+        private string[] tabDayLbl = new string[] { "Lundi", "Mardi", "Mercredi", "Jeudi", "Vendredi", "Samedi", "Dimanche" };
         private int[,] myTableCpt = new int[7, 3];
 
 
@@ -108,6 +109,81 @@ namespace horaire
         
         }
 
+        /// <summary>
+        /// Fills the tables of the week (per day, section and row: name, hours, colour tags, count)
+        /// from the hours of the place, and TBDetail with the same grid as text, one column per
+        /// day. A day off gives no entry, a half day off (51 morning, 52 evening) clears the
+        /// sections it covers, as in ResumeHourWeek. withManagers false leaves the managers out.
+        /// </summary>
+        private void FnFillTBDetail(bool withManagers)
+        {
+            string[] tabPlageLbl = new string[] { frmParent.LblPlage0, frmParent.LblPlage1, frmParent.LblPlage2 };
+            string d1;
+            maxEmpPerCase = 0;
+            for (int d = 0; d < 7; d++)
+            {
+                for (int s = 0; s < 3; s++)
+                {
+                    myTableCpt[d, s] = 0;
+                    for (int r = 0; r < 99; r++)
+                    {
+                        myTable[d, s, r] = myTableHours[d, s, r] = myTableColorStart[d, s, r] = myTableColorEnd[d, s, r] = "";
+                    }
+                    for (int k = 0; k < frmParent.NbrEmployee && myTableCpt[d, s] < 99; k++)
+                    {
+                        if ((withManagers || !frmParent.emp[k].manager) && frmParent.emp[k].TabHourDayN[Place, d, s] != 0f
+                            && !frmParent.FnCheckHolidayDay(k, frmParent.TabDateWeekYYYYDay[d])
+                            && (s == 2 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[d], 51, out d1) == 0)
+                            && (s == 0 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[d], 52, out d1) == 0))
+                        {
+                            int r = myTableCpt[d, s]++;
+                            myTable[d, s, r] = frmParent.emp[k].FirstName + " " + frmParent.emp[k].LastName;
+                            myTableHours[d, s, r] = FnFormatTime(frmParent.emp[k].TabHourTTStartN[Place, d, s]) + "-" + FnFormatTime(frmParent.emp[k].TabHourTTEndN[Place, d, s]);
+                            // Name mode colours a cell nested in the day's cell, background mode
+                            // the day's cell itself (FnGenerateHTM).
+                            if (frmParent.OnlineColorNames)
+                            {
+                                myTableColorStart[d, s, r] = "<table><tr><td bgcolor=\"" + frmParent.emp[k].getHexColor() + "\">";
+                                myTableColorEnd[d, s, r] = "</td></tr></table>";
+                            }
+                            else if (frmParent.OnlineColorBackground)
+                            {
+                                myTableColorStart[d, s, r] = "<td bgcolor=\"" + frmParent.emp[k].getHexColor() + "\">";
+                            }
+                        }
+                    }
+                    if (myTableCpt[d, s] > maxEmpPerCase) { maxEmpPerCase = myTableCpt[d, s]; }
+                }
+            }
+
+            // A column is as wide as the longest name, and at least as "Mercredi dd/MM".
+            int width = Math.Max(MaxNameLenght, 14);
+            string text = frmParent.entr[Place].usualName + line + "\r\n" + "".PadRight(width) + "|";
+            for (int d = 0; d < 7; d++)
+            {
+                text += (tabDayLbl[d] + " " + HolTabDateWeek[d]).PadRight(width) + "|";
+            }
+            for (int s = 0; s < 3; s++)
+            {
+                text += "\r\n" + tiret;
+                // The section takes as many rows as its fullest day, at least one for its label.
+                int rows = 1;
+                for (int d = 0; d < 7; d++) { rows = Math.Max(rows, myTableCpt[d, s]); }
+                for (int r = 0; r < rows; r++)
+                {
+                    string names = "\r\n" + (r == 0 ? tabPlageLbl[s] : "").PadRight(width) + "|";
+                    string hours = "\r\n" + "".PadRight(width) + "|";
+                    for (int d = 0; d < 7; d++)
+                    {
+                        names += myTable[d, s, r].PadRight(width) + "|";
+                        hours += myTableHours[d, s, r].PadRight(width) + "|";
+                    }
+                    text += names + hours;
+                }
+            }
+            TBDetail.Text = text + line;
+        }
+
         private void BTClose_Click(object sender, EventArgs e)
         {
             Close();
@@ -157,7 +233,7 @@ namespace horaire
             
             line = myReader.ReadLine();
             //parcoure les lignes à imprimer
-            for (int i = 0; i < nbLine; i++)
+            for (int i = 0; i <= nbLine; i++)
             {  
                 //première ligne : titre de la semaine
                 if (i == 0)
@@ -216,6 +292,61 @@ namespace horaire
         }
 
         
+        /// <summary>
+        /// The week grid of the tables as a sheet: row 1 the place and the days, then for each
+        /// section as many rows as its fullest day, one employee and his hours per cell, the
+        /// section's label in column 1. Printed with directPrint, shown otherwise.
+        /// </summary>
+        private void FnGenerateXLS(int place)
+        {
+            Excel.Application xlApp = new Excel.Application();
+            Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
+            Excel.Worksheet xlWorkSheet = (Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
+            string[] tabPlageLbl = new string[] { frmParent.LblPlage0, frmParent.LblPlage1, frmParent.LblPlage2 };
+
+            xlWorkSheet.Cells[1, 1].Value2 = frmParent.entr[place].usualName;
+            for (int d = 0; d < 7; d++)
+            {
+                xlWorkSheet.Cells[1, d + 2].Value2 = tabDayLbl[d] + " " + HolTabDateWeek[d];
+            }
+            int row = 1;
+            for (int s = 0; s < 3; s++)
+            {
+                int rows = 1;
+                for (int d = 0; d < 7; d++) { rows = Math.Max(rows, myTableCpt[d, s]); }
+                for (int r = 0; r < rows; r++)
+                {
+                    row++;
+                    xlWorkSheet.Cells[row, 1].Value2 = (r == 0 ? tabPlageLbl[s] : "");
+                    for (int d = 0; d < 7; d++)
+                    {
+                        xlWorkSheet.Cells[row, d + 2].Value2 = (myTable[d, s, r] + " " + myTableHours[d, s, r].Trim()).Trim();
+                    }
+                }
+            }
+            for (int c = 1; c <= 8; c++)
+            {
+                AutoFitColumn(xlWorkSheet, c);
+            }
+            xlWorkSheet.PageSetup.Orientation = Excel.XlPageOrientation.xlLandscape;
+
+            XlsOutputFile = Path.Combine(frmParent.SavedApplicationPath, HTMOutputFile.Replace(".php", ".xml"));
+            xlWorkBook.SaveAs(XlsOutputFile, Excel.XlFileFormat.xlXMLSpreadsheet);
+            if (directPrint)
+            {
+                xlWorkSheet.PrintOut();
+                xlWorkBook.Close(false);
+                xlApp.Quit();
+            }
+            else
+            {
+                xlApp.Visible = true;
+            }
+            releaseObject(xlWorkSheet);
+            releaseObject(xlWorkBook);
+            releaseObject(xlApp);
+        }
+
         public void AutoFitColumn(Excel.Worksheet ws, int col)
         {
             // The column 1 call also bolds the whole header row.
@@ -230,7 +361,8 @@ namespace horaire
         {
             try
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 obj = null;
             }
             catch (Exception ex)

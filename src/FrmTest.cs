@@ -378,7 +378,7 @@ namespace horaire
         /// <summary>
         /// The month name comes from frmParent.WeekMonth, 1..12, in the configured language. A
         /// month outside 1..12, or a language other than FR or EN, leaves the name empty. This
-        /// opens the same report with the same arguments as DGVFnPrtMensu.
+        /// opens the monthly summary; DGVFnPrtMensu opens the monthly report.
         /// </summary>
         private void DGVFnPrtMensuHoraire(int k)
         {
@@ -751,7 +751,7 @@ namespace horaire
                 }
             }
 
-            ResumeHourMonth frmRHM = new ResumeHourMonth(this.frmParent, k, this.frmParent.WeekMonth, this.frmParent.WeekYear, nametoprint, "Tous", 0, frmParent.ReportToXLS);
+            ResumeHourMonth frmRHM = new ResumeHourMonth(this.frmParent, k, this.frmParent.WeekMonth, this.frmParent.WeekYear, nametoprint, "Tous", 1, frmParent.ReportToXLS);
             frmRHM.ShowDialog();
         }
     }

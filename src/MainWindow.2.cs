@@ -17,7 +17,7 @@ namespace horaire
         private void MainWindow_Load(object sender, EventArgs e)
         {
             // Runs first, before any data or login work. Exit only posts a quit request, so the
-            // rest of this method still runs afterwards.
+            // method returns at once.
             if (VersionManager.IsUpdateRequired(int.Parse(this.ProgrammeVersion)))
             {
                 this.Visible = false;
@@ -26,6 +26,7 @@ namespace horaire
                 this.ForceClose = 1;
                 this.Close();
                 System.Windows.Forms.Application.Exit();
+                return;
             }
 
             if (isCloud)
@@ -93,10 +94,11 @@ namespace horaire
             d3b.ShowDialog();
 
             // Each early exit still calls FnFinishLoad, so the event handlers and scroll setup it
-            // does are in place even when loading stops.
+            // does are in place even when loading stops. The close is posted to run after Load: a
+            // form closed inside its own Load is disposed at once under Mono, and showing it fails.
             if (lic == 1)
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
                 FnFinishLoad();
                 return;
             }
@@ -118,14 +120,14 @@ namespace horaire
 
             if (this.PWD == 1)
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
                 FnFinishLoad();
                 return;
             }
 
             if(FnValidateInputFile() != 0)
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
                 FnFinishLoad();
                 return;
             }
@@ -153,7 +155,7 @@ namespace horaire
             }
             if (ForceClose == 1)
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
                 FnFinishLoad();
                 return;
             }
@@ -270,6 +272,11 @@ namespace horaire
             // dow 2 and DayCalc 43. It can fall to zero or below during the first days of January.
             this.DayCalc = today - dow;
             this.entr = EntrepriseManager.GetTableauEntreprisesFromDB();
+            // The first four places give the company names, ONSS numbers and place names read by the envelopes.
+            if (entr[0] != null) { NomSoc1 = entr[0].officialName; ONSS1 = entr[0].ONSSNumber; lblPlace1 = entr[0].usualName; }
+            if (entr[1] != null) { NomSoc2 = entr[1].officialName; ONSS2 = entr[1].ONSSNumber; lblPlace2 = entr[1].usualName; }
+            if (entr[2] != null) { NomSoc3 = entr[2].officialName; ONSS3 = entr[2].ONSSNumber; lblPlace3 = entr[2].usualName; }
+            if (entr[3] != null) { NomSoc4 = entr[3].officialName; ONSS4 = entr[3].ONSSNumber; lblPlace4 = entr[3].usualName; }
             FNLoadCfg();
             FnChangeLanguage();
             FnTranslateRecursive(this);
@@ -377,7 +384,7 @@ namespace horaire
 
             if (!isCloud)
             {
-                FnWriteDummyCal();
+                FnWriteDummyCal(0);
             }
 
             if (alertAnnif == 1)
@@ -415,7 +422,7 @@ namespace horaire
             {
                 this.BTTotalMS.Text = "Total Week";
             }
-            MyEmail = Email_Manager.GetEmailInstanceAndConfigFromCloud();
+            MyEmail = emailMgr.GetEmailInstanceAndConfigFromCloud();
             FnLoadEnvelop();
             if (isCloud)
             {

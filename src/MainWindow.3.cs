@@ -7,36 +7,9 @@ namespace horaire
 {
     public partial class MainWindow : Form
     {
-        internal int NbrActivePlace;
-        internal int ShowOnlySoc;
-        internal int WorkingWeek;
-        int month;
-        public int NbrEmployee;
-        public bool isCloud;
-
-        internal string SavedApplicationPath;
-        internal myTableLayoutPanel tabPanelHoursEmp;
-
-        internal int[,,] TabHoraireNStart;
-        internal int[,,] TabHoraireNStop;
-        internal int[] TabDateWeekYYYYDay;
-
-        internal string ONSS1, ONSS2;
-        internal int saison;
-        internal int[] TabSaison;
-        internal string[] SwapTabDateWeek;
-
-        System.Windows.Forms.Button BTMailGenWeeklyPlanning;    //Send weekly planning per email
-        System.Windows.Forms.Button BTMailGenMonthlyPlanning;   //Send monthly planning per email
-        System.Windows.Forms.Button BTMGen;                     //Monthly Summary
-        System.Windows.Forms.Button BtnNewEmp;
-        System.Windows.Forms.Button BTPGen;                     //Weekly Summary
-        System.Windows.Forms.Button BTPGenReport;               //Monthly Report
-
-        public employe[] emp;
 
         //columns
-        internal static int colR, colS, colM, colMo, colEmp;
+        internal static int colR = 1, colS = 2, colM = 3, colMo = 5, colEmp = 13;
 
         private void FnGenerateDemo()
         {

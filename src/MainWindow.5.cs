@@ -11,9 +11,9 @@ namespace horaire {
         private void BTMailGenWeeklyPlanning_Click(Object sender, EventArgs e) {
             int[] tmpEmpToReport;
             String strMail = "";
-            // The buffer is sized by settingMgr.MaxEmpFRITAPAPA and must hold at least two
+            // The buffer is sized by settingMgr.MaxEmpDALDENIA and must hold at least two
             // entries. Only indexes 0 and 1 are written here.
-            tmpEmpToReport = new int[settingMgr.MaxEmpFRITAPAPA];
+            tmpEmpToReport = new int[settingMgr.MaxEmpDALDENIA];
             int NbrEmpSelected = 0;
             // Employees without an email address are not mailed. Their names collect into one
             // warning shown after the loop, so a single message covers every gap.
@@ -160,7 +160,7 @@ namespace horaire {
             int[] tmpEmpToReport;
             // 99 fills the slots that hold no employee, so a page with fewer names than
             // NbrListingWeekPerPage leaves its unused slots marked.
-            tmpEmpToReport = new int[settingMgr.MaxEmpFRITAPAPA];
+            tmpEmpToReport = new int[settingMgr.MaxEmpDALDENIA];
             for (int j = 0; j < NbrListingWeekPerPage; j++) {
                 tmpEmpToReport[j] = 99;
             }
@@ -195,7 +195,7 @@ namespace horaire {
             // This runs only when a page is still pending once the loop has ended. It is not
             // reached when the last employee was ticked, since that case printed inside the loop.
             if (NbrEmpSelected > 0) { // plusieurs dans le dernier print du while
-                ResumeHourWeek resumeHourWeek1 = new ResumeHourWeek(this, 0, 0, tmpEmpToReport, ReportToXLS);
+                ResumeHourWeek resumeHourWeek1 = new ResumeHourWeek(this, tmpEmpToReport[0], 0, tmpEmpToReport, ReportToXLS);
                 resumeHourWeek1.ShowDialog();
                 Thread.Sleep(501);
             }
@@ -461,7 +461,7 @@ namespace horaire {
 
         // saveweek
         private void MnuSemSave_Click(object sender, EventArgs e) {
-
+            FnSave(WorkingWeek, 1, false);
         }
 
         // extralines.dat : management
@@ -471,7 +471,7 @@ namespace horaire {
         }
 
         // function qui charge le fichier extralines.dat
-        private void FnLoadXLines() {
+        internal void FnLoadXLines() {
 
             string line;
             string[] splitString;

@@ -1546,7 +1546,7 @@ namespace horaire
 		/// SansAccent. Both strings hold 54 characters and must stay the same length and in the
 		/// same order.
 		/// </summary>
-		private string convertirChaineSansAccent(string chaine)
+		internal static string convertirChaineSansAccent(string chaine)
 		{
 			// The final ':' maps to a space, so no text stored through this method keeps a colon.
 			string AvecAccent = "ÀÁÂÃÄÅàáâãäåÒÓÔÕÖØòóôõöøÈÉÊËèéêëÌÍÎÏìíîïÙÚÛÜùúûüÿÑñÇç:";

@@ -1539,11 +1539,11 @@ namespace horaire {
                 for (int l = 0; l < frmParent.NbrEmployee; l++)
                 {
                     //horaire non extra
-                    if (frmParent.emp[l].Extra == 0 && frmParent.emp[l].PrimaryPlace == SocNr)
+                    if (frmParent.emp[l].Extra == 0 && (SocNr == 99 || frmParent.emp[l].PrimaryPlace == SocNr))
                     {
                         // Offline, only non-extra employees whose PrimaryPlace equals SocNr are
                         // loaded. SocNr is the place combo index, or 99 from the all-places
-                        // buttons.
+                        // buttons, which load every place.
                         for (int j = 0; j < 7; j++)
                         {
                             // Same file layout, holiday handling and end-of-file rules as the
@@ -1727,11 +1727,13 @@ namespace horaire {
             if (lstPredef.Count > 0)
             {
                 // Walks the employee array up to its first null entry, which must therefore follow
-                // the last employee. Every employee reached gets the letter, a replaced
-                // letter-week row and ResetHoursBeforeSyncForNonExtra, including employees with no
-                // entry in lstPredef.
+                // the last employee. Every employee with an entry in lstPredef gets the letter, a
+                // replaced letter-week row and ResetHoursBeforeSyncForNonExtra; the others keep
+                // their week, as offline.
                 for (int i = 0; frmParent.emp[i] != null; i++)
                 {
+                    if (!lstPredef.Exists(predef => predef.DBIDEmp == frmParent.emp[i].DBID))
+                        continue;
                     //Remplissage du traker
                     frmParent.CaseEmpHoraireNbr[i].Text = HoraireLetter;
                     frmParent.emp[i].setHrLetter(HoraireLetter);
@@ -1755,6 +1757,10 @@ namespace horaire {
                             frmParent.CalcHoursDaily(i, predef.DayOfWeek);
                         }
                     }
+                    // Each loaded week is stored at once: BTClose_Click stores only this window's
+                    // employee.
+                    EZH_Planning_Horaire_Manager.ResetHoursForWeekAndEmp(TranslateDate.TranslateStringToDate(frmParent.TabDateWeekYYYYMMDD[0]), frmParent.emp[i]);
+                    EZH_Planning_Horaire_Manager.InsertListPlanningInDB(frmParent.emp[i].GetListEZPlanningHoraireForCurrentData(TranslateDate.TranslateStringToDate(frmParent.TabDateWeekYYYYMMDD[0])));
 
                 }
                 frmParent.FnRefreshGrid();
@@ -1921,8 +1927,6 @@ namespace horaire {
                         j = 7;
                     }
                 }
-                // The hour-limit checks below sit inside this block, so here they run only when
-                // student day alerts are on.
                 if (frmParent.alertDayStudent)
                 {
                     string warningstudentschool = string.Empty;
@@ -1960,6 +1964,7 @@ namespace horaire {
                     {
                         MessageBox.Show(warningstudenthol, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
+                }
                     if (frmParent.alert == 1)
                     {
                         string warningextra = string.Empty;
@@ -1977,7 +1982,6 @@ namespace horaire {
 
                     }
 
-                }
                 frmParent.FnRefreshGrid();
                 frmParent.FnCheckHolidayCopy(frmParent.NbrEmployee, 0, 0, warning);
             }

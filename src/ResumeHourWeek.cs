@@ -430,7 +430,7 @@ namespace horaire
 				// A holiday produces no line at all for that day.
 				if (!frmParent.FnCheckHolidayDay(k, frmParent.TabDateWeekYYYYDay[i]))
 				{
-					this.FnInitTabCol(i);
+					this.FnInitTabCol(i, k);
 					string text = string.Empty;
 
 					if (frmParent.SplitPlaceListing)
@@ -810,7 +810,8 @@ namespace horaire
 		{
 			try
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+				if (Marshal.IsComObject(obj))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
 				obj = null;
 			}
 			catch (Exception ex)
@@ -823,6 +824,81 @@ namespace horaire
 				// Runs whether or not the release succeeded.
 				GC.Collect();
 			}
+		}
+
+		/// <summary>
+		/// Puts in tabCollegueN[place, i, slot] the first names of the other employees who work
+		/// that place, day i and slot: "|" followed by the names joined with ",". A slot nobody else
+		/// works keeps its "|".
+		/// </summary>
+		private void FnInitTabCol(int i, int k)
+		{
+			for (int j = 0; j < frmParent.NbrEmployee; j++)
+			{
+				if (j != k && !frmParent.FnCheckHolidayDay(j, frmParent.TabDateWeekYYYYDay[i]))
+				{
+					for (int p = 0; p < frmParent.NbrActivePlace; p++)
+					{
+						for (int t = 0; t < 3; t++)
+						{
+							if (frmParent.emp[j].TabHourDayN[p, i, t] != 0f)
+							{
+								if (tabCollegueN[p, i, t] != "|")
+									tabCollegueN[p, i, t] += ",";
+								tabCollegueN[p, i, t] += frmParent.emp[j].FirstName;
+							}
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// One row per line of the summary, one cell per ':'-separated part; the colleagues' part
+		/// ("|...|") is kept only with ShowCollegueInXlsListing. The file is Hebdo.place.monday.xml
+		/// in the program's folder; it is printed with directPrint, shown otherwise.
+		/// </summary>
+		private void FnGenerateXLS(int place)
+		{
+			Excel.Application xlApp = new Excel.Application();
+			Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
+			Excel.Worksheet xlWorkSheet = (Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
+
+			int nbrCol = 0;
+			NbrLinesInXLS = 0;
+			foreach (string txtLine in TXTBRhw.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+			{
+				NbrLinesInXLS++;
+				string[] cells = txtLine.Split(':');
+				int n = cells.Length;
+				if (!frmParent.ShowCollegueInXlsListing && cells[n - 1].StartsWith("|"))
+					n--;
+				for (int c = 0; c < n; c++)
+				{
+					((Excel.Range)xlWorkSheet.Cells[NbrLinesInXLS, c + 1]).Value2 = cells[c].Trim();
+				}
+				nbrCol = Math.Max(nbrCol, n);
+			}
+			for (int c = 1; c <= nbrCol; c++)
+			{
+				AutoFitColumn(xlWorkSheet, c);
+			}
+
+			XlsOutputFile = Path.Combine(frmParent.SavedApplicationPath, "Hebdo." + place + "." + frmParent.TabDateWeekYYYYMMDD[0] + ".xml");
+			xlWorkBook.SaveAs(XlsOutputFile, Excel.XlFileFormat.xlXMLSpreadsheet);
+			if (directPrint)
+			{
+				xlWorkSheet.PrintOut();
+				xlWorkBook.Close(false);
+				xlApp.Quit();
+			}
+			else
+			{
+				xlApp.Visible = true;
+			}
+			releaseObject(xlWorkSheet);
+			releaseObject(xlWorkBook);
+			releaseObject(xlApp);
 		}
 
 		private void BTMail_Click(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -10,6 +11,10 @@ namespace horaire
         private string XlsOutputFile;
         private int option;
         private int NbrLinesInXLS;
+        private bool print;
+        private bool show;
+        private bool PrintLandscape;
+        private bool pdf;
 
         internal TransformToExcel(string StartupPath, string FileName, string str, bool print,
             bool show, bool PrintLandscape)
@@ -17,15 +22,86 @@ namespace horaire
             new TransformToExcel(StartupPath, FileName, str, print, show, PrintLandscape, false, false);
         }
 
+        /// <summary>
+        /// The file is written under StartupPath as FileName.xml; with pdf, a PDF of it goes beside
+        /// it as FileName.pdf, and show then opens the PDF instead of the workbook.
+        /// </summary>
+        internal TransformToExcel(string StartupPath, string FileName, string str, bool print,
+            bool show, bool PrintLandscape, bool pdf, bool log)
+        {
+            this.print = print;
+            this.show = show;
+            this.PrintLandscape = PrintLandscape;
+            this.pdf = pdf;
+            XlsOutputFile = Path.Combine(StartupPath, FileName + ".xml");
+            if (pdf)
+            {
+                PDFPath = Path.Combine(StartupPath, FileName + ".pdf");
+            }
+            FnGenerateXLS(str, option);
+        }
+
+        /// <summary>
+        /// One row per line of str, one cell per ':'-separated part (the blanks that align the
+        /// text on screen are trimmed).
+        /// </summary>
         private void FnGenerateXLS(string str, int f)
-        { }
+        {
+            Excel.Application xlApp = new Excel.Application();
+            Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
+            Excel.Worksheet xlWorkSheet = (Excel.Worksheet)xlWorkBook.Worksheets.get_Item(1);
+
+            int nbrCol = 0;
+            NbrLinesInXLS = 0;
+            foreach (string line in str.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+            {
+                NbrLinesInXLS++;
+                string[] cells = line.Split(':');
+                for (int c = 0; c < cells.Length; c++)
+                {
+                    ((Excel.Range)xlWorkSheet.Cells[NbrLinesInXLS, c + 1]).Value2 = cells[c].Trim();
+                }
+                nbrCol = Math.Max(nbrCol, cells.Length);
+            }
+            for (int c = 1; c <= nbrCol; c++)
+            {
+                AutoFitColumn(xlWorkSheet, c);
+            }
+            if (PrintLandscape)
+            {
+                xlWorkSheet.PageSetup.Orientation = Excel.XlPageOrientation.xlLandscape;
+            }
+
+            xlWorkBook.SaveAs(XlsOutputFile, Excel.XlFileFormat.xlXMLSpreadsheet);
+            if (pdf)
+            {
+                xlWorkBook.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, PDFPath, OpenAfterPublish: show);
+            }
+            if (print)
+            {
+                xlWorkSheet.PrintOut();
+            }
+            if (show && !pdf)
+            {
+                xlApp.Visible = true;
+            }
+            else
+            {
+                xlWorkBook.Close(false);
+                xlApp.Quit();
+            }
+            releaseObject(xlWorkSheet);
+            releaseObject(xlWorkBook);
+            releaseObject(xlApp);
+        }
 
         //Function to release object
         private void releaseObject(object obj)
         {
             try
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 obj = null;
             }
             catch (Exception ex)

@@ -8,8 +8,8 @@ namespace horaire
     {
         Jour_Ferie = 0,
         Jour_de_Vacance = 1,
-        Jour_de_Maladie = 2,
-        Arret_de_Travail = 3,
+        Arret_de_Travail = 2,
+        Jour_de_Maladie = 3,
         Jour_Exceptionnel = 4,
         Jour_Assiduitee = 5,
         VA = 10,

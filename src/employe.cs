@@ -669,6 +669,18 @@ namespace horaire
         }
 
         /// <summary>
+        /// The hours of one day (0 is Monday) over every place and shift.
+        /// </summary>
+        public float GetHoursPerDay(int day)
+        {
+            float fRetHours = 0;
+            for (int n = 0; n < NbrHorairesMax; n++)
+            {
+                fRetHours += getNbrHoursPerDayCloud(day, n);
+            }
+            return fRetHours;
+        }
+        /// <summary>
         /// activePlace indexes the template dimension and must be below NbrHorairesMax; dow runs 0
         /// to 6 from Monday.
         /// </summary>
