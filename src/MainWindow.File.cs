@@ -21,7 +21,14 @@ namespace horaire
             {
                 for (int i = 0; i < NbrEmployee; i++)
                 {
-                    if (emp[i].DBID != null)
+                    // With option 1 the list is saved too: an employee the cloud doesn't hold yet
+                    // (the demo's) is created there, as NewEmployee does.
+                    if (option == 1 && emp[i].DBID == null)
+                    {
+                        EmployeeManager.CreateOneEmployeeToDB(emp[i], CodeClient);
+                        emp[i].DBID = EmployeeManager.GetDBIDforEmpID(emp[i].EmpID);
+                    }
+                    if (!string.IsNullOrEmpty(emp[i].DBID))
                     {
                         EZH_Planning_Horaire_Manager.ResetHoursForWeekAndEmp(monday, emp[i]);
                         EZH_Planning_Horaire_Manager.InsertListPlanningInDB(emp[i].GetListEZPlanningHoraireForCurrentData(monday));

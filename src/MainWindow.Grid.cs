@@ -481,7 +481,8 @@ namespace horaire
             tabPanelHoursEmp.SuspendLayout();
             for (int i = 0; i < NbrEmployee; i++)
             {
-                if (CaseEmpChkBxPrint[i].Checked)
+                // An employee created without being drawn (the demo) has no row yet.
+                if (CaseEmpChkBxPrint[i] != null && CaseEmpChkBxPrint[i].Parent == tabPanelHoursEmp && CaseEmpChkBxPrint[i].Checked)
                 {
                     tickedEmpID.Add(emp[i].EmpID);
                 }

@@ -97,7 +97,7 @@ namespace horaire
         internal int FnWeekCodeForDate(DateTime d)
         {
             DateTime mondayChosen = d.Date.AddDays(-(((int)d.DayOfWeek + 6) % 7));
-            DateTime mondayToday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
+            DateTime mondayToday = FnGetMondayForWeek(0);
             int n = (mondayChosen - mondayToday).Days / 7;
             if (n < 0)
             {
@@ -157,6 +157,13 @@ namespace horaire
         private void MnuSemLoad_Click(object sender, EventArgs e)
         {
             FnShowWeek(WorkingWeek);
+        }
+
+        // The displayed week without hours; "Enregistrer la semaine" stores it.
+        private void mnuClearHoraire_Click(object sender, EventArgs e)
+        {
+            FnCleanFullHoraire();
+            FnRefreshGrid();
         }
 
         // The copy is made once the click is over, so that the menu is closed by then.
@@ -263,11 +270,11 @@ namespace horaire
         {
             if (PgmConfig.Instance.getLanguage() == Language.FR)
             {
-                MessageBox.Show("BrilaTro\r\nVersion : " + ProgrammeVersion, "À propos", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Version : " + ProgrammeVersion, "À propos", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else if (PgmConfig.Instance.getLanguage() == Language.EN)
             {
-                MessageBox.Show("BrilaTro\r\nVersion : " + ProgrammeVersion, "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Version : " + ProgrammeVersion, "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 

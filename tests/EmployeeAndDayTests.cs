@@ -238,6 +238,32 @@ namespace horaire.Tests
         }
 
         [Fact]
+        public void AvailabilityWithAStopBeforeItsStartIsRefusedAndAGoodOneIsShownAgain()
+        {
+            Stored("Gaspard", "Dispo");
+            MainWindow w = Opened();
+            int k = Row(w, "Gaspard.Dispo");
+            string[] again = null;
+            List<string> shown = Through(() => w.CaseEmp_Click(w.CaseEmp[k], EventArgs.Empty), f => Press(f, "BTDispo", "BTDispo", "BTClose"), f => f.BeginInvoke((Action)(() =>
+            {
+                DataGridViewRow row = ((FrmEmpRecAct)f).DGVDay[1].Rows[0];
+                row.Cells[0].Value = "1400";
+                row.Cells[1].Value = "1000";
+                Ctl<Button>(f, "BTOK").PerformClick();
+                row.Cells[1].Value = "1800";
+                row.Cells[2].Value = "NON";
+                Ctl<Button>(f, "BTOK").PerformClick();
+            })), f =>
+            {
+                again = ((FrmEmpRecAct)f).DGVDay[1].Rows[0].Cells.Cast<DataGridViewCell>().Take(3).Select(c => (string)c.Value).ToArray();
+                Press(f, "BTClose");
+            });
+
+            Assert.Equal(new[] { "Les heures sont incorrectes pour le jour 1 : 1400 > 1000" }, shown);
+            Assert.Equal(new[] { "1400", "1800", "NON" }, again);
+        }
+
+        [Fact]
         public void TheInformationSheetPdfReachesTheMailSink()
         {
             Stored("Felicien", "Courrier");
@@ -258,34 +284,35 @@ namespace horaire.Tests
         }
 
         [Fact]
-        public void TheDemoRunsAsWrittenAndFrmTestListsTheDaysOfTheGrid()
+        public void TheDemoOfferedToAnEmptyGridLeavesItsEightEmployeesInTheGridAndTheCloud()
         {
-            Stored("Gaspard", "Liste");
-            MainWindow w = Opened();
-            int k = Row(w, "Gaspard.Liste");
-            w.emp[k].TabHourDayN[0, 1, 0] = 3;
-            w.emp[k].TabHourDayN[1, 1, 2] = 2.5f;
-            w.CalcHoursWeek(k);
-            FrmTest t = new FrmTest(w.emp, w, 40, 130);
-            MainWindowStart.Call(t, "FrmTest_Load", null, EventArgs.Empty);
-            DataGridViewRow row = Ctl<DataGridView>(t, "DGVMain").Rows[k];
-            Assert.Equal(new object[] { "0", "5,5", "0", "5,5", "Gaspard" }, new[] { 5, 6, 7, 12, 13 }.Select(c => row.Cells[c].Value));
-            t.Dispose();
-
-            // The demo is offered to an empty grid; it writes its day files beside the program, in
-            // the folder the start makes there.
-            w.FnReinitAll();
+            // A demo licence and a grid that loads no employee: every stored one is moved out of
+            // the places for the test.
+            SQLQuery.FnExecUpdateQuery("UPDATE Employee SET IDMainPos = IDMainPos + 1000 WHERE IDMainPos < 99 ;");
+            // The demo writes its day files under Application.StartupPath, here the runner's folder.
             string data = Path.Combine(Application.StartupPath, "data");
             bool made = !Directory.Exists(data);
             Directory.CreateDirectory(Path.Combine(data, "historic"));
             try
             {
-                MainWindowStart.Call(w, "FnGenerateDemo");
+                MainWindow w = opened = MainWindowStart.Prepare();
+                Assert.True(MainWindowStart.Login(w, "admin.admin", "admin"));
+                w.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), w, "MainWindow_Load");
+                w.demo = 1;
+                Assert.Single(Through(() => MainWindowStart.Load(w)));
+
+                string[] names = { "Paul.Dupond", "Roger.Durant", "Marc.Dubois", "Eric.Sonnet", "Jan.Vanberg", "Andre.Jacob", "Gwen.Dumont", "Jessica.Lambil" };
                 Assert.Equal("Hours0:3", File.ReadLines(Path.Combine(data, "historic", w.TabDateWeekYYYYDay[0] + ".Paul.Dupond.cal")).First());
-                Assert.True(Row(w, "Gaspard.Liste") >= 0);
+                Assert.Equal(names, w.emp.Take(w.NbrEmployee).Select(e => e.EmpID));
+                Assert.Equal("Paul Dupond", w.CaseEmp[0].Text);
+                Assert.All(names, n => Assert.NotEqual("", EmployeeManager.GetDBIDforEmpID(n)));
+                MainWindowStart.Call(w, "BTToday_Click", null, EventArgs.Empty);
+                Assert.Equal(names, w.emp.Take(w.NbrEmployee).Select(e => e.EmpID));
             }
             finally
             {
+                SQLQuery.FnExecDeleteQuery("DELETE FROM Employee WHERE IDMainPos < 99 ;");
+                SQLQuery.FnExecUpdateQuery("UPDATE Employee SET IDMainPos = IDMainPos - 1000 WHERE IDMainPos >= 1000 ;");
                 if (made)
                     Directory.Delete(data, true);
             }

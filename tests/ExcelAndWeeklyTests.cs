@@ -217,6 +217,42 @@ namespace horaire.Tests
             Assert.Contains("bruno.weekly@company.example", SQLQuery.FnExecSelectQuery("SELECT ToAddress FROM HISTORY_Mail WHERE Subject = ? ;", "[DALDENIA]Horaire pour la semaine du 7/3"));
         }
 
+        [Fact]
+        public void FooterButtonsFileTheWeekPageOfTheTickedEmployeesAndTheMonthlySummaryAndReportOfEach()
+        {
+            MainWindow w = FnWeek();
+            for (int k = 0; k < w.NbrEmployee; k++)
+            {
+                w.CaseEmpChkBxPrint[k].Checked = w.emp[k].EmpID == "anne.weekly" || w.emp[k].EmpID == "chloe.weekly";
+            }
+            // ReportToXLS: each page is written to an Excel file, which is printed.
+            w.ReportToXLS = true;
+            string[] files = { "Hebdo.1.20330307", "Hebdo.2.20330307", "Mensuel.Anne.Test.203303", "Mensuel.Chloé.Test.203303", "Rapport.Anne.Test.203303", "Rapport.Chloé.Test.203303", "Mensuel.Bruno.Test.203303" };
+            string[] paths = files.Select(n => Path.Combine(w.SavedApplicationPath, n + ".xml")).ToArray();
+            foreach (string p in paths)
+                File.Delete(p);
+
+            // Each window stays open once its file is printed: it is closed.
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    f.Close();
+            };
+            timer.Start();
+            foreach (string handler in new[] { "BTPGen_Click", "BTMGen_Click", "BTPGenReport_Click" })
+                MainWindowStart.Call(w, handler, null, EventArgs.Empty);
+            timer.Dispose();
+
+            string[] page = FnCells(paths.First(File.Exists)).Select(r => r[0].ToUpper()).ToArray();
+            Assert.Contains("ANNE TEST", page);
+            Assert.Contains("CHLOÉ TEST", page);
+            Assert.DoesNotContain("BRUNO TEST", page);
+            Assert.Equal(new[] { true, true, true, true, false }, paths.Skip(2).Select(File.Exists));
+            Assert.Contains(new[] { "RAPPORT MENSUEL", "MARS 2033" }, FnCells(paths[4]).Select(r => r.Take(2).Select(c => c.ToUpper()).ToArray()), new CellsComparer());
+        }
+
         // Runs action and gives the text of the message box it shows, which is then closed.
         private static string FnMessageOf(Action action)
         {

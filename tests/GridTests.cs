@@ -203,6 +203,104 @@ namespace horaire.Tests
             Assert.Equal(12.5f, EZH_Planning_Horaire_Manager.GetTotalHoursWorkedForDaysPeriodInclusiveAndEmployee(Monday.AddDays(21), Monday.AddDays(27), anne));
             f.Close();
         }
+        private static void Click(MainWindow f, string menuItem)
+        {
+            Private<MenuItem>(f, menuItem).PerformClick();
+        }
+
+        // Runs handler; the first window of type T it opens gets step, on the window's own loop.
+        private static void Opening<T>(Action handler, Action<T> step) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    step(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                handler();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ClearingEmptiesTheGridAndOnlyEnregistrerStoresItWhileRechargerBringsBackTheStoredWeek()
+        {
+            string d = Employee("dora.clear", 0);
+            Shift(d, Monday.AddDays(63), 0, 0, "10:00:00", "14:00:00", "4");
+            MainWindow f = Start(Today);
+            f.FnShowWeek(9);
+            int k = Row(f, "dora.clear");
+            Assert.Equal("4", f.CaseHDaily[k, 0].Text);
+
+            Click(f, "mnuClearHoraire");
+            Assert.Equal("", f.CaseHDaily[k, 0].Text);
+            Assert.Equal("0", f.CaseHWeek[k].Text);
+            Assert.Equal("Lundi 12/5\r\n0h", f.ButtonDays[0, 0].Text);
+            Assert.StartsWith("Centre\r\n0h\r\n", f.LabelPlace[0].Text);
+            Click(f, "MnuSemLoad");
+            k = Row(f, "dora.clear");
+            Assert.Equal("4", f.CaseHDaily[k, 0].Text);
+
+            Click(f, "mnuClearHoraire");
+            Click(f, "MnuSemSave");
+            Assert.Equal(0f, EZH_Planning_Horaire_Manager.GetTotalHoursWorkedForDaysPeriodInclusiveAndEmployee(Monday.AddDays(63), Monday.AddDays(69), f.emp[k]));
+            f.Close();
+        }
+
+        [Fact]
+        public void TheWeekChoiceWindowShowsTheWeekOfTheDayChosen()
+        {
+            MainWindow f = Start(Today);
+            foreach (DateTime day in new[] { new DateTime(2031, 4, 3), new DateTime(2030, 12, 31) })
+            {
+                Opening<FrmWeekChoice>(() => Click(f, "mnuLoadWeekChoice"), w =>
+                {
+                    w.DTPWeek.Value = day;
+                    w.DialogResult = DialogResult.OK;
+                });
+                Assert.Equal(day.AddDays(-(((int)day.DayOfWeek + 6) % 7)).ToString("yyyyMMdd"), f.TabDateWeekYYYYMMDD[0]);
+            }
+            Assert.Equal(990, f.WorkingWeek);
+            f.Close();
+        }
+
+        [Fact]
+        public void PrintingGivesThePrintWindowThePictureOfThePlanning()
+        {
+            ThreeEmployees();
+            MainWindow f = Start(Today);
+            f.Show();
+            int a = Row(f, "anne.grid");
+            Panel main = Private<FlowLayoutPanel>(f, "FLPMain");
+            Point cell = main.PointToClient(f.CaseEmp[a].PointToScreen(new Point(3, 3)));
+            Bitmap picture = null;
+
+            Opening<PrintHoraire>(() =>
+            {
+                Click(f, "MnuPrint");
+                Application.DoEvents();
+            }, p =>
+            {
+                picture = new Bitmap(MainWindowStart.Get<PictureBox>(p, "imgtoprint").Image);
+                p.Close();
+            });
+
+            Assert.Equal(main.Size, picture.Size);
+            Assert.Equal(f.CaseEmp[a].BackColor.ToArgb(), picture.GetPixel(cell.X, cell.Y).ToArgb());
+            f.Close();
+        }
+
         /// <summary>
         /// The licence's limit: with MaxEmp employees shown, "Nouvel Employé" only says so (the box
         /// is answered; a NewEmployee window would be closed and show no such text).

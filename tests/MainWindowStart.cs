@@ -238,6 +238,10 @@ namespace horaire.Tests
             {
                 Get<MenuItem>(w, "mnuDisableOnlinePlanning").Enabled = false;
             }
+            if (w.demo == 1 && w.NbrEmployee == 0 && MessageBox.Show("Voulez-vous générer des données de démonstration ?", "Question", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                Call(w, "FnGenerateDemo");
+            }
             Call(w, "loadCheckBoxStatus");
             if (w.NbrActivePlace >= 3 && w.AutoSyncDBEmployee)
             {

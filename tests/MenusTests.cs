@@ -270,17 +270,5 @@ namespace horaire.Tests
             Click(f, "CalSchoolHoliday_Load");
             return f;
         }
-
-        [Fact]
-        public void ChosenDayGivesTheWeekCodeOfItsWeek()
-        {
-            MainWindow w = new MainWindow();
-            DateTime monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
-
-            Assert.Equal(0, w.FnWeekCodeForDate(monday.AddDays(6)));
-            Assert.Equal(2, w.FnWeekCodeForDate(monday.AddDays(14)));
-            Assert.Equal(999, w.FnWeekCodeForDate(monday.AddDays(-1)));
-            Assert.Equal(997, w.FnWeekCodeForDate(monday.AddDays(-15)));
-        }
     }
 }

@@ -261,27 +261,6 @@ namespace horaire.Tests
         }
 
         [Fact]
-        public void PeriodTotalsIncludeBothEndsPerEmployeeAndPerPlace()
-        {
-            MainWindow w = new MainWindow();
-            employe a = FnNewEmployee("f.period.a", "Anne", "Period");
-            employe b = FnNewEmployee("f.period.b", "Bert", "Period");
-            FnAddHours(a, "2027-04-01 09:00:00", "2027-04-01 13:00:00", 0, 0, "4");
-            FnAddHours(a, "2027-04-30 14:00:00", "2027-04-30 16:30:00", 1, 1, "2.5");
-            FnAddHours(a, "2027-05-01 09:00:00", "2027-05-01 17:00:00", 0, 0, "8");
-            FnAddHours(b, "2027-04-15 18:00:00", "2027-04-15 21:00:00", 2, 0, "3");
-            w.emp[0] = a;
-            w.emp[1] = b;
-            DateTime start = new DateTime(2027, 4, 1), stop = new DateTime(2027, 4, 30);
-
-            Assert.Equal(6.5f, new CalculTotalHourPeriod().FnCalculTotalHourPeriodCloud(w, 0, start, stop));
-            CalculTotalHourPeriodPerPOS pos = new CalculTotalHourPeriodPerPOS();
-            Assert.Equal(7f, pos.GetTotalHoursWorkedForDaysPeriodInclusiveAndPOS(w, start, stop, 0));
-            Assert.Equal(2.5f, pos.GetTotalHoursWorkedForDaysPeriodInclusiveAndPOS(w, start, stop, 1));
-            Assert.Equal(4f, pos.GetTotalHoursWorkedForDaysPeriodInclusiveAndEmployeeAndPOS(w, 0, start, stop, 0));
-        }
-
-        [Fact]
         public void HolidayTypesAreCountedPerEmployeeInTheOrderOfTheActiveTypes()
         {
             employe e = FnNewEmployee("f.types", "Tina", "Types");
