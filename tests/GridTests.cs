@@ -280,7 +280,13 @@ namespace horaire.Tests
         {
             ThreeEmployees();
             MainWindow f = Start(Today);
+            // As a user sees it: shown on the screen, where the planning is copied from.
             f.Show();
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
             int a = Row(f, "anne.grid");
             Panel main = Private<FlowLayoutPanel>(f, "FLPMain");
             Point cell = main.PointToClient(f.CaseEmp[a].PointToScreen(new Point(3, 3)));
