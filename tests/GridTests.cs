@@ -280,16 +280,19 @@ namespace horaire.Tests
         {
             ThreeEmployees();
             MainWindow f = Start(Today);
-            // As a user sees it: shown on the screen, where the planning is copied from.
+            // As a user sees it: shown whole on the screen, where the planning is copied from.
+            f.StartPosition = FormStartPosition.Manual;
+            f.Location = Point.Empty;
             f.Show();
             for (int i = 0; i < 20; i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
-            int a = Row(f, "anne.grid");
+            // An hour of Monday at the Centre, coloured by the employees who work then.
+            Label hour = f.CaseN.Cast<Label>().First(l => l != null && l.BackColor != Color.White);
             Panel main = Private<FlowLayoutPanel>(f, "FLPMain");
-            Point cell = main.PointToClient(f.CaseEmp[a].PointToScreen(new Point(3, 3)));
+            Point cell = main.PointToClient(hour.PointToScreen(new Point(1, 1)));
             Bitmap picture = null;
 
             Opening<PrintHoraire>(() =>
@@ -303,7 +306,7 @@ namespace horaire.Tests
             });
 
             Assert.Equal(main.Size, picture.Size);
-            Assert.Equal(f.CaseEmp[a].BackColor.ToArgb(), picture.GetPixel(cell.X, cell.Y).ToArgb());
+            Assert.Equal(hour.BackColor.ToArgb(), picture.GetPixel(cell.X, cell.Y).ToArgb());
             f.Close();
         }
 
