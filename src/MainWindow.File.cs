@@ -28,7 +28,7 @@ namespace horaire
                         EmployeeManager.CreateOneEmployeeToDB(emp[i], CodeClient);
                         emp[i].DBID = EmployeeManager.GetDBIDforEmpID(emp[i].EmpID);
                     }
-                    if (!string.IsNullOrEmpty(emp[i].DBID))
+                    if (emp[i].DBID != null)
                     {
                         EZH_Planning_Horaire_Manager.ResetHoursForWeekAndEmp(monday, emp[i]);
                         EZH_Planning_Horaire_Manager.InsertListPlanningInDB(emp[i].GetListEZPlanningHoraireForCurrentData(monday));
