@@ -190,6 +190,7 @@ namespace horaire
             // says.
             FrmEnvelopShowLetter frm = new FrmEnvelopShowLetter(frmParent, frmParent.myEnvelop[Int32.Parse(indx[0])].myLettre[Int32.Parse(indx[1])].path, Int32.Parse(indx[0]), Int32.Parse(indx[1]), this);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void BTClose_Click(object sender, EventArgs e)
@@ -243,6 +244,8 @@ namespace horaire
                 // The panels exist here because FnFillEnvelop builds them on Load.
                 for(int xy = 0; xy < 3; xy++)
                 {
+                    while (FLPSoc[xy].Controls.Count > 0)
+                        FLPSoc[xy].Controls[0].Dispose();
                     FLPSoc[xy].Controls.Clear();
                 }
             }
@@ -252,6 +255,7 @@ namespace horaire
         {
             FrmSendEnvelop frm = new FrmSendEnvelop(frmParent, month, year);
             frm.ShowDialog();
+            frm.Dispose();
         }
     }
     public partial class FrmEnvelopShowLetter : Form
@@ -317,9 +321,9 @@ namespace horaire
             {
                 FileInfo myFile = new FileInfo(myfullName);
 
-                // false overwrites the file; WriteLine adds a line break after the text.
+                // false overwrites the file with the text as shown, so a save adds no line break.
                 StreamWriter sw = new StreamWriter(myFile.ToString(), false, System.Text.Encoding.Default);
-                sw.WriteLine(TBDetail.Text);
+                sw.Write(TBDetail.Text);
                 sw.Close();
             }
             catch (Exception ex)

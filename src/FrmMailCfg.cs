@@ -119,15 +119,17 @@ namespace horaire
             // fails.
             FnSave();
             frmParent.FnSaveEmailCfg(0);
+            System.Net.Mail.MailMessage msg = null;
+            System.Net.Mail.SmtpClient smt = null;
             try
             {
-                System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
+                msg = new System.Net.Mail.MailMessage();
                 msg.From = new System.Net.Mail.MailAddress(frmParent.MyEmail.AddressEmail, frmParent.MyEmail.From);
                 msg.To.Add(new System.Net.Mail.MailAddress(frmParent.MyEmail.AddressEmail, frmParent.MyEmail.From));
                 msg.Subject = "test en cours";
                 msg.Body = "test réussi";
                 // A non-numeric port makes int.Parse throw, and the catch below shows that error.
-                System.Net.Mail.SmtpClient smt = new System.Net.Mail.SmtpClient(frmParent.MyEmail.ServerSend, int.Parse(frmParent.MyEmail.Port));
+                smt = new System.Net.Mail.SmtpClient(frmParent.MyEmail.ServerSend, int.Parse(frmParent.MyEmail.Port));
                 smt.EnableSsl = frmParent.MyEmail.SSL;
                 smt.Credentials = new System.Net.NetworkCredential(frmParent.MyEmail.USER, frmParent.MyEmail.PWD);
                 smt.Send(msg);
@@ -138,6 +140,13 @@ namespace horaire
             catch (System.Exception ex)
             {
                 MessageBox.Show("Erreur:\r\n" + ex);
+            }
+            finally
+            {
+                if (smt != null)
+                    smt.Dispose();
+                if (msg != null)
+                    msg.Dispose();
             }
         }
 

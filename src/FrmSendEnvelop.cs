@@ -164,7 +164,7 @@ namespace horaire
 
                 if (ToSend != String.Empty)
                 {
-                    frmParent.FnSendEmailEnvelop(TBTitle.Text, ToSend, TBDest.Text, FileToAttach);
+                    frmParent.FnSendEmailEnvelop(TBTitle.Text, ToSend, TBDest.Text, new String[0]);
                 }
                 else
                 {
@@ -303,7 +303,8 @@ namespace horaire
                      FileToAttach[2] = FnGenerateXLS(2);
                 }
 
-                if (ToSend != String.Empty)
+                // ToSend always holds the greeting; a mail goes out only with a company's file.
+                if (FileToAttach[0] + FileToAttach[1] + FileToAttach[2] != String.Empty)
                 {
                     frmParent.FnSendEmailEnvelop(TBTitle.Text, ToSend, TBDest.Text, FileToAttach);
                 }
@@ -401,7 +402,7 @@ namespace horaire
                 
                     String ToSend = String.Empty;
                     ToSend += "\r\nBonjour,\r\nVeuillez trouver nos rapports mensuels ci-joints à ce mail";
-                if (ToSend != String.Empty)
+                if (FileToAttachPath[0] != String.Empty)
                 {
                     frmParent.FnSendEmailEnvelop(TBTitle.Text, ToSend, TBDest.Text, FileToAttachPath);
                 }
