@@ -231,24 +231,27 @@ namespace horaire
 
         private void myPrintDocument_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            // Draws the whole text on one page, each row lower by one line height of the font. The
-            // line count is read again from the box so that typed lines are included.
+            // Draws the text down to the bottom margin, each row lower by one line height of the
+            // font, and the rest on the next pages. The line count is read again from the box so
+            // that typed lines are included.
             Font printFont = new Font("Courier New", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            StringFormat format = new StringFormat();
             Graphics g = e.Graphics;
             nbrlines = TXTBAnnif.Lines.Length;
-            string line = myReader.ReadLine();
+            string line = null;
             float yPos, leftMargin, topMargin;
             int count;
             leftMargin = e.MarginBounds.Left;
             topMargin = e.MarginBounds.Top;
             System.Windows.Forms.MessageBox.Show(" nbrlines:" + nbrlines);
-            for (count = 0; count < nbrlines; count++)
+            for (count = 0; count < nbrlines && topMargin + (printFont.GetHeight(e.Graphics) * (count + 1)) <= e.MarginBounds.Bottom && (line = myReader.ReadLine()) != null; count++)
             {
                 yPos = topMargin + (printFont.GetHeight(e.Graphics) * count);
-                g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
-                line = myReader.ReadLine();
+                g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, format);
             }
-            e.HasMorePages = false;
+            e.HasMorePages = myReader.Peek() != -1;
+            format.Dispose();
+            printFont.Dispose();
         }
         #endregion
 

@@ -219,16 +219,18 @@ namespace horaire
             string line;
             float yPos = 0;
             int nbrLines = TXTBHoliday.Lines.Length;
-            line = myReader.ReadLine();
+            line = null;
             float leftMargin;
             float topMargin;
             int count;
             leftMargin = e.MarginBounds.Left;
             topMargin = e.MarginBounds.Top;
 
-            // The font shrinks as the list grows so that more lines fit on the single printed
-            // page: under 70 lines uses 10 pt, under 80 uses 8.25, under 90 uses 7.5, and
-            // otherwise 6. The 9.75 pt font set above is always replaced.
+            // The font shrinks as the list grows so that more lines fit on a printed page: under
+            // 70 lines uses 10 pt, under 80 uses 8.25, under 90 uses 7.5, and otherwise 6. The
+            // 9.75 pt font set above is always replaced. Lines past the bottom margin go on the
+            // next pages.
+            printFont.Dispose();
             if (nbrLines < 70)
             {
                 printFont = new Font("Courier New", (float)10.0f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -246,13 +248,15 @@ namespace horaire
                 printFont = new Font("Courier New", (float)6f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
 
-            for (count = 0; count < nbrLines; count++)
+            StringFormat format = new StringFormat();
+            for (count = 0; count < nbrLines && topMargin + (printFont.GetHeight(e.Graphics) * (count + 1)) <= e.MarginBounds.Bottom && (line = myReader.ReadLine()) != null; count++)
             {
                 yPos = topMargin + (printFont.GetHeight(e.Graphics) * count);
-                g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
-                line = myReader.ReadLine();
+                g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, format);
             }
-            e.HasMorePages = false;
+            e.HasMorePages = myReader.Peek() != -1;
+            format.Dispose();
+            printFont.Dispose();
         }
 
         private void DTSta_ValueChanged(object sender, EventArgs e)

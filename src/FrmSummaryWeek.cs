@@ -272,7 +272,7 @@ namespace horaire
             // Only one wrap past midnight: 2530 gives " 1:30".
             if (t >= 2400) { t = t - 2400; }
             if (t.ToString().Length == 3) { hor = hor + " " + t.ToString().Substring(0, 1) + ":" + t.ToString().Substring(1, 2); }
-            else if (t.ToString().Length == 2) { hor = hor + " 0:" + t.ToString().Substring(0, 2); }
+            else if (t > 0 && t < 100) { hor = hor + " 0:" + t.ToString("00"); }
             else if (t == 0) { hor = hor + " 0:00"; }
             else { hor = hor + t.ToString().Substring(0, 2) + ":" + t.ToString().Substring(2, 2); }
 
@@ -460,8 +460,9 @@ namespace horaire
             if (addAuthenticationAndPHP)
             {
                 // Opens a PHP brace that only the "<?php } ?>" written at the end closes. Both
-                // depend on the same flag and must stay paired.
-                fichierOut.WriteLine("<?php  if(  $_COOKIE['brilatro_CodeClient']=='' ){	 if ($CodeClient=='')   {    	   echo 'Code client manquant';		}  } else { $CodeClient=$_COOKIE['brilatro_CodeClient'];  ?> ");
+                // depend on the same flag and must stay paired. The content shows only to the
+                // cookie of the client's own code.
+                fichierOut.WriteLine("<?php  if(  $_COOKIE['brilatro_CodeClient']!=='" + frmParent.CodeClientPerso.Replace("\\", "\\\\").Replace("'", "\\'") + "' ){	 if ($CodeClient=='')   {    	   echo 'Code client manquant';		}  } else { $CodeClient=$_COOKIE['brilatro_CodeClient'];  ?> ");
             }
 
             // Keeps background colours when the page is printed from WebKit browsers.

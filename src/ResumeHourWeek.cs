@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -532,9 +533,8 @@ namespace horaire
 					}
 					else if (!frmParent.SplitPlaceListing)
 					{
-						// Only places 0, 1 and 2 decide whether the day gets a line here, so the
-						// hour arrays must hold at least three places.
-						if (((frmParent.emp[k].TabHourDayN[0, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[0, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[0, i, 2] != 0f)) || ((frmParent.emp[k].TabHourDayN[1, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[1, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[1, i, 2] != 0f)) || ((frmParent.emp[k].TabHourDayN[2, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[2, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[2, i, 2] != 0f)))
+						// Hours at any active place give the day a line here.
+						if (Enumerable.Range(0, frmParent.NbrActivePlace).Any(p => (frmParent.emp[k].TabHourDayN[p, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[p, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[p, i, 2] != 0f)))
 						{
 							string text3 = string.Empty;
 							if (frmParent.TabDateWeek[i].Substring(1, 1) == "/")
@@ -757,8 +757,8 @@ namespace horaire
 			{
 				h += " " + t.ToString().Substring(0, 1) + "h" + t.ToString().Substring(1, 2);
 			}
-			else if (t.ToString().Length == 2)
-				h += " 0h" + t.ToString().Substring(0, 2);
+			else if (t > 0 && t < 100)
+				h += " 0h" + t.ToString("00");
 			else if (t == 0)
 			{
 				h += " 0h00";

@@ -135,6 +135,24 @@ namespace horaire.Tests
         }
 
         [Fact]
+        public void ASlotFromFivePastMidnightAtAFourthPlaceIsListedSplitAndMerged()
+        {
+            MainWindow w = FnWeek();
+            ResumeHourWeek f;
+            int k = Row(w, "anne.weekly");
+            // Four places, the stand-in's two shown again as the third and fourth; Anne works
+            // Thursday at the fourth, 0h05 to 2h00.
+            w.NbrActivePlace = 4;
+            w.entr[2] = w.entr[3] = w.entr[1];
+            w.emp[k].TabHourDayN[3, 3, 0] = 1.92f;
+            w.emp[k].TabHourTTStartN[3, 3, 0] = 5;
+            w.emp[k].TabHourTTEndN[3, 3, 0] = 200;
+            Assert.Contains("\r\n10/3 :Je:GAR: 0h05- 2h00:", FnSummary(w, k, out f), StringComparison.OrdinalIgnoreCase);
+            w.SplitPlaceListing = false;
+            Assert.Contains("\r\n10/3 :Je:CEN: 0h05- 2h00:", FnSummary(w, k, out f), StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
         public void ExcelButtonWritesTheSummaryLinesIntoCells()
         {
             MainWindow w = FnWeek();

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -238,6 +240,31 @@ namespace horaire.Tests
 
             Assert.Contains("Claire Dubois" + new string(' ', 12) + " : " + born.ToString("dd'/'MM'/'yyyy") + " -->         30 ans", rows);
             Assert.Contains("Marc Leroy" + new string(' ', 15) + " : Date d'anniversaire non connue", rows);
+            // Six lines on pages of three go on two pages.
+            Assert.Equal(2, Pages(f, "TXTBAnnif", 3));
+        }
+
+        // Prints the box's text as BTPrint_Click sets it up, on pages as high as lines rows of
+        // 10 pt, answering the print's boxes; gives back the number of pages, the text all read.
+        private static int Pages(Form f, string box, int lines)
+        {
+            MainWindowStart.Set(f, "myReader", new StringReader(Field<TextBox>(f, box).Text));
+            int pages = 0;
+            using (Bitmap b = new Bitmap(600, 600))
+            using (Graphics g = Graphics.FromImage(b))
+            using (Font font = new Font("Courier New", 10f))
+            {
+                Rectangle page = new Rectangle(0, 0, 600, (int)(font.GetHeight(g) * lines) + 1);
+                PrintPageEventArgs e;
+                do
+                {
+                    e = new PrintPageEventArgs(g, page, page, null);
+                    Answering(DialogResult.OK, () => MainWindowStart.Call(f, "myPrintDocument_PrintPage", f, e));
+                    pages++;
+                } while (e.HasMorePages && pages < 100);
+            }
+            Assert.Equal(-1, Field<StringReader>(f, "myReader").Peek());
+            return pages;
         }
 
         [Fact]
@@ -261,6 +288,13 @@ namespace horaire.Tests
             Click(again, "BTDel_Click");
             Click(again, "BTClose_Click");
             Assert.DoesNotContain(row, Field<TextBox>(OpenCalendar(year), "TXTBHoliday").Lines);
+
+            // A year whose days are all flagged prints its 367 lines at 6 pt on pages of 60 rows of 10 pt.
+            CalSchoolHoliday all = OpenCalendar(2036);
+            Field<DateTimePicker>(all, "DTSta").Value = new DateTime(2036, 1, 1);
+            Field<DateTimePicker>(all, "DTSto").Value = new DateTime(2036, 12, 31);
+            Click(all, "BTAdd_Click");
+            Assert.Equal(4, Pages(all, "TXTBHoliday", 60));
         }
 
         // A new window loads the calendars at its start, then the form of the menu opens.

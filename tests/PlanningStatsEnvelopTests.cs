@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -150,6 +151,19 @@ namespace horaire.Tests
             string html = Path.Combine(w.SavedApplicationPath, "planning-f.html");
             MainWindowStart.Call(s, "FnGenerateHTM", html, false);
             Assert.Contains("<td bgcolor=\"" + w.emp.First(x => x.EmpID == "chloe.semaine").getHexColor() + "\">\nChloe Semaine\n<br/>\n 9:00-12:00", File.ReadAllText(html).Replace("\r\n", "\n"));
+            // The uploaded page shows the planning to the cookie of the client's code only.
+            string php = Path.Combine(w.SavedApplicationPath, "planning-f.php");
+            w.CodeClientPerso = "QA01";
+            MainWindowStart.Call(s, "FnGenerateHTM", php, true);
+            Assert.Contains("Chloe Semaine", FnPhp(php, "QA01"));
+            Assert.DoesNotContain("Chloe Semaine", FnPhp(php, "QA02"));
+        }
+
+        // What php prints for the page when the visitor's cookie holds code.
+        private static string FnPhp(string page, string code)
+        {
+            ProcessStartInfo p = new ProcessStartInfo("php", "-r \"$_COOKIE['brilatro_CodeClient']='" + code + "'; include '" + page + "';\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process php = Process.Start(p)) { string o = php.StandardOutput.ReadToEnd(); php.WaitForExit(); return o; }
         }
 
         // The statistics option of FrmStats, regenerated for June 2033 with "Générer".
