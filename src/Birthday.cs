@@ -227,6 +227,8 @@ namespace horaire
             {
                 myPrintDocument.Print();
             }
+            myPrinterDialog.Dispose();
+            myPrintDocument.Dispose();
         }
 
         private void myPrintDocument_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)

@@ -68,7 +68,7 @@ namespace horaire
         {
             // Appends the year to the title set in InitializeComponent, for example "Calendrier :
             // 2024".
-            LblTitre.Text += " : " + this.year;
+            LblTitre.Text += this.year;
             date = DateTime.Now;
             DateTime minDate = new DateTime(year,1,1);
             DateTime maxDate = new DateTime(year,12,31);
@@ -209,6 +209,8 @@ namespace horaire
             {
                 myPrintDocument.Print();
             }
+            myPrinterDialog.Dispose();
+            myPrintDocument.Dispose();
         }
 
         private void myPrintDocument_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)

@@ -266,7 +266,7 @@ namespace horaire
 							tBListing6.Text = tBListing6.Text + "\r\n" + tLine2;
 							TextBox tBListing7 = this.TBListing;
 							tBListing7.Text = tBListing7.Text + " : " + this.frmParent.emp[iMin].ehd[days].ID.Substring(6, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(4, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(0, 4);
-							this.TBListing.Text += this.frmParent.FnReturnTypeDayHoliday(iMin, days);
+							this.TBListing.Text += " : " + this.frmParent.FnReturnTypeDayHoliday(iMin, days);
 							// Duration 0 shows the start and stop times instead of a duration
 							// name.
 							if (this.frmParent.emp[iMin].ehd[days].Duration == 0)
@@ -598,6 +598,7 @@ namespace horaire
 						}
 						else
 						{
+							StreamReader reader = null;
 							try
 							{
 								// File path is relative to the working directory:
@@ -607,7 +608,7 @@ namespace horaire
 								if (me.Exists)
 								{
 									FileStream cases = new FileStream(casesFilePath, FileMode.Open);
-									StreamReader reader = new StreamReader(cases);
+									reader = new StreamReader(cases);
 									bool pointed = false;
 									bool WorkedToday = false;
 									// Each place takes a 9-line block. The first 3 lines are
@@ -665,6 +666,11 @@ namespace horaire
 							}
 							catch (Exception)
 							{
+							}
+							finally
+							{
+								if (reader != null)
+									reader.Close();
 							}
 						}
 					}
@@ -925,7 +931,7 @@ namespace horaire
 			// Column 1 holds names and stays left-aligned, while value columns are centred.
 			if (col > 1)
 			{
-				((Microsoft.Office.Interop.Excel.Range)ws.Cells[1, col]).EntireColumn.HorizontalAlignment = System.Windows.Forms.HorizontalAlignment.Center;
+				((Microsoft.Office.Interop.Excel.Range)ws.Cells[1, col]).EntireColumn.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
 			}
 			((Microsoft.Office.Interop.Excel.Range)ws.Cells[1, col]).EntireColumn.AutoFit();
 		}

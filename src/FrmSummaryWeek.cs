@@ -205,6 +205,8 @@ namespace horaire
             {
                 docToPrint.Print();
             }
+            opSettingsDialog.Dispose();
+            docToPrint.Dispose();
         }
 
         private void myPrintDocument_PrintPage(object sender, PrintPageEventArgs e)
@@ -219,6 +221,7 @@ namespace horaire
             else { printFont = new Font("Courier New", (float)6.5, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))); }
 
 
+            StringFormat format = new StringFormat();
             Graphics g = e.Graphics;
             float leftMargin, topMargin, yPos, nbLine;
             string line = null;
@@ -231,9 +234,8 @@ namespace horaire
             topMargin = 10;
             leftMargin = 10;
             
-            line = myReader.ReadLine();
-            //parcoure les lignes à imprimer
-            for (int i = 0; i <= nbLine; i++)
+            //parcoure les lignes à imprimer, jusqu'au bas de la page (la suite sur les pages suivantes)
+            for (int i = 0; i <= nbLine && topMargin + (printFont.GetHeight(e.Graphics) * (i == 0 ? 2 : i + 1)) <= e.MarginBounds.Bottom && (line = myReader.ReadLine()) != null; i++)
             {  
                 //première ligne : titre de la semaine
                 if (i == 0)
@@ -241,16 +243,16 @@ namespace horaire
                         // The week title takes row 0 and i is bumped, so the first text line lands
                         // on row 1.
                         yPos = topMargin + (printFont.GetHeight(e.Graphics) * i);
-                        g.DrawString("PLANNING POUR LA SEMAINE DU " + HolTabDateWeek[0] + " AU " + HolTabDateWeek[6], printFont,  Brushes.Black, leftMargin, yPos, new StringFormat());
+                        g.DrawString("PLANNING POUR LA SEMAINE DU " + HolTabDateWeek[0] + " AU " + HolTabDateWeek[6], printFont,  Brushes.Black, leftMargin, yPos, format);
                         i++;
                 }
                 yPos = topMargin + (printFont.GetHeight(e.Graphics) * i);
-                g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
-                line = myReader.ReadLine();
+                g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, format);
             }
-            // Everything is drawn on one page. Lines past the bottom edge are not carried to
-            // another page.
-            e.HasMorePages = false;
+            // Lines past the bottom margin are carried to the next page, under the title again.
+            e.HasMorePages = myReader.Peek() != -1;
+            format.Dispose();
+            printFont.Dispose();
         }
 
         private void BTNote_Click(object sender, EventArgs e)

@@ -131,6 +131,8 @@ namespace horaire
 			{
 				printDocument.Print();
 			}
+			dialog.Dispose();
+			printDocument.Dispose();
         }
 
         private void myPrintDocument_PrintPage(object sender, PrintPageEventArgs es)

@@ -264,6 +264,8 @@ namespace horaire
 			{
 				printDocument.Print();
 			}
+			dialog.Dispose();
+			printDocument.Dispose();
 		}
 
 		private void myPrintDocument_PrintPage(object sender, PrintPageEventArgs e)
@@ -275,21 +277,24 @@ namespace horaire
 			Graphics g = e.Graphics;
 
 			nbrlines = this.RTBDetail.Lines.Length;
-			string LineInside = myReader.ReadLine();
+			string LineInside = null;
 
 			float xPos;
 			xPos = e.MarginBounds.Left;
 			float topMargin;
 			topMargin = e.MarginBounds.Top;
 
-			for(count = 0; count < nbrlines; count++)
+			// Lines past the bottom margin go on the next pages.
+			StringFormat format = new StringFormat();
+			for(count = 0; count < nbrlines && topMargin + (f.GetHeight(e.Graphics) * (count + 1)) <= e.MarginBounds.Bottom && (LineInside = myReader.ReadLine()) != null; count++)
 			{
 				yPos =  topMargin + (f.GetHeight(e.Graphics) * count);  
-				g.DrawString(LineInside, f, Brushes.Black, xPos, yPos, new StringFormat());
-				LineInside = myReader.ReadLine();
+				g.DrawString(LineInside, f, Brushes.Black, xPos, yPos, format);
 			}
 		
-			e.HasMorePages = false;
+			e.HasMorePages = myReader.Peek() != -1;
+			format.Dispose();
+			f.Dispose();
 		}
 
 		private string FnPadString(string s)

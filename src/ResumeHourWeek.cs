@@ -673,6 +673,8 @@ namespace horaire
 				}
 
 			}
+			printDialog.Dispose();
+			pd.Dispose();
 		}
 		private void myPrintDocument_PrintPage(
 			object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -682,8 +684,10 @@ namespace horaire
 				Font("Courier New", 9, FontStyle.Regular,
 					   GraphicsUnit.Point);
 
-			// Everything goes on one page, so the font shrinks as the line count grows: under 70
+			// The font shrinks as the line count grows, so that more lines fit on a page: under 70
 			// lines it is 9 pt, under 80 it is 8.25 pt, under 90 it is 7.5 pt, otherwise 6 pt.
+			// Lines past the bottom margin go on the next pages.
+			printFont.Dispose();
 			if (nbrlines < 70)
 			{
 				printFont = new
@@ -710,7 +714,7 @@ namespace horaire
 			}
 
 			Graphics g = e.Graphics;
-			string line = myReader.ReadLine();
+			string line = null;
 			float y;
 			float leftMargin;
 			float topMargin;
@@ -724,7 +728,8 @@ namespace horaire
 			topMargin = 25;
 			leftMargin = 25;
 
-			for (count = 0; count < nbrlines; count++)
+			StringFormat format = new StringFormat();
+			for (count = 0; count < nbrlines && topMargin + (printFont.GetHeight(e.Graphics) * (count + 1)) <= e.MarginBounds.Bottom && (line = myReader.ReadLine()) != null; count++)
 			{
 				y = topMargin
 					+ (printFont.GetHeight(e.Graphics)
@@ -733,11 +738,11 @@ namespace horaire
 
 				g.DrawString(line, printFont,
 					Brushes.Black,
-					leftMargin, y, new
-						StringFormat());
-				line = myReader.ReadLine();
+					leftMargin, y, format);
 			}
-			e.HasMorePages = false;
+			e.HasMorePages = myReader.Peek() != -1;
+			format.Dispose();
+			printFont.Dispose();
 		}
 
 		/// <summary>

@@ -18,8 +18,8 @@ namespace horaire
 
         internal TransformToExcel(string StartupPath, string FileName, string str, bool print,
             bool show, bool PrintLandscape)
+            : this(StartupPath, FileName, str, print, show, PrintLandscape, false, false)
         {
-            new TransformToExcel(StartupPath, FileName, str, print, show, PrintLandscape, false, false);
         }
 
         /// <summary>

@@ -172,6 +172,15 @@ namespace horaire.Tests
             Assert.Contains(new[] { "07/3", "LU", "CEN", "9H00-13H00", "", "" }, FnCells(file), new CellsComparer());
         }
 
+        [Fact]
+        public void AnExcelFileMadeWithoutPdfKnowsItsPathAndCells()
+        {
+            string dir = Path.GetTempPath();
+            TransformToExcel t = new TransformToExcel(dir, "Essai.six", "a : b\r\nc", false, false, false);
+            Assert.Equal(Path.Combine(dir, "Essai.six.xml"), t.getFilePath());
+            Assert.Equal(new[] { new[] { "a", "b" }, new[] { "c" } }, FnCells(t.getFilePath()).ToArray());
+        }
+
         private class CellsComparer : IEqualityComparer<string[]>
         {
             public bool Equals(string[] a, string[] b) { return a.SequenceEqual(b, StringComparer.OrdinalIgnoreCase); }
