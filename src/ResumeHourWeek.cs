@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -532,9 +533,8 @@ namespace horaire
 					}
 					else if (!frmParent.SplitPlaceListing)
 					{
-						// Only places 0, 1 and 2 decide whether the day gets a line here, so the
-						// hour arrays must hold at least three places.
-						if (((frmParent.emp[k].TabHourDayN[0, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[0, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[0, i, 2] != 0f)) || ((frmParent.emp[k].TabHourDayN[1, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[1, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[1, i, 2] != 0f)) || ((frmParent.emp[k].TabHourDayN[2, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[2, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[2, i, 2] != 0f)))
+						// Hours at any active place give the day a line here.
+						if (Enumerable.Range(0, frmParent.NbrActivePlace).Any(p => (frmParent.emp[k].TabHourDayN[p, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[p, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[p, i, 2] != 0f)))
 						{
 							string text3 = string.Empty;
 							if (frmParent.TabDateWeek[i].Substring(1, 1) == "/")
@@ -673,6 +673,8 @@ namespace horaire
 				}
 
 			}
+			printDialog.Dispose();
+			pd.Dispose();
 		}
 		private void myPrintDocument_PrintPage(
 			object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -682,8 +684,10 @@ namespace horaire
 				Font("Courier New", 9, FontStyle.Regular,
 					   GraphicsUnit.Point);
 
-			// Everything goes on one page, so the font shrinks as the line count grows: under 70
+			// The font shrinks as the line count grows, so that more lines fit on a page: under 70
 			// lines it is 9 pt, under 80 it is 8.25 pt, under 90 it is 7.5 pt, otherwise 6 pt.
+			// Lines past the bottom margin go on the next pages.
+			printFont.Dispose();
 			if (nbrlines < 70)
 			{
 				printFont = new
@@ -710,7 +714,7 @@ namespace horaire
 			}
 
 			Graphics g = e.Graphics;
-			string line = myReader.ReadLine();
+			string line = null;
 			float y;
 			float leftMargin;
 			float topMargin;
@@ -724,7 +728,8 @@ namespace horaire
 			topMargin = 25;
 			leftMargin = 25;
 
-			for (count = 0; count < nbrlines; count++)
+			StringFormat format = new StringFormat();
+			for (count = 0; count < nbrlines && topMargin + (printFont.GetHeight(e.Graphics) * (count + 1)) <= e.MarginBounds.Bottom && (line = myReader.ReadLine()) != null; count++)
 			{
 				y = topMargin
 					+ (printFont.GetHeight(e.Graphics)
@@ -733,11 +738,11 @@ namespace horaire
 
 				g.DrawString(line, printFont,
 					Brushes.Black,
-					leftMargin, y, new
-						StringFormat());
-				line = myReader.ReadLine();
+					leftMargin, y, format);
 			}
-			e.HasMorePages = false;
+			e.HasMorePages = myReader.Peek() != -1;
+			format.Dispose();
+			printFont.Dispose();
 		}
 
 		/// <summary>
@@ -757,8 +762,8 @@ namespace horaire
 			{
 				h += " " + t.ToString().Substring(0, 1) + "h" + t.ToString().Substring(1, 2);
 			}
-			else if (t.ToString().Length == 2)
-				h += " 0h" + t.ToString().Substring(0, 2);
+			else if (t > 0 && t < 100)
+				h += " 0h" + t.ToString("00");
 			else if (t == 0)
 			{
 				h += " 0h00";
