@@ -545,7 +545,8 @@ namespace horaire
             this.HorizontalScroll.Visible = false;
             this.VerticalScroll.Visible = true;
             this.AutoScroll = true;
-            if (!isCloud)
+            // With the licence refused no login dialog was opened, so none is waited for.
+            if (!isCloud && lic != 1)
             {
                 CheckLoggedIn();
             }

@@ -942,16 +942,22 @@ namespace horaire {
 
                         }
 
-                        for (int l = 3; l < 6; l++)
+                        // From here a short file is tolerated: reading stops at the first missing
+                        // line, and the slots not reached stay at zero. A file holding only one
+                        // place ends before place 1.
+                        Boolean eof = false;
+                        for (int l = 3; !eof && l < 6; l++)
                         {
                             string line = readerHoraire.ReadLine();
-                            string[] lineTab = line.Split(':');
-                            TabHoraireTemp[j, l] = float.Parse(lineTab[1]);
+                            if (line == null)
+                                eof = true;
+                            else
+                            {
+                                string[] lineTab = line.Split(':');
+                                TabHoraireTemp[j, l] = float.Parse(lineTab[1]);
+                            }
                         }
 
-                        // From here a short file is tolerated: reading stops at the first missing
-                        // line, and the slots not reached stay at zero.
-                        Boolean eof = false;
                         for (int l = 0; !eof && l < 3; l++)
                         {
                             string line = readerHoraire.ReadLine();

@@ -191,6 +191,37 @@ namespace horaire.Tests
         }
 
         [Fact]
+        public void AMultiLoadForOnePlaceLeavesTheEmployeesOfOtherPlacesAsTheyWere()
+        {
+            Stored("Denis", "Gabarit");
+            employe other = new employe("Ailleurs", "Emile", "255:200:120:40", 0);
+            other.EmpID = "Emile.Ailleurs";
+            other.PrimaryPlace = 1;
+            EmployeeManager.CreateOneEmployeeToDB(other, "QA01");
+            MainWindow w = Opened();
+            w.FnShowWeek(5);
+            DateTime day = TranslateDate.TranslateStringToDate(w.TabDateWeekYYYYMMDD[2]);
+            foreach (string id in new[] { "Denis.Gabarit", "Emile.Ailleurs" })
+            {
+                SQLQuery.FnExecInsertQuery("INSERT INTO EZH_Planning_Horaire (DBIDEmp, DateTimeStart, DateTimeStop, PlageHoraire, IDMainPOS, HoursWorked) VALUES (?, ?, ?, 0, ?, 4) ;", EmployeeManager.GetDBIDforEmpID(id), day.ToString("yyyy-MM-dd") + " 10:00:00", day.ToString("yyyy-MM-dd") + " 14:00:00", id == "Denis.Gabarit" ? 0 : 1);
+            }
+            w.FnShowWeek(5);
+            int k = Row(w, "Denis.Gabarit");
+            int o = Row(w, "Emile.Ailleurs");
+
+            Through(() => w.CaseEmpHoraireNbr_Click(w.CaseEmpHoraireNbr[k], EventArgs.Empty), f =>
+            {
+                Ctl<ComboBox>(f, "CBPlaceA").SelectedIndex = 0;
+                Press(f, "BTSaveA", "BTMultiLoadA", "BTClose");
+            });
+
+            Assert.Equal("A", w.CaseEmpHoraireNbr[k].Text);
+            Assert.NotEqual("A", w.CaseEmpHoraireNbr[o].Text);
+            Assert.Equal("4", w.CaseHDaily[o, 2].Text);
+            Assert.Equal(4f, Stored(w, o, day));
+        }
+
+        [Fact]
         public void ANewEmployeeAppearsWithABarCodeAndATakenFirstNameIsRefused()
         {
             MainWindow w = Opened();

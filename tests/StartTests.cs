@@ -156,6 +156,27 @@ namespace horaire.Tests
         }
 
 
+        // "Quitter" in the licence window leaves lic at 1: in local mode the start ends without
+        // waiting for a login that no window asks for.
+        [Fact]
+        public void ARefusedLicenceInLocalModeEndsTheStartWithoutWaitingForALogin()
+        {
+            MainWindow w = MainWindowStart.Prepare();
+            w.isCloud = false;
+            w.lic = 1;
+            MainWindowStart.Set(w, "loggedInFileName", "EZH_loginCheck_none");
+            DateTime start = DateTime.Now;
+            try
+            {
+                MainWindowStart.Call(w, "FnFinishLoad");
+            }
+            finally
+            {
+                w.Close();
+            }
+            Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(10));
+        }
+
         [Fact]
         public void StartBehindTheLicenceReachesTheEndOfMainWindowLoad()
         {
