@@ -47,6 +47,7 @@ namespace horaire
                     // If a line fails to parse or the file can't be opened, the rest of that day
                     // is skipped silently, and the hours counted before the failure stay in the
                     // total.
+                    StreamReader sr = null;
                     try
                     {
                         string texte;
@@ -61,7 +62,7 @@ namespace horaire
                         {
                             FileStream fsHoraire = new FileStream(fileHoraire, FileMode.Open);
 
-                            StreamReader sr = new StreamReader(fsHoraire);
+                            sr = new StreamReader(fsHoraire);
 
                             bool endZone = false;
 
@@ -128,6 +129,10 @@ namespace horaire
                     }
                     catch (Exception)
                     {
+                    }
+                    finally
+                    {
+                        if (sr != null) sr.Close();
                     }
                 }
 

@@ -160,6 +160,7 @@ namespace horaire
                         GetFiles(di, SearchPattern, ref MyFiles);
 
                         this.TXTBSummary.Text = "Liste d'erreurs";
+                        theError = 0;
 
                         foreach (string s in MyFiles)
                         {
@@ -201,7 +202,8 @@ namespace horaire
                             }
                             else
                             {
-
+                                StreamReader srSource = null;
+                                StreamWriter sw = null;
                                 try
                                 {
                                     bool existeDest = false;
@@ -213,7 +215,7 @@ namespace horaire
                                         FileStream fs = new FileStream(System.IO.Path.Combine(Destination, fi.Name), FileMode.Open);
                                         StreamReader sr = new StreamReader(fs);
                                         FileStream fsSource = new FileStream(System.IO.Path.Combine(Path, fi.Name), FileMode.Open);
-                                        StreamReader srSource = new StreamReader(fsSource);
+                                        srSource = new StreamReader(fsSource);
 
                                         string target = System.IO.Path.Combine(Destination, fi.Name + "_temp");
 
@@ -222,7 +224,7 @@ namespace horaire
                                             // existeDest is always false here, so the writer
                                             // truncates any "_temp" file left by an earlier failed
                                             // run.
-                                            StreamWriter sw = new StreamWriter(target, existeDest, System.Text.Encoding.Default);
+                                            sw = new StreamWriter(target, existeDest, System.Text.Encoding.Default);
 
                                             bool theEnd = false;
                                             for (int i = 0; !theEnd && i < this.CBPlace.SelectedIndex * 9; i++)
@@ -300,11 +302,11 @@ namespace horaire
                                     {
                                         #region Creates a non-existing file
                                         FileStream fsSource = new FileStream(System.IO.Path.Combine(Path, fi.Name), FileMode.Open);
-                                        StreamReader srSource = new StreamReader(fsSource);
+                                        srSource = new StreamReader(fsSource);
                                         string target = System.IO.Path.Combine(Destination, fi.Name);
 
                                         FileInfo fnew = new FileInfo(target);
-                                        StreamWriter sw = new StreamWriter(target, existeDest, System.Text.Encoding.Default);
+                                        sw = new StreamWriter(target, existeDest, System.Text.Encoding.Default);
 
                                         bool theEnd = false;
                                         for (int i = 0; !theEnd && i < this.CBPlace.SelectedIndex; i++)
@@ -340,7 +342,7 @@ namespace horaire
                                         // This padding runs only when the source gave a full 9
                                         // lines. A short source leaves the file ending after its
                                         // own block.
-                                        for (int i = this.CBPlace.SelectedIndex; !theEnd && i < this.frmParent.NbrActivePlace; i++)
+                                        for (int i = this.CBPlace.SelectedIndex + 1; !theEnd && i < this.frmParent.NbrActivePlace; i++)
                                         {
                                             FileStream fsSourcedum = new FileStream(System.IO.Path.Combine(Destination, "dummy.cal"), FileMode.Open);
                                             StreamReader srSourcedum = new StreamReader(fsSourcedum);
@@ -364,12 +366,16 @@ namespace horaire
                                     MessageBox.Show("Erreur pendant la copie : " + fi.Name + "\r\n" + _e, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     theError = 1;
                                 }
+                                finally
+                                {
+                                    if (srSource != null) srSource.Close();
+                                    if (sw != null) sw.Close();
+                                }
                                 
                             }
                         }
-                        // theError is a field that is set on copy failures and is not cleared
-                        // here. After one failed file, no later import from this dialog shows the
-                        // completion message or asks for the restart.
+                        // theError is a field, cleared when this import starts and set on copy
+                        // failures.
                         if (theError == 0)
                         {
                             MessageBox.Show("Importation terminée", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -240,10 +240,11 @@ namespace horaire
             System.IO.FileInfo InfoFileCal = new System.IO.FileInfo(fileCal);
             if (InfoFileCal.Exists)
             {
+                System.IO.StreamReader readFile = null;
                 try
                 {
                     System.IO.FileStream readerFile = new System.IO.FileStream(fileCal, System.IO.FileMode.Open);
-                    System.IO.StreamReader readFile = new System.IO.StreamReader(readerFile);
+                    readFile = new System.IO.StreamReader(readerFile);
                     string line;
                     string[] words;
                     bool theEND = false;
@@ -297,8 +298,7 @@ namespace horaire
                             TabHoraireNStop[pl, j, 2] = Int32.Parse(words[1]);
                         }
                     }
-                    // The reader and stream are closed only on success. If parsing throws, they
-                    // stay open until garbage collection.
+                    // If parsing throws, the finally below closes the reader and stream.
                     readFile.Close();
                     readerFile.Close();
 
@@ -316,6 +316,10 @@ namespace horaire
                     "Please restart the software.", "Attention",
                     System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Asterisk);
+                }
+                finally
+                {
+                    if (readFile != null) readFile.Close();
                 }
             }
             else

@@ -14,6 +14,7 @@ namespace horaire
             bool LoadCalModified = false;
             string temp = "";
             string fn = "";
+            StreamReader lecteurFichier = null, sourceEmFile = null, readsmo = null, readsh = null;
             try
             {
                 // The list file starts with a "label:count" line. Each of the following count
@@ -28,7 +29,7 @@ namespace horaire
                 fn = temp;
                 FileInfo f = new FileInfo(temp1);
                 FileStream fs = new FileStream(temp1, FileMode.Open);
-                StreamReader lecteurFichier = new StreamReader(fs);
+                lecteurFichier = new StreamReader(fs);
                 string enr = lecteurFichier.ReadLine();
                 if (enr != null)
                 {
@@ -54,7 +55,7 @@ namespace horaire
                         fn = temp2;
                         FileInfo fe = new FileInfo(temp2);
                         FileStream fse = new FileStream(temp2, FileMode.Open);
-                        StreamReader sourceEmFile = new StreamReader(fse);
+                        sourceEmFile = new StreamReader(fse);
                         // The employee file has a fixed line order: code, first name, phone,
                         // colour, then the fixed fields below. Each line is "label:value", and
                         // only the value is used.
@@ -464,7 +465,7 @@ namespace horaire
                     if (fm.Exists)
                     {
                         FileStream fsmo = new FileStream(tempMO, FileMode.Open);
-                        StreamReader readsmo = new StreamReader(fsmo);
+                        readsmo = new StreamReader(fsmo);
                         String hmo = readsmo.ReadLine();
                         if (hmo.Contains(":"))
                         {
@@ -498,7 +499,7 @@ namespace horaire
                         if (fh.Exists)
                         {
                             FileStream fsh = new FileStream(tempHist, FileMode.Open);
-                            StreamReader readsh = new StreamReader(fsh);
+                            readsh = new StreamReader(fsh);
                             // A sheet holds, for each active place, 3 hour lines
                             // ("x:hours[:flag]"), then 3 start lines, then 3 end lines. Once a
                             // line is missing or has no ':', every later place is treated as
@@ -627,7 +628,7 @@ namespace horaire
                             fn = tempHist;
                             fh = new FileInfo(tempHist);
                             FileStream fsh = new FileStream(tempHist, FileMode.Open);
-                            StreamReader readsh = new StreamReader(fsh);
+                            readsh = new StreamReader(fsh);
                             // The placeholder is read without the short-sheet checks, so it must
                             // contain every line for every active place.
                             for (int a = 0; a < NbrActivePlace; a++)
@@ -720,6 +721,14 @@ namespace horaire
                 // schedule on screen.
                 ForceClose = 1;
                 Close();
+            }
+            finally
+            {
+                // The files an error left open are closed.
+                foreach (StreamReader r in new StreamReader[] { lecteurFichier, sourceEmFile, readsmo, readsh })
+                {
+                    if (r != null) r.Close();
+                }
             }
 
             // Runs even after a failed load, and colours whatever data was loaded.
@@ -937,11 +946,12 @@ namespace horaire
         internal void FnSaveEmpActivity()
         {
             // Write the activity
+            StreamWriter writeemp = null;
             try
             {
                 string fn = Path.Combine(SavedApplicationPath, "data\\activity\\activity.dat");
                 FileInfo fi = new FileInfo(fn);
-                StreamWriter writeemp = new StreamWriter(fn, false, System.Text.Encoding.Default);
+                writeemp = new StreamWriter(fn, false, System.Text.Encoding.Default);
                 for (int i = 0; i < NbrEmployee; i++)
                 {
                     for (int ict = 0; ict < emp[i].NbrERAct; ict++)
@@ -965,6 +975,10 @@ namespace horaire
                     MessageBox.Show("Erreur lors de la sauvegarde des données . " + "\r\n" + ex.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else if (PgmConfig.Instance.getLanguage() == Language.EN)
                     MessageBox.Show("Error while saving data . " + "\r\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (writeemp != null) writeemp.Close();
             }
         }
     }

@@ -482,10 +482,11 @@ namespace horaire {
 
             FileInfo myFile = new FileInfo(fcexline);
             if (myFile.Exists) {
+                StreamReader srcalfile = null;
                 try {
 
                     FileStream finfile = new FileStream(fcexline, FileMode.Open);
-                    StreamReader srcalfile = new StreamReader(finfile);
+                    srcalfile = new StreamReader(finfile);
 
                     // The file must hold the 3 weekly header lines first, then the 3 monthly ones.
                     // Each line keeps only the text between its first and second ':'.
@@ -510,6 +511,9 @@ namespace horaire {
                 catch (Exception em) {
                     MessageBox.Show("Erreur pendant le chargement du fichier Entetes\r\n" + em);
 
+                }
+                finally {
+                    if (srcalfile != null) srcalfile.Close();
                 }
             } // fin du if myfile.exists
             else {
