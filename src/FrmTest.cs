@@ -9,7 +9,8 @@ namespace horaire
     public partial class FrmTest : Form
     {
         /// <summary>
-        /// Handlers read emp[k] for grid row k, so row order must follow emp order.
+        /// Handlers read emp[k] for Listing row k, the row behind the clicked grid row, so the
+        /// Listing rows must follow emp order; a sorted grid shows them in another order.
         /// </summary>
         private employe[] emp;
         private DataSet dsList = new DataSet();
@@ -82,7 +83,7 @@ namespace horaire
         /// </summary>
         private void DGVRecolorCellBasedOnValue(int k, DataGridViewCell cell)
         {
-            // k is used as an index into emp, so callers pass the grid row index.
+            // k is used as an index into emp, so callers pass the Listing row index.
             Color c = Color.FromArgb(emp[k].ColorA, emp[k].ColorR, emp[k].ColorG, emp[k].ColorB);
             if (cell.Value != null)
             {
@@ -329,7 +330,7 @@ namespace horaire
 
             if (e.RowIndex >= 0 )
             {
-                int k = e.RowIndex;
+                int k = dsList.Tables["Listing"].Rows.IndexOf(((DataRowView)DGVMain.Rows[e.RowIndex].DataBoundItem).Row);
 
                 if (e.ColumnIndex == DGVColBTDel)
                 {

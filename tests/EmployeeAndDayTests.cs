@@ -238,6 +238,21 @@ namespace horaire.Tests
         }
 
         [Fact]
+        public void TheTableSortedByNameDeletesTheEmployeeOfTheClickedRow()
+        {
+            Stored("Zoe", "Tri");
+            MainWindow w = Opened();
+            using (FrmTest t = new FrmTest(w.emp, w, 40, 130))
+            {
+                t.Show();
+                DataGridView g = Ctl<DataGridView>(t, "DGVMain");
+                g.Sort(g.Columns[13], System.ComponentModel.ListSortDirection.Descending);
+                List<string> shown = Through(() => MainWindowStart.Call(t, "DGVFnOnClick_CellClick", g, new DataGridViewCellEventArgs(0, 0)));
+                Assert.Equal("Voulez vous supprimer l'employé :Zoe Tri ?", shown[0]);
+            }
+        }
+
+        [Fact]
         public void AvailabilityWithAStopBeforeItsStartIsRefusedAndAGoodOneIsShownAgain()
         {
             Stored("Gaspard", "Dispo");
