@@ -1,5 +1,6 @@
 using horaire.Log;
 using System;
+using System.Globalization;
 
 namespace horaire
 {
@@ -22,9 +23,9 @@ namespace horaire
             this.DateTimeStop = DateTimeStop;
             this.PlageHoraire = PlageHoraire;
             this.IDMainPOS = IDMainPOS;
-            // The database string uses a dot and is turned into a comma for a comma-decimal
-            // culture, so "7.5" gives 7.5. A null string throws.
-            this.HoursWorked = float.Parse(HoursWorked.Replace(".", ","));
+            // The database string uses a dot, a float written in a comma-decimal culture a
+            // comma: both are read in any culture, so "7.5" and "7,5" give 7.5. A null string throws.
+            this.HoursWorked = float.Parse(HoursWorked.Replace(",", "."), CultureInfo.InvariantCulture);
             this.HSHHours = HSHHours;
         }
         public EZH_Planning_Horaire()

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Text;
 using System.Linq;
+using System.Globalization;
 
 namespace horaire
 {
@@ -42,6 +43,8 @@ namespace horaire
                 + "     FROM Employee WHERE Employee.IDEmployee = '" + EscapeSql(EmpID) + "'  ; ";
 
             string haystack = SQLQuery.FnExecSelectQuery(query);
+            // An unknown code gives no row, and no employee.
+            if (haystack == "") return null;
             string empNum = haystack.Split(';')[0].Split('|')[1];
             employe emp = new employe(empNum);
             emp = EnrichEmployee(emp, haystack.Split(';')[0]);    // split on the 1st employee, since we only have 1 now
@@ -149,7 +152,7 @@ namespace horaire
             empl.active = myBoolParser.Parse(haystack.Split('|')[5]);                 // L'employé est Actif O/N
             empl.CodeBarre = haystack.Split('|')[6];            // Le Code Barre unique de l'employé
             empl.email = haystack.Split('|')[7];                // L'e-mail de l'employé
-            empl.NbrHolidayPerYear = float.Parse(haystack.Split('|')[8]); //.Nombre de jour off per an.Chaque employé peut en avoir  un nombre différent              
+            empl.NbrHolidayPerYear = float.Parse(haystack.Split('|')[8].Replace(",", "."), CultureInfo.InvariantCulture); //.Nombre de jour off per an.Chaque employé peut en avoir  un nombre différent              
             empl.SetMultiPOS(myBoolParser.Parse(haystack.Split('|')[9]) );                       // L'employé peut travailler dans n'importe quel POS            
             empl.manager = myBoolParser.Parse(haystack.Split('|')[10]);  // L'employé est un manager qui pourra voir tous les totaux et toutes les heures      
             empl.NumNat = haystack.Split('|')[11];                // Le numero national unique de l'employé
@@ -171,10 +174,10 @@ namespace horaire
             empl.NoCompte = haystack.Split('|')[27];            // Le numero de compte en banque de l'employé
             empl.Extra = int.Parse(haystack.Split('|')[28]);                  // Pour complétion du tableau
             empl.Etudiant = myBoolParser.Parse(haystack.Split('|')[29]);              // Flag True/False
-            empl.Rate = float.Parse(haystack.Split('|')[30]);                 // Taux horaire
-            empl.MaxHoursWeek = float.Parse(haystack.Split('|')[31]);         // Nombre maximum d'heures par semaine selon le contrat ou la loi
-            empl.MaxHoursMonth = float.Parse(haystack.Split('|')[32]);        // Nombre maximum d'heures par mois selon le contrat ou la loi
-            empl.KM = float.Parse(haystack.Split('|')[33]);                   // KM/FTE Enfant à charge pour le calcul de la paye
+            empl.Rate = float.Parse(haystack.Split('|')[30].Replace(",", "."), CultureInfo.InvariantCulture);                 // Taux horaire
+            empl.MaxHoursWeek = float.Parse(haystack.Split('|')[31].Replace(",", "."), CultureInfo.InvariantCulture);         // Nombre maximum d'heures par semaine selon le contrat ou la loi
+            empl.MaxHoursMonth = float.Parse(haystack.Split('|')[32].Replace(",", "."), CultureInfo.InvariantCulture);        // Nombre maximum d'heures par mois selon le contrat ou la loi
+            empl.KM = float.Parse(haystack.Split('|')[33].Replace(",", "."), CultureInfo.InvariantCulture);                   // KM/FTE Enfant à charge pour le calcul de la paye
             empl.DateOut = TranslateDate.TranslateYYYYMMDDtoDDMMYYYYWithoutDashes(haystack.Split('|')[34]);             // La date de sortie de l'employé
             empl.SISnr = haystack.Split('|')[35];               // Numero d'identification dans le syndicat
             empl.StartStudentYear = int.Parse(haystack.Split('|')[36]);       // Début du contrat d'étudiant: année
@@ -185,7 +188,7 @@ namespace horaire
             empl.ColorG = int.Parse(haystack.Split('|')[41]);                 // Couleur affichage barre de couleurs
             empl.ColorB = int.Parse(haystack.Split('|')[42]);                 // Couleur affichage barre de couleurs
             empl.isOut = myBoolParser.Parse(haystack.Split('|')[43]);                  // Flag True/False - Si la date de sortie est atteinte, il sort sur l'horaire
-            empl.accompte = float.Parse(haystack.Split('|')[44]);             // Le montant des accomptes déjà payés
+            empl.accompte = float.Parse(haystack.Split('|')[44].Replace(",", "."), CultureInfo.InvariantCulture);             // Le montant des accomptes déjà payés
             empl.ouvrier = myBoolParser.Parse(haystack.Split('|')[45]);               // Caractère de l'employé
             empl.employe_statut = myBoolParser.Parse(haystack.Split('|')[46]);       // Caractère de l'employé
             empl.interim = myBoolParser.Parse(haystack.Split('|')[47]);              // Caractère de l'employé
@@ -329,18 +332,18 @@ namespace horaire
 
             string query = "";
             query = "UPDATE `Employee` SET `IDMainPos` = '" + emp.GetIDMainPOSForDB() + "',`Nom` = '" + EscapeSql(emp.LastName) + "', `Prenom` = '" + EscapeSql(emp.FirstName)
-                + "', `Active`='" + myBoolParser.Parse(emp.active) + "', `email` = '" + EscapeSql(emp.email) + "', `QteHolidayDaysPerYear` = '" + emp.NbrHolidayPerYear
+                + "', `Active`='" + myBoolParser.Parse(emp.active) + "', `email` = '" + EscapeSql(emp.email) + "', `QteHolidayDaysPerYear` = '" + emp.NbrHolidayPerYear.ToString(CultureInfo.InvariantCulture)
                 + "',    `multiPOS` = '" + myBoolParser.Parse(emp.IsMultiPOS()) + "',`manager` = '" + myBoolParser.Parse(emp.manager) + "', `NumNat` = '" + EscapeSql(emp.NumNat) + "', `BirthDate`='"
                 + TranslateDate.TranslateReversedStringToDate(emp.BirthDate).ToString("yyyy-MM-dd") + "', `Telephone` = '" + EscapeSql(emp.Telephone) + "', `AddrStreet` = '" + EscapeSql(emp.AddrStreet)
                 + "', `AddrNr` = '" + EscapeSql(emp.AddrNr) + "',`City` = '" + EscapeSql(emp.City) + "', `PostCode` = '" + EscapeSql(emp.PostCode) + "', `Transport`='" + EscapeSql(emp.Transport) + "', `BirthPlace` = '"
                 + EscapeSql(emp.BirthPlace) + "', `Langue` = '" + EscapeSql(emp.Langue) + "', `Nation` = '" + EscapeSql(emp.Nation) + "',`NoCardId` = '" + EscapeSql(emp.NoCardId) + "', `Telephone2` = '" + EscapeSql(emp.Telephone2) + "', `GSM`='"
                 + EscapeSql(emp.GSM) + "',  `DateIn` =  '" + TranslateDate.TranslateReversedStringToDate(emp.DateIn).ToString("yyyy-MM-dd") + "', `Sex` = '" + EscapeSql(emp.Sex) + "', `NoCompte` = '" + EscapeSql(emp.NoCompte)
-                + "',`Extra` = '" + emp.Extra + "', `Etudiant` = '" + myBoolParser.Parse(emp.Etudiant) + "', `Rate`='" + emp.Rate
-                + "', `MaxHoursWeek` = '" + emp.MaxHoursWeek + "', `MaxHoursMonth` = '" + emp.MaxHoursMonth + "', `KM` = '" + emp.KM
+                + "',`Extra` = '" + emp.Extra + "', `Etudiant` = '" + myBoolParser.Parse(emp.Etudiant) + "', `Rate`='" + emp.Rate.ToString(CultureInfo.InvariantCulture)
+                + "', `MaxHoursWeek` = '" + emp.MaxHoursWeek.ToString(CultureInfo.InvariantCulture) + "', `MaxHoursMonth` = '" + emp.MaxHoursMonth.ToString(CultureInfo.InvariantCulture) + "', `KM` = '" + emp.KM.ToString(CultureInfo.InvariantCulture)
                 + "',`DateOut` = '" + TranslateDate.TranslateReversedStringToDate(emp.DateOut).ToString("yyyy-MM-dd") + "', `SISnr` = '"
                 + EscapeSql(emp.SISnr) + "' , `StartStudentYear` = '" + emp.StartStudentYear + "',`StartStudentNbrDays` = '" + emp.StartStudentNbrDays + "', `StartStudentNbrDaysHoliday` = '" + emp.StartStudentNbrDaysHoliday
                 + "' , `ColorA` = '" + emp.ColorA + "',`ColorR` = '" + emp.ColorR + "', `ColorG` = '" + emp.ColorG + "' , `ColorB` = '" + emp.ColorB + "',`isOut` = '" + myBoolParser.Parse(emp.isOut)
-                + "', `accompte` = '" + emp.accompte + "' , `ouvrier` = '" + myBoolParser.Parse(emp.ouvrier) + "',`employe_statut` = '" + myBoolParser.Parse(emp.employe_statut)
+                + "', `accompte` = '" + emp.accompte.ToString(CultureInfo.InvariantCulture) + "' , `ouvrier` = '" + myBoolParser.Parse(emp.ouvrier) + "',`employe_statut` = '" + myBoolParser.Parse(emp.employe_statut)
                 + "', `interim` = '" + myBoolParser.Parse(emp.interim) + "' , `conjoint` = '" + emp.conjoint + "',`cohab` = '" + emp.cohab + "', `etudiantExtra` = '" + myBoolParser.Parse(emp.etudiantExtra) + "' ,`contrat` = '" + emp.contrat
                 + "',`essai` = '" + emp.essai + "', `etatCivil` = '" + emp.etatCivil + "' , `enfantACharge` = '" + emp.enfantACharge
                 + "', `fonction` = '" + emp.fonction + "', `PrintCol` = '" + emp.PrintCol + "'   ," +  " `EZH_password` = '" + EscapeSql(emp.GetPassword()) + "', `isPRODMgr` = '" + myBoolParser.Parse(emp.isPRODMgr)
@@ -406,14 +409,14 @@ namespace horaire
                 + "`ColorA`, `ColorR`, `ColorG`, `ColorB`, `isOut`, `accompte`, `ouvrier`, `employe_statut`, `interim`, `etudiantExtra`, `cohab`, `conjoint`, `contrat`, `essai`, `etatCivil`, `fonction`, `enfantACharge`"
                 + " ,  `PrintCol` ,  `EZH_password` , `isPRODMgr`, `Flexi` " + " )  VALUES (NULL, '" 
                 + EscapeSql(emp.EmpID) + "', '" + emp.GetIDMainPOSForDB()
-                + "', '" + EscapeSql(emp.LastName) + "', '" + EscapeSql(emp.FirstName) + "', '" + myBoolParser.Parse(emp.active) + "', '" + EscapeSql(emp.email) + "' , '" + emp.NbrHolidayPerYear + "', '" + myBoolParser.Parse(emp.IsMultiPOS())
+                + "', '" + EscapeSql(emp.LastName) + "', '" + EscapeSql(emp.FirstName) + "', '" + myBoolParser.Parse(emp.active) + "', '" + EscapeSql(emp.email) + "' , '" + emp.NbrHolidayPerYear.ToString(CultureInfo.InvariantCulture) + "', '" + myBoolParser.Parse(emp.IsMultiPOS())
                 + "', '" + myBoolParser.Parse(emp.manager) + "', '" + EscapeSql(emp.NumNat) + "', '"
                 + TranslateDate.TranslateReversedStringToDate(emp.BirthDate).ToString("yyyy-MM-dd") + "', '" + EscapeSql(emp.Telephone) + "', '" + EscapeSql(emp.AddrStreet) + "', '" + EscapeSql(emp.AddrNr) + "', '" + EscapeSql(emp.City) + "', '" + EscapeSql(emp.PostCode)
                 + "', '" + EscapeSql(emp.Transport) + "', '" + EscapeSql(emp.BirthPlace) + "', '" + EscapeSql(emp.Langue) + "', '" + EscapeSql(emp.Nation) + "', '" + EscapeSql(emp.NoCardId) + "', '" + EscapeSql(emp.Telephone2) + "', '" + EscapeSql(emp.GSM) + "', '"
-                + TranslateDate.TranslateReversedStringToDate(emp.DateIn).ToString("yyyy-MM-dd") + "', '" + EscapeSql(emp.Sex) + "', '" + EscapeSql(emp.NoCompte) + "', '" + emp.Extra + "', '" + myBoolParser.Parse(emp.Etudiant) + "', '" + emp.Rate + "', '" + emp.MaxHoursWeek
-                + "', '" + emp.MaxHoursMonth + "', '" + emp.KM + "', '" + TranslateDate.TranslateReversedStringToDate(emp.DateOut).ToString("yyyy-MM-dd")
+                + TranslateDate.TranslateReversedStringToDate(emp.DateIn).ToString("yyyy-MM-dd") + "', '" + EscapeSql(emp.Sex) + "', '" + EscapeSql(emp.NoCompte) + "', '" + emp.Extra + "', '" + myBoolParser.Parse(emp.Etudiant) + "', '" + emp.Rate.ToString(CultureInfo.InvariantCulture) + "', '" + emp.MaxHoursWeek.ToString(CultureInfo.InvariantCulture)
+                + "', '" + emp.MaxHoursMonth.ToString(CultureInfo.InvariantCulture) + "', '" + emp.KM.ToString(CultureInfo.InvariantCulture) + "', '" + TranslateDate.TranslateReversedStringToDate(emp.DateOut).ToString("yyyy-MM-dd")
                 + "', '" + EscapeSql(emp.SISnr) + "', '" + emp.StartStudentYear + "', '" + emp.StartStudentNbrDays + "', '" + emp.StartStudentNbrDaysHoliday + "', '" + emp.ColorA + "', '" + emp.ColorR + "', '" + emp.ColorG
-                + "', '" + emp.ColorB + "', '" + myBoolParser.Parse(emp.isOut) + "', '" + emp.accompte + "', '" + myBoolParser.Parse(emp.ouvrier)
+                + "', '" + emp.ColorB + "', '" + myBoolParser.Parse(emp.isOut) + "', '" + emp.accompte.ToString(CultureInfo.InvariantCulture) + "', '" + myBoolParser.Parse(emp.ouvrier)
                 + "', '" + myBoolParser.Parse(emp.employe_statut) + "', '" + myBoolParser.Parse(emp.interim) + "', '" + myBoolParser.Parse(emp.etudiantExtra) + "', '" + emp.cohab + "', '" + emp.conjoint + "', '" + emp.contrat
                 + "', '" + emp.essai + "', '" + emp.etatCivil + "', '" + emp.fonction + "', '" + emp.enfantACharge + "', '" + emp.PrintCol + "' , '" + EscapeSql(emp.GetPassword()) + "', '" + myBoolParser.Parse(emp.isPRODMgr)
                 + "'   , '" + myBoolParser.Parse(emp.flexi)
@@ -472,14 +475,14 @@ namespace horaire
                     + "`ColorA`, `ColorR`, `ColorG`, `ColorB`, `isOut`, `accompte`, `ouvrier`, `employe_statut`, `interim`, `etudiantExtra`, `cohab`, `conjoint`, `contrat`, `essai`, `etatCivil`, `fonction`, `enfantACharge`, `Ordre`"
                     + " , `PrintCol` , `EZH_password`  ,`isPRODMgr`  ,`Flexi`" + " )  VALUES ( '"
                     + EscapeSql(emp[cptEmp].DBID) + "', '"
-                    + EscapeSql(emp[cptEmp].EmpID) + "', '" + emp[cptEmp].GetIDMainPOSForDB() + "', '" + EscapeSql(emp[cptEmp].LastName) + "', '" + EscapeSql(emp[cptEmp].FirstName) + "','1', '" + EscapeSql(emp[cptEmp].email) + "' , '" + emp[cptEmp].NbrHolidayPerYear + "', '" + myBoolParser.Parse(emp[cptEmp].IsMultiPOS())
+                    + EscapeSql(emp[cptEmp].EmpID) + "', '" + emp[cptEmp].GetIDMainPOSForDB() + "', '" + EscapeSql(emp[cptEmp].LastName) + "', '" + EscapeSql(emp[cptEmp].FirstName) + "','1', '" + EscapeSql(emp[cptEmp].email) + "' , '" + emp[cptEmp].NbrHolidayPerYear.ToString(CultureInfo.InvariantCulture) + "', '" + myBoolParser.Parse(emp[cptEmp].IsMultiPOS())
                     + "', '" + myBoolParser.Parse(emp[cptEmp].manager) + "', '" + EscapeSql(emp[cptEmp].NumNat) + "', '"
                     + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].BirthDate).ToString("yyyy-MM-dd") + "', '" + EscapeSql(emp[cptEmp].Telephone) + "', '" + EscapeSql(emp[cptEmp].AddrStreet) + "', '" + EscapeSql(emp[cptEmp].AddrNr) + "', '" + EscapeSql(emp[cptEmp].City) + "', '" + EscapeSql(emp[cptEmp].PostCode)
                     + "', '" + EscapeSql(emp[cptEmp].Transport) + "', '" + EscapeSql(emp[cptEmp].BirthPlace) + "', '" + EscapeSql(emp[cptEmp].Langue) + "', '" + EscapeSql(emp[cptEmp].Nation) + "', '" + EscapeSql(emp[cptEmp].NoCardId) + "', '" + EscapeSql(emp[cptEmp].Telephone2) + "', '" + EscapeSql(emp[cptEmp].GSM) + "', '"
-                    + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].DateIn).ToString("yyyy-MM-dd") + "', '" + EscapeSql(emp[cptEmp].Sex) + "', '" + EscapeSql(emp[cptEmp].NoCompte) + "', '" + emp[cptEmp].Extra + "', '" + myBoolParser.Parse(emp[cptEmp].Etudiant) + "', '" + emp[cptEmp].Rate + "', '" + emp[cptEmp].MaxHoursWeek
-                    + "', '" + emp[cptEmp].MaxHoursMonth + "', '" + emp[cptEmp].KM + "', '" + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].DateOut).ToString("yyyy-MM-dd")
+                    + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].DateIn).ToString("yyyy-MM-dd") + "', '" + EscapeSql(emp[cptEmp].Sex) + "', '" + EscapeSql(emp[cptEmp].NoCompte) + "', '" + emp[cptEmp].Extra + "', '" + myBoolParser.Parse(emp[cptEmp].Etudiant) + "', '" + emp[cptEmp].Rate.ToString(CultureInfo.InvariantCulture) + "', '" + emp[cptEmp].MaxHoursWeek.ToString(CultureInfo.InvariantCulture)
+                    + "', '" + emp[cptEmp].MaxHoursMonth.ToString(CultureInfo.InvariantCulture) + "', '" + emp[cptEmp].KM.ToString(CultureInfo.InvariantCulture) + "', '" + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].DateOut).ToString("yyyy-MM-dd")
                     + "', '" + EscapeSql(emp[cptEmp].SISnr) + "', '" + emp[cptEmp].StartStudentYear + "', '" + emp[cptEmp].StartStudentNbrDays + "', '" + emp[cptEmp].StartStudentNbrDaysHoliday + "', '" + emp[cptEmp].ColorA + "', '" + emp[cptEmp].ColorR + "', '" + emp[cptEmp].ColorG
-                    + "', '" + emp[cptEmp].ColorB + "', '" + myBoolParser.Parse(emp[cptEmp].isOut) + "', '" + emp[cptEmp].accompte + "', '" + myBoolParser.Parse(emp[cptEmp].ouvrier)
+                    + "', '" + emp[cptEmp].ColorB + "', '" + myBoolParser.Parse(emp[cptEmp].isOut) + "', '" + emp[cptEmp].accompte.ToString(CultureInfo.InvariantCulture) + "', '" + myBoolParser.Parse(emp[cptEmp].ouvrier)
                     + "', '" + myBoolParser.Parse(emp[cptEmp].employe_statut) + "', '" + myBoolParser.Parse(emp[cptEmp].interim) + "', '" + myBoolParser.Parse(emp[cptEmp].etudiantExtra) + "', '" + emp[cptEmp].cohab + "', '" + emp[cptEmp].conjoint + "', '" + emp[cptEmp].contrat
                     + "', '" + emp[cptEmp].essai + "', '" + emp[cptEmp].etatCivil + "', '" + emp[cptEmp].fonction + "', '" + emp[cptEmp].enfantACharge + "', '" + emp[cptEmp].ordre + "', '" + emp[cptEmp].PrintCol + "', '" + EscapeSql(emp[cptEmp].GetPassword()) + "' , '" + myBoolParser.Parse(emp[cptEmp].isPRODMgr)
                     + "'  , '" + myBoolParser.Parse(emp[cptEmp].flexi)
@@ -505,18 +508,18 @@ namespace horaire
                 
                 
                 query = "UPDATE `Employee` SET `IDMainPos` = '" + emp[cptEmp].GetIDMainPOSForDB() + "',`Nom` = '" + EscapeSql(emp[cptEmp].LastName) +"', `Prenom` = '" + EscapeSql(emp[cptEmp].FirstName) 
-                + "', `Active`='1', `email` = '" + EscapeSql(emp[cptEmp].email) + "', `QteHolidayDaysPerYear` = '" + emp[cptEmp].NbrHolidayPerYear 
+                + "', `Active`='1', `email` = '" + EscapeSql(emp[cptEmp].email) + "', `QteHolidayDaysPerYear` = '" + emp[cptEmp].NbrHolidayPerYear.ToString(CultureInfo.InvariantCulture) 
                 + "',    `multiPOS` = '" + myBoolParser.Parse(emp[cptEmp].IsMultiPOS())+ "',`manager` = '" + myBoolParser.Parse(emp[cptEmp].manager) + "', `NumNat` = '" + EscapeSql(emp[cptEmp].NumNat) + "', `BirthDate`='"
                 + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].BirthDate).ToString("yyyy-MM-dd") + "', `Telephone` = '" + EscapeSql(emp[cptEmp].Telephone) + "', `AddrStreet` = '" + EscapeSql(emp[cptEmp].AddrStreet)
                 + "', `AddrNr` = '" + EscapeSql(emp[cptEmp].AddrNr) + "',`City` = '" + EscapeSql(emp[cptEmp].City) + "', `PostCode` = '" + EscapeSql(emp[cptEmp].PostCode) + "', `Transport`='" + EscapeSql(emp[cptEmp].Transport) + "', `BirthPlace` = '"
                 + EscapeSql(emp[cptEmp].BirthPlace) + "', `Langue` = '" + EscapeSql(emp[cptEmp].Langue) + "', `Nation` = '" + EscapeSql(emp[cptEmp].Nation) + "',`NoCardId` = '" + EscapeSql(emp[cptEmp].NoCardId) + "', `Telephone2` = '" + EscapeSql(emp[cptEmp].Telephone2) + "', `GSM`='"
                 + EscapeSql(emp[cptEmp].GSM) + "',  `DateIn` =  '" + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].DateIn).ToString("yyyy-MM-dd") + "', `Sex` = '" + EscapeSql(emp[cptEmp].Sex) + "', `NoCompte` = '" + EscapeSql(emp[cptEmp].NoCompte) 
-                + "',`Extra` = '" + emp[cptEmp].Extra + "', `Etudiant` = '" + myBoolParser.Parse(emp[cptEmp].Etudiant) + "', `Rate`='" + emp[cptEmp].Rate 
-                + "', `MaxHoursWeek` = '" + emp[cptEmp].MaxHoursWeek + "', `MaxHoursMonth` = '" + emp[cptEmp].MaxHoursMonth + "', `KM` = '" + emp[cptEmp].KM 
+                + "',`Extra` = '" + emp[cptEmp].Extra + "', `Etudiant` = '" + myBoolParser.Parse(emp[cptEmp].Etudiant) + "', `Rate`='" + emp[cptEmp].Rate.ToString(CultureInfo.InvariantCulture) 
+                + "', `MaxHoursWeek` = '" + emp[cptEmp].MaxHoursWeek.ToString(CultureInfo.InvariantCulture) + "', `MaxHoursMonth` = '" + emp[cptEmp].MaxHoursMonth.ToString(CultureInfo.InvariantCulture) + "', `KM` = '" + emp[cptEmp].KM.ToString(CultureInfo.InvariantCulture) 
                 + "',`DateOut` = '" + TranslateDate.TranslateReversedStringToDate(emp[cptEmp].DateOut).ToString("yyyy-MM-dd") + "', `SISnr` = '"
                 + EscapeSql(emp[cptEmp].SISnr) + "' , `StartStudentYear` = '" + emp[cptEmp].StartStudentYear + "',`StartStudentNbrDays` = '" + emp[cptEmp].StartStudentNbrDays+"', `StartStudentNbrDaysHoliday` = '" + emp[cptEmp].StartStudentNbrDaysHoliday
                 + "' , `ColorA` = '" + emp[cptEmp].ColorA + "',`ColorR` = '" + emp[cptEmp].ColorR + "', `ColorG` = '" + emp[cptEmp].ColorG + "' , `ColorB` = '" + emp[cptEmp].ColorB + "',`isOut` = '" + myBoolParser.Parse(emp[cptEmp].isOut)
-                + "', `accompte` = '" + emp[cptEmp].accompte + "' , `ouvrier` = '" + myBoolParser.Parse(emp[cptEmp].ouvrier) + "',`employe_statut` = '" + myBoolParser.Parse(emp[cptEmp].employe_statut)
+                + "', `accompte` = '" + emp[cptEmp].accompte.ToString(CultureInfo.InvariantCulture) + "' , `ouvrier` = '" + myBoolParser.Parse(emp[cptEmp].ouvrier) + "',`employe_statut` = '" + myBoolParser.Parse(emp[cptEmp].employe_statut)
                 + "', `interim` = '" + myBoolParser.Parse(emp[cptEmp].interim) + "' , `conjoint` = '" + emp[cptEmp].conjoint + "',`cohab` = '" + emp[cptEmp].cohab + "', `etudiantExtra` = '" + myBoolParser.Parse(emp[cptEmp].etudiantExtra) + "' ,`contrat` = '" + emp[cptEmp].contrat
                 + "',`essai` = '" + emp[cptEmp].essai + "', `etatCivil` = '" + emp[cptEmp].etatCivil + "' , `enfantACharge` = '" + emp[cptEmp].enfantACharge
                 + "', `fonction` = '" + emp[cptEmp].fonction + "', `Ordre` = '" + emp[cptEmp].ordre + "', `EZH_password` = '" + EscapeSql(emp[cptEmp].GetPassword()) + "', `isPRODMgr` = '" + myBoolParser.Parse(emp[cptEmp].isPRODMgr)

@@ -70,7 +70,7 @@ namespace horaire
         {
             if (frmParent.isCloud)
             {
-                // GetEmployeeForEmpID throws on a code that does not exist, so that is checked first.
+                // GetEmployeeForEmpID gives null for a code that does not exist, so that is checked first.
                 if (code == "" || EmployeeManager.GetDBIDforEmpID(code) == "" || !EmployeeManager.CheckPassword(code, password))
                 {
                     return false;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace horaire
 {
@@ -54,9 +55,9 @@ namespace horaire
                 int ID = int.Parse(select.Split(';')[i].Split('|')[0]);
                 int IDMainPOS = int.Parse(select.Split(';')[i].Split('|')[1]);
                 DateTime DateCA = TranslateDate.TranslateStringToDate(select.Split(';')[i].Split('|')[2]);
-                // The dot from SQL is turned into a comma before parsing with the current culture,
-                // so "12.5" parses as 12.5 only where comma is the decimal separator.
-                float MontantCAAttendu = float.Parse(select.Split(';')[i].Split('|')[3].Replace(".", ","));
+                // The dot from SQL is read as the decimal separator in any culture, so "12.5"
+                // parses as 12.5.
+                float MontantCAAttendu = float.Parse(select.Split(';')[i].Split('|')[3], CultureInfo.InvariantCulture);
                 result.Add(new EZHCA(ID, IDMainPOS, DateCA, MontantCAAttendu));
 
             }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace horaire.Tests
@@ -9,6 +11,21 @@ namespace horaire.Tests
     /// </summary>
     public class DataLayerTests
     {
+        // Runs the step where a dot is the decimal separator and a comma groups digits.
+        private static T UnderDotCulture<T>(Func<T> step)
+        {
+            CultureInfo was = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                return step();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = was;
+            }
+        }
+
         [Fact]
         public void SelectAnswersRowsAndFieldsWithNullAsEmptyText()
         {
@@ -23,6 +40,7 @@ namespace horaire.Tests
             Assert.True(SQLQuery.FnExecInsertQuery("INSERT INTO EZH_CA (IDMainPOS, DateCA, MontantCAAttendu) VALUES (?, ?, ?) ;", 1, "2026-01-05", "10.5"));
             Assert.True(SQLQuery.FnExecUpdateQuery("UPDATE EZH_CA SET MontantCAAttendu = '12.25' WHERE IDMainPOS = '1' AND DateCA = '2026-01-05' ;"));
             Assert.Equal(12.25f, EZHCA_Manager.GetListCAForWeek(new DateTime(2026, 1, 5)).Single().MontantCAAttendu);
+            Assert.Equal(12.25f, UnderDotCulture(() => EZHCA_Manager.GetListCAForWeek(new DateTime(2026, 1, 5))).Single().MontantCAAttendu);
             Assert.False(SQLQuery.FnExecInsertQuery("INSERT INTO NoSuchTable VALUES (1) ;"));
             Assert.Equal("", SQLQuery.FnExecSelectQuery("SELECT * FROM NoSuchTable ;"));
         }
@@ -42,10 +60,14 @@ namespace horaire.Tests
             Assert.Equal(12.5f, read.Rate);
             Assert.Equal("17051990", read.BirthDate);
             Assert.NotEqual("", read.CodeBarre);
+            Assert.Null(EmployeeManager.GetEmployeeForEmpID("claire.absente"));
 
             read.LastName = "Durand";
+            read.MaxHoursWeek = 37.5f;
             Assert.True(EmployeeManager.UpdateOneEmployeeToDB(read, "QA01"));
             Assert.Equal("Durand", EmployeeManager.GetEmployeeForEmpID("claire.dupont").LastName);
+            Assert.Equal("12.5|37.5", SQLQuery.FnExecSelectQuery("SELECT Rate, MaxHoursWeek FROM Employee WHERE IDEmployee = ? ;", "claire.dupont").TrimEnd(';'));
+            Assert.Equal(37.5f, UnderDotCulture(() => EmployeeManager.GetEmployeeForEmpID("claire.dupont")).MaxHoursWeek);
         }
 
         [Fact]
@@ -77,6 +99,7 @@ namespace horaire.Tests
             Assert.Equal(11.5f, EZH_Planning_Horaire_Manager.GetTotalHoursWorkedForDaysPeriodInclusiveAndEmployee(new DateTime(2026, 2, 1), new DateTime(2026, 2, 28), e));
             Assert.Equal(7.5f, e.getNbrHoursWorkedPerMonth("", new DateTime(2026, 2, 1), new DateTime(2026, 2, 28), 0, true));
             Assert.Equal(4f, e.getNbrHoursSupHSHPerDay("", new DateTime(2026, 2, 28), 1, true));
+            Assert.Equal(7.5f, UnderDotCulture(() => EZH_Planning_Horaire_Manager.GetListPlanningHoraireForDaysPeriod(new DateTime(2026, 2, 2), new DateTime(2026, 2, 2))).Single(h => h.DBIDEmp == e.DBID).HoursWorked);
         }
     }
 }
