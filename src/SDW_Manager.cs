@@ -169,8 +169,8 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
 
         }
          /// <summary>
-         /// In the worked-hours branch the argument is matched against POS.ID, while in the leave
-         /// branch it is matched against POS.SDW_NumPOS.
+         /// In both the worked-hours branch and the leave branch the argument is matched against
+         /// POS.ID.
          /// </summary>
          public static string GetReportForSDWPerPOS(string dossier, DateTime YearMonth)
         {
@@ -203,7 +203,7 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
 		SELECT POS.SDW_NumPOS, LPAD(Employee.SDW_NumEmployee, 7, '0'), 'K', DATE_FORMAT(EmpHoliday.DateHoliday, '%Y%m%d') as DF , EmpHolidayType.SDW_CODE_NUMBERS, CONCAT(LPAD(FLOOR(TIMESTAMPDIFF(minute, PeriodeDebut, PeriodeFin) / 60), 2, '0')
       , RPAD(FLOOR((100 * TIMESTAMPDIFF(minute, PeriodeDebut, PeriodeFin) / 60
                    - 100 * FLOOR(TIMESTAMPDIFF(minute, PeriodeDebut, PeriodeFin) / 60))), 2,
-             '0'))  FROM `EmpHoliday`, POS, Employee, EmpHolidayType WHERE EmpHolidayType.ID = EmpHoliday.TypeHoliday AND Employee.interim='0' AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' " +
+             '0'))  FROM `EmpHoliday`, POS, Employee, EmpHolidayType WHERE EmpHolidayType.ID = EmpHoliday.TypeHoliday AND Employee.interim='0' AND Employee.ID = EmpHoliday.IDEmployee AND POS.ID =  '" + dossier + "' " +
 		@" AND POS.ID = EmpHoliday.IDMainPOS AND EmpHolidayType.SDW_CODE_NUMBERS != ''" +
 		@" AND EmpHoliday.DateHoliday LIKE '" + YearMonth.ToString("yyyy-MM") + "%'" +
 		" ORDER BY DF, `SDW_CODE_NUMBERS` DESC;")

@@ -101,5 +101,18 @@ namespace horaire.Tests
             Assert.Equal(4f, e.getNbrHoursSupHSHPerDay("", new DateTime(2026, 2, 28), 1, true));
             Assert.Equal(7.5f, UnderDotCulture(() => EZH_Planning_Horaire_Manager.GetListPlanningHoraireForDaysPeriod(new DateTime(2026, 2, 2), new DateTime(2026, 2, 2))).Single(h => h.DBIDEmp == e.DBID).HoursWorked);
         }
+
+        [Fact]
+        public void ThePayrollReportOfASiteHoldsItsWorkedHoursAndItsLeave()
+        {
+            employe e = new employe("paul.paie");
+            EmployeeManager.CreateOneEmployeeToDB(e, "QA01");
+            e.DBID = EmployeeManager.GetDBIDforEmpID("paul.paie");
+            SQLQuery.FnExecInsertQuery("INSERT INTO EmpHolidayType (ID, shortType, typeHoliday, SDW_CODE_NUMBERS, Active) VALUES (40, 'PP', 'Paie', '140', 0) ;");
+            SQLQuery.FnExecInsertQuery("INSERT INTO EZH_Planning_Horaire (DBIDEmp, DateTimeStart, DateTimeStop, PlageHoraire, IDMainPOS, HoursWorked, TypeWork) VALUES (?, '2026-04-06 09:00:00', '2026-04-06 16:30:00', 0, 1, '7.5', 40) ;", e.DBID);
+            SQLQuery.FnExecInsertQuery("INSERT INTO EmpHoliday (DateHoliday, TypeHoliday, IDEmployee, DateDemande, IDMainPOS, EtatDemande, PeriodeDebut, PeriodeFin) VALUES ('2026-04-07', 40, ?, '2026-04-01', 1, 1, '2026-04-07 09:00:00', '2026-04-07 13:00:00') ;", e.DBID);
+
+            Assert.Equal("D20000000K202604061400750\r\nD20000000K202604071400400\r\n", SDW_Manager.GetReportForSDWPerPOS("1", new DateTime(2026, 4, 1)));
+        }
     }
 }
