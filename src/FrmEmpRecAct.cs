@@ -320,7 +320,7 @@ namespace horaire
                     }
 
                     // TabDispo sends each row back to the ERAct entry it was loaded from.
-                    this.frmParent.emp[PPLNR].ERAct[TabDispo[day, i]].detail = (string)DGVDay[day].Rows[i].Cells[CaseNrDetail].Value;
+                    this.frmParent.emp[PPLNR].ERAct[TabDispo[day, i]].detail = Convert.ToString(DGVDay[day].Rows[i].Cells[CaseNrDetail].Value);
                     this.frmParent.emp[PPLNR].ERAct[TabDispo[day, i]].HHMMSta = (string)DGVDay[day].Rows[i].Cells[CaseNrHHMMSta].Value;
                     this.frmParent.emp[PPLNR].ERAct[TabDispo[day, i]].HHMMSto = (string)DGVDay[day].Rows[i].Cells[CaseNrHHMMSto].Value;
                     this.frmParent.emp[PPLNR].ERAct[TabDispo[day, i]].dispo = dispo;
@@ -342,7 +342,7 @@ namespace horaire
 
                         // Appends at index NbrERAct. ERAct must already have room for every new
                         // slot on every day.
-                        this.frmParent.emp[PPLNR].ERAct[this.frmParent.emp[PPLNR].NbrERAct] = new EmpRecActivity(frmParent.emp[PPLNR].EmpID, DOW, (string)DGVDay[day].Rows[i].Cells[CaseNrHHMMSta].Value, (string)DGVDay[day].Rows[i].Cells[CaseNrHHMMSto].Value, dispo, (string)DGVDay[day].Rows[i].Cells[CaseNrDetail].Value);
+                        this.frmParent.emp[PPLNR].ERAct[this.frmParent.emp[PPLNR].NbrERAct] = new EmpRecActivity(frmParent.emp[PPLNR].EmpID, DOW, (string)DGVDay[day].Rows[i].Cells[CaseNrHHMMSta].Value, (string)DGVDay[day].Rows[i].Cells[CaseNrHHMMSto].Value, dispo, Convert.ToString(DGVDay[day].Rows[i].Cells[CaseNrDetail].Value));
                         this.frmParent.emp[PPLNR].NbrERAct++;
                     }
                 }

@@ -267,15 +267,17 @@ namespace horaire.Tests
                 Ctl<Button>(f, "BTOK").PerformClick();
                 row.Cells[1].Value = "1800";
                 row.Cells[2].Value = "NON";
+                // The erased text of the bound Détail cell, as the .NET grid stores it (Mono's keeps "").
+                row.Cells[3].Value = row.Cells[3].InheritedStyle.DataSourceNullValue;
                 Ctl<Button>(f, "BTOK").PerformClick();
             })), f =>
             {
-                again = ((FrmEmpRecAct)f).DGVDay[1].Rows[0].Cells.Cast<DataGridViewCell>().Take(3).Select(c => (string)c.Value).ToArray();
+                again = ((FrmEmpRecAct)f).DGVDay[1].Rows[0].Cells.Cast<DataGridViewCell>().Take(4).Select(c => Convert.ToString(c.Value)).ToArray();
                 Press(f, "BTClose");
             });
 
             Assert.Equal(new[] { "Les heures sont incorrectes pour le jour 1 : 1400 > 1000" }, shown);
-            Assert.Equal(new[] { "1400", "1800", "NON" }, again);
+            Assert.Equal(new[] { "1400", "1800", "NON", "" }, again);
         }
 
         [Fact]
