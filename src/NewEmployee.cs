@@ -1329,9 +1329,9 @@ namespace horaire
 		/// Every check tests error == 0, so only the first failure is reported, in this order:
 		/// missing last name (11), missing first name (12), blank in first name (1), bad character
 		/// in first name (19), blank in last name (2), bad character in last name (29), duplicate
-		/// (3), first name already used (4).
+		/// (3), first name already used (4). Returns whether the employee was added.
 		/// </summary>
-		private void FnOK(bool closeWindows)
+		private bool FnOK(bool closeWindows)
 		{
 			// The names are converted in the text boxes themselves, before any check, so the user
 			// sees the converted text even when a check fails. A colon becomes a space here, so
@@ -1511,6 +1511,7 @@ namespace horaire
 				if (closeWindows)
 					this.Close();
 			}
+			return error == 0;
 		}
 		private void BtnOK_Click(object sender, EventArgs e)
 		{
@@ -1627,12 +1628,14 @@ namespace horaire
 		}
 
 		/// <summary>
-		/// Clears every TextBox placed directly on the form, hidden ones included, whether or not
-		/// the employee was added. Check boxes, numeric boxes and date pickers keep their values.
+		/// Clears every TextBox placed directly on the form, hidden ones included, once the employee
+		/// was added; a refused one keeps what was typed. Check boxes, numeric boxes and date
+		/// pickers keep their values.
 		/// </summary>
 		private void BTOKNew_Click(object sender, EventArgs e)
 		{
-			FnOK(false);
+			if (!FnOK(false))
+				return;
 			foreach (Control control in this.Controls)
 			{
 				if (control is TextBox)

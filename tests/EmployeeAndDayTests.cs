@@ -211,6 +211,22 @@ namespace horaire.Tests
             Assert.NotEqual("", SQLQuery.FnExecSelectQueryOneRecordReturn("SELECT CodeBarre FROM Employee WHERE IDEmployee = ? ;", "Dorian.Nouveau"));
             Assert.Equal(new[] { "Un employé porte déjà ce prénom" }, shown);
             Assert.Equal(0, SQLQuery.FnExecSelectCount("SELECT COUNT(*) FROM Employee WHERE IDEmployee = ? ;", "Dorian.Autre"));
+
+            // A refused name with "OK et Nouveau" keeps what was typed.
+            string kept = null;
+            shown = Through(() => MainWindowStart.Call(w, "BtnNewEmp_Click", null, EventArgs.Empty), f =>
+            {
+                Ctl<TextBox>(f, "TXTBFirstName").Text = "Jean Luc";
+                Ctl<TextBox>(f, "TXTBLastName").Text = "Blanc";
+                f.BeginInvoke((Action)(() =>
+                {
+                    Ctl<Button>(f, "BTOkNew").PerformClick();
+                    kept = Ctl<TextBox>(f, "TXTBLastName").Text;
+                    Ctl<Button>(f, "BtnClose").PerformClick();
+                }));
+            });
+            Assert.Equal(new[] { "Il y a un blanc dans le prénom" }, shown);
+            Assert.Equal("Blanc", kept);
         }
 
         [Fact]
