@@ -352,7 +352,7 @@ namespace horaire
 
             if (send)
             {
-                SQLQuery.FnExecUpdateQuery(query);
+                if (!SQLQuery.FnExecUpdateQuery(query)) return false;
                 Thread.Sleep(50);
 
             }
@@ -378,7 +378,7 @@ namespace horaire
 
             if (send)
             {
-                SQLQuery.FnExecUpdateQuery(query);
+                if (!SQLQuery.FnExecUpdateQuery(query)) return false;
                 Thread.Sleep(50);
 
             }
@@ -424,7 +424,7 @@ namespace horaire
 
             if (send)
             {
-                SQLQuery.FnExecInsertQuery(query);
+                if (!SQLQuery.FnExecInsertQuery(query)) return false;
                 Thread.Sleep(50);
 
             }
@@ -573,8 +573,12 @@ namespace horaire
             try
             {
                 // Get the response
-                var response = (HttpWebResponse)httpWebRequest.GetResponse();
-                string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string responseString;
+                using (var response = (HttpWebResponse)httpWebRequest.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    responseString = reader.ReadToEnd();
+                }
 
                 if (cpt < 10 && responseString.ToLower().Contains("lost connection"))
                 {
