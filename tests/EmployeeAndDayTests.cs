@@ -242,6 +242,22 @@ namespace horaire.Tests
             Assert.NotEqual("", SQLQuery.FnExecSelectQueryOneRecordReturn("SELECT CodeBarre FROM Employee WHERE IDEmployee = ? ;", "Dorian.Nouveau"));
             Assert.Equal(new[] { "Un employé porte déjà ce prénom" }, shown);
             Assert.Equal(0, SQLQuery.FnExecSelectCount("SELECT COUNT(*) FROM Employee WHERE IDEmployee = ? ;", "Dorian.Autre"));
+
+            // A refused name with "OK et Nouveau" keeps what was typed.
+            string kept = null;
+            shown = Through(() => MainWindowStart.Call(w, "BtnNewEmp_Click", null, EventArgs.Empty), f =>
+            {
+                Ctl<TextBox>(f, "TXTBFirstName").Text = "Jean Luc";
+                Ctl<TextBox>(f, "TXTBLastName").Text = "Blanc";
+                f.BeginInvoke((Action)(() =>
+                {
+                    Ctl<Button>(f, "BTOkNew").PerformClick();
+                    kept = Ctl<TextBox>(f, "TXTBLastName").Text;
+                    Ctl<Button>(f, "BtnClose").PerformClick();
+                }));
+            });
+            Assert.Equal(new[] { "Il y a un blanc dans le prénom" }, shown);
+            Assert.Equal("Blanc", kept);
         }
 
         [Fact]
@@ -269,6 +285,21 @@ namespace horaire.Tests
         }
 
         [Fact]
+        public void TheTableSortedByNameDeletesTheEmployeeOfTheClickedRow()
+        {
+            Stored("Zoe", "Tri");
+            MainWindow w = Opened();
+            using (FrmTest t = new FrmTest(w.emp, w, 40, 130))
+            {
+                t.Show();
+                DataGridView g = Ctl<DataGridView>(t, "DGVMain");
+                g.Sort(g.Columns[13], System.ComponentModel.ListSortDirection.Descending);
+                List<string> shown = Through(() => MainWindowStart.Call(t, "DGVFnOnClick_CellClick", g, new DataGridViewCellEventArgs(0, 0)));
+                Assert.Equal("Voulez vous supprimer l'employé :Zoe Tri ?", shown[0]);
+            }
+        }
+
+        [Fact]
         public void AvailabilityWithAStopBeforeItsStartIsRefusedAndAGoodOneIsShownAgain()
         {
             Stored("Gaspard", "Dispo");
@@ -283,15 +314,17 @@ namespace horaire.Tests
                 Ctl<Button>(f, "BTOK").PerformClick();
                 row.Cells[1].Value = "1800";
                 row.Cells[2].Value = "NON";
+                // The erased text of the bound Détail cell, as the .NET grid stores it (Mono's keeps "").
+                row.Cells[3].Value = row.Cells[3].InheritedStyle.DataSourceNullValue;
                 Ctl<Button>(f, "BTOK").PerformClick();
             })), f =>
             {
-                again = ((FrmEmpRecAct)f).DGVDay[1].Rows[0].Cells.Cast<DataGridViewCell>().Take(3).Select(c => (string)c.Value).ToArray();
+                again = ((FrmEmpRecAct)f).DGVDay[1].Rows[0].Cells.Cast<DataGridViewCell>().Take(4).Select(c => Convert.ToString(c.Value)).ToArray();
                 Press(f, "BTClose");
             });
 
             Assert.Equal(new[] { "Les heures sont incorrectes pour le jour 1 : 1400 > 1000" }, shown);
-            Assert.Equal(new[] { "1400", "1800", "NON" }, again);
+            Assert.Equal(new[] { "1400", "1800", "NON", "" }, again);
         }
 
         [Fact]
