@@ -719,50 +719,50 @@ namespace horaire
                     System.IO.StreamReader outHeader = new System.IO.StreamReader(fileReader);
                     try
                     {
-                        //Place in file to read
-                        bool EODay = false;
-                        // Each location takes 9 lines in the day file, so location 2 skips 18 lines
-                        // before its three shift lines are read; a missing or colon-less line while
-                        // skipping means the file holds no block for this location and the day counts
-                        // as zero hours.
-                        for (int i = 0; EODay == false && i < activePlace * 9; i++)
+                    //Place in file to read
+                    bool EODay = false;
+                    // Each location takes 9 lines in the day file, so location 2 skips 18 lines
+                    // before its three shift lines are read; a missing or colon-less line while
+                    // skipping means the file holds no block for this location and the day counts
+                    // as zero hours.
+                    for (int i = 0; EODay == false && i < activePlace * 9; i++)
+                    {
+                        line = outHeader.ReadLine();
+                        if (line == null || !line.Contains(":"))
+                            EODay = true;
+                    }
+                    if (EODay == false)
+                    {
+                        //for each tt
+                        for (int i = 0; i < 3; i++)
                         {
+                            float nbrHForTT = 0;
                             line = outHeader.ReadLine();
-                            if (line == null || !line.Contains(":"))
-                                EODay = true;
-                        }
-                        if (EODay == false)
-                        {
-                            //for each tt
-                            for (int i = 0; i < 3; i++)
+                            if (line != null && line.Contains(":"))
                             {
-                                float nbrHForTT = 0;
-                                line = outHeader.ReadLine();
-                                if (line != null && line.Contains(":"))
+                                tmp = line.Split(':');
+                                if (tmp.Length > 1)
                                 {
-                                    tmp = line.Split(':');
-                                    if (tmp.Length > 1)
-                                    {
 
-                                        // The hours are the second colon-separated field; float.Parse
-                                        // uses the current culture, so a file written with a different
-                                        // decimal separator can throw or misread the value.
-                                        nbrHForTT = float.Parse(tmp[1]);
-                                        //don't forget to substract holiday
-                                        nbrHForTT = nbrHForTT - FnGetHourPerDayAndHolidayPlageType(yyyymmdd.ToString("yyyyMMdd"), 31 + i);
-                                        if (nbrHForTT < 0)
-                                            nbrHForTT = 0;
-                                    }
+                                    // The hours are the second colon-separated field; float.Parse
+                                    // uses the current culture, so a file written with a different
+                                    // decimal separator can throw or misread the value.
+                                    nbrHForTT = float.Parse(tmp[1]);
+                                    //don't forget to substract holiday
+                                    nbrHForTT = nbrHForTT - FnGetHourPerDayAndHolidayPlageType(yyyymmdd.ToString("yyyyMMdd"), 31 + i);
+                                    if (nbrHForTT < 0)
+                                        nbrHForTT = 0;
                                 }
-                                nbrH += nbrHForTT;
                             }
+                            nbrH += nbrHForTT;
                         }
+                    }
                     }
                     finally
                     {
-                        // Closed on every path, an exception from float.Parse included.
-                        outHeader.Close();
-                        fileReader.Close();
+                    // Closed on every path, an exception from float.Parse included.
+                    outHeader.Close();
+                    fileReader.Close();
                     }
                 }
                 return nbrH;
@@ -789,45 +789,45 @@ namespace horaire
                     System.IO.StreamReader outHeader = new System.IO.StreamReader(fileReader);
                     try
                     {
-                        //Place in file to read
-                        bool EODay = false;
-                        for (int i = 0; EODay == false && i < activePlace * 9; i++)
+                    //Place in file to read
+                    bool EODay = false;
+                    for (int i = 0; EODay == false && i < activePlace * 9; i++)
+                    {
+                        line = outHeader.ReadLine();
+                        if (line == null || !line.Contains(":"))
+                            EODay = true;
+                    }
+                    if (EODay == false)
+                    {
+                        //for each tt
+                        for (int i = 0; i < 3; i++)
                         {
+                            float nbrHForTT = 0;
                             line = outHeader.ReadLine();
-                            if (line == null || !line.Contains(":"))
-                                EODay = true;
-                        }
-                        if (EODay == false)
-                        {
-                            //for each tt
-                            for (int i = 0; i < 3; i++)
+                            if (line != null && line.Contains(":"))
                             {
-                                float nbrHForTT = 0;
-                                line = outHeader.ReadLine();
-                                if (line != null && line.Contains(":"))
+                                tmp = line.Split(':');
+                                // Only lines whose third field is exactly "1" count toward these
+                                // hours; any other value or a missing third field leaves the shift
+                                // at zero.
+                                if (tmp.Length >= 3 && tmp[2] == "1")
                                 {
-                                    tmp = line.Split(':');
-                                    // Only lines whose third field is exactly "1" count toward these
-                                    // hours; any other value or a missing third field leaves the shift
-                                    // at zero.
-                                    if (tmp.Length >= 3 && tmp[2] == "1")
-                                    {
 
-                                        nbrHForTT = float.Parse(tmp[1]);
-                                        //don't forget to substract holiday
-                                        nbrHForTT = nbrHForTT - FnGetHourPerDayAndHolidayPlageType(yyyymmdd.ToString("yyyyMMdd"), 31 + i);
-                                        if (nbrHForTT < 0)
-                                            nbrHForTT = 0;
-                                    }
+                                    nbrHForTT = float.Parse(tmp[1]);
+                                    //don't forget to substract holiday
+                                    nbrHForTT = nbrHForTT - FnGetHourPerDayAndHolidayPlageType(yyyymmdd.ToString("yyyyMMdd"), 31 + i);
+                                    if (nbrHForTT < 0)
+                                        nbrHForTT = 0;
                                 }
-                                nbrH += nbrHForTT;
                             }
+                            nbrH += nbrHForTT;
                         }
+                    }
                     }
                     finally
                     {
-                        outHeader.Close();
-                        fileReader.Close();
+                    outHeader.Close();
+                    fileReader.Close();
                     }
                 }
                 return nbrH;
