@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using horaire;
 using System.Windows.Forms;
 
 
@@ -240,9 +239,9 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
     public static class SDW_MAPPING_CODEEMP_manager
     {
       
-        internal static void DeleteLineForID(int p)
+        internal static void DeleteLineForID(int id)
         {
-            SQLQuery.FnExecDeleteQuery("DELETE FROM SDW_MAPPING_CODEEMP WHERE ID ='" + p + "' ; ");
+            SQLQuery.FnExecDeleteQuery("DELETE FROM SDW_MAPPING_CODEEMP WHERE ID ='" + id + "' ; ");
 
         }
 
@@ -269,14 +268,14 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
                 // CodeEmpSDW. Changing that order breaks the parsing. A non-numeric id makes
                 // int.Parse throw.
                 DateTime dtr = TranslateDate.TranslateStringToDate(ret.Split(';')[x].Split('|')[3]);
-                SDW_MAPPING_CODEEMP oneUser = new SDW_MAPPING_CODEEMP(
+                SDW_MAPPING_CODEEMP mapping = new SDW_MAPPING_CODEEMP(
                     int.Parse(ret.Split(';')[x].Split('|')[0]),
                     int.Parse(ret.Split(';')[x].Split('|')[1]),
                         int.Parse(ret.Split(';')[x].Split('|')[2]),
                     dtr,
                     ret.Split(';')[x].Split('|')[4]
                     );
-                toReturn.Add(oneUser);
+                toReturn.Add(mapping);
             }
             return toReturn;
         }
@@ -308,14 +307,14 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
             for (int x = 0; x < countOfNewEmp; x++)
             {
                 DateTime dtr = TranslateDate.TranslateStringToDate(ret.Split(';')[x].Split('|')[3]);
-                SDW_MAPPING_CODEEMP oneUser = new SDW_MAPPING_CODEEMP(
+                SDW_MAPPING_CODEEMP mapping = new SDW_MAPPING_CODEEMP(
                     int.Parse(ret.Split(';')[x].Split('|')[0]),
                     int.Parse(ret.Split(';')[x].Split('|')[1]),
                         int.Parse(ret.Split(';')[x].Split('|')[2]),
                     dtr,
                     ret.Split(';')[x].Split('|')[4]
                     );
-                toReturn.Add(oneUser);
+                toReturn.Add(mapping);
             }
             return toReturn;
         }
@@ -348,7 +347,7 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
             SQLQuery.FnExecDeleteQuery(@"DELETE FROM  SDW_MAPPING_CODEEMP WHERE DateWork>='" + dtsta.ToString("yyyy-MM-dd") + "' AND  DateWork<='" + dtsto.ToString("yyyy-MM-dd") + "' AND IDPOS='" + iDMainPOS + @"'     ;  ");
         }
 
-        internal static List<SDW_MAPPING_CODEEMP> GetListSDWCodesForDatePerioAndPOSIceberg(DateTime dtsta, DateTime dtSto, int iDMainPOS)
+        internal static List<SDW_MAPPING_CODEEMP> GetListSDWCodesForDatePeriodAndPOSIceberg(DateTime dtsta, DateTime dtSto, int iDMainPOS)
         {
             List<SDW_MAPPING_CODEEMP> toReturn = new List<SDW_MAPPING_CODEEMP>();
             string ret = SQLQuery.FnExecSelectQueryToCloudForIceBerg(@"SELECT ID, IDEMP , IDPOS, DateWork, CodeEmpSDW FROM SDW_MAPPING_CODEEMP WHERE DateWork>='" + dtsta.ToString("yyyy-MM-dd") + "' AND  DateWork<='" + dtSto.ToString("yyyy-MM-dd") + "'  AND IDPOS='" + iDMainPOS + @"'   ORDER BY DateWork DESC  ;  ");
@@ -360,14 +359,14 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
             for (int x = 0; x < countOfNewEmp; x++)
             {
                 DateTime dtr = TranslateDate.TranslateStringToDate(ret.Split(';')[x].Split('|')[3]);
-                SDW_MAPPING_CODEEMP oneUser = new SDW_MAPPING_CODEEMP(
+                SDW_MAPPING_CODEEMP mapping = new SDW_MAPPING_CODEEMP(
                     int.Parse(ret.Split(';')[x].Split('|')[0]),
                     int.Parse(ret.Split(';')[x].Split('|')[1]),
                         int.Parse(ret.Split(';')[x].Split('|')[2]),
                     dtr,
                     ret.Split(';')[x].Split('|')[4]
                     );
-                toReturn.Add(oneUser);
+                toReturn.Add(mapping);
             }
             return toReturn;
         }
