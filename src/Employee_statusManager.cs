@@ -20,9 +20,7 @@ namespace horaire
     {
         public static int GetAmountStatus()
         {
-            string quer = "SELECT COUNT(*) FROM Employee_status ;";
-            int x = SQLQuery.FnExecSelectCount(quer);
-            return x;
+            return SQLQuery.FnExecSelectCount("SELECT COUNT(*) FROM Employee_status ;");
         }
 
         /// <summary>
@@ -70,7 +68,7 @@ namespace horaire
                string sname = s.Split(';')[i].Split('|')[1];
                // '.' becomes ',' before double.Parse, so the rate parses under a culture that uses
                // a comma as decimal separator.
-               double srate = double.Parse(s.Split(';')[i].Split('|')[2].ToString().Replace('.',','));
+               double srate = double.Parse(s.Split(';')[i].Split('|')[2].Replace('.',','));
                tab[i] = new Employee_status(id, sname, srate);
             }
 
@@ -111,12 +109,12 @@ namespace horaire
             return double.Parse(ret.Replace('.', ',')); 
         }
         //getRateForStatusFromCache
-        internal static float getRateForStatusFromCache(string p, Employee_status[] _Employee_status )
+        internal static float getRateForStatusFromCache(string statusName, Employee_status[] _Employee_status )
         {
             // Null slots are skipped, and the first exact name match wins. No match returns 0.
             for( int i = 0; i < _Employee_status.Length;i++ )
             {
-                if( _Employee_status[i]!= null && _Employee_status[i].STATUSNAME == p)
+                if( _Employee_status[i]!= null && _Employee_status[i].STATUSNAME == statusName)
                 {
                     return ((float)_Employee_status[i].STATUSRATE);
                 }
