@@ -33,14 +33,14 @@ namespace horaire
         /// </summary>
         public string GetShortUsualName(int s)
         {
-            return usualName.ToUpper().PadLeft(s).Substring(0, s); ;
+            return usualName.ToUpper().PadLeft(s).Substring(0, s);
         }
         /// <summary>
         /// Same padding and cutting rule as GetShortUsualName, applied to the official name.
         /// </summary>
         public string GetShortOfficialName(int s)
         {
-            return officialName.ToUpper().PadLeft(s).Substring(0, s); ;
+            return officialName.ToUpper().PadLeft(s).Substring(0, s);
         }
     }
 

@@ -81,15 +81,15 @@ namespace horaire
 
             for (int i = 0; i < count; i++)
             {
-                string tmp1, tmp2;
+                string usualName, officialName;
                 // Column 1 (LongName) becomes usualName and column 2 becomes officialName. The
                 // constructor takes the official name first, hence the swapped order on the next
                 // line.
-                tmp1 = select.Split(';')[i].Split('|')[1];
-                tmp2 = select.Split(';')[i].Split('|')[2];
+                usualName = select.Split(';')[i].Split('|')[1];
+                officialName = select.Split(';')[i].Split('|')[2];
 
 
-                tabEntr[i] = new Entreprise(tmp2, tmp1);
+                tabEntr[i] = new Entreprise(officialName, usualName);
 
                 tabEntr[i].DBID = select.Split(';')[i].Split('|')[0];
                 tabEntr[i].street = select.Split(';')[i].Split('|')[3];
