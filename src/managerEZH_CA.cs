@@ -40,8 +40,8 @@ namespace horaire
             List<EZHCA> result = new List<EZHCA>();
             // This is the following Monday. The exclusive upper bound covers the seven days from
             // Monday to Sunday.
-            DateTime dateSunday = dateMonday.AddDays(7);
-            string request = "SELECT ID, IDMainPOS, DateCA, MontantCAAttendu FROM EZH_CA   WHERE EZH_CA.DateCA >='" + dateMonday.ToString("yyyy-MM-dd") + "' AND EZH_CA.DateCA <'" + dateSunday.ToString("yyyy-MM-dd") + "'  ORDER BY  EZH_CA.DateCA ;";
+            DateTime dateNextMonday = dateMonday.AddDays(7);
+            string request = "SELECT ID, IDMainPOS, DateCA, MontantCAAttendu FROM EZH_CA   WHERE EZH_CA.DateCA >='" + dateMonday.ToString("yyyy-MM-dd") + "' AND EZH_CA.DateCA <'" + dateNextMonday.ToString("yyyy-MM-dd") + "'  ORDER BY  EZH_CA.DateCA ;";
             string select = SQLQuery.FnExecSelectQuery(request);
             // An empty result gives an empty list rather than a parse of an empty row.
             if (select == "") return result;
