@@ -112,9 +112,7 @@ namespace horaire
                 // FnFillDGVGrid.
                 for (int c = 0; c < frmParent.emp[PPLNR].NbrERAct; c++)
                 {
-                    string Oui = a.ToString();
-
-                    if (Oui == frmParent.emp[PPLNR].ERAct[c].DOW)
+                    if (a.ToString() == frmParent.emp[PPLNR].ERAct[c].DOW)
                     {
                         DGVDay[a].Rows[NbrRows[a]].Cells[CaseNrHHMMSta].Value = frmParent.emp[PPLNR].ERAct[c].HHMMSta;
                         DGVDay[a].Rows[NbrRows[a]].Cells[CaseNrHHMMSto].Value = frmParent.emp[PPLNR].ERAct[c].HHMMSto;
@@ -139,22 +137,22 @@ namespace horaire
             }
         }
 
-        private void FnColorRow(int d, int nbrRows)
+        private void FnColorRow(int d, int row)
         {
             // Any value other than "OUI", null included, is shown in red.
-            if ((string)DGVDay[d].Rows[nbrRows].Cells[CaseNrDispo].Value == "OUI")
+            if ((string)DGVDay[d].Rows[row].Cells[CaseNrDispo].Value == "OUI")
             {
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrHHMMSta].Style.ForeColor = Color.Green;
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrHHMMSto].Style.ForeColor = Color.Green;
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrDispo].Style.ForeColor = Color.Green;
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrDetail].Style.ForeColor = Color.Green;
+                DGVDay[d].Rows[row].Cells[CaseNrHHMMSta].Style.ForeColor = Color.Green;
+                DGVDay[d].Rows[row].Cells[CaseNrHHMMSto].Style.ForeColor = Color.Green;
+                DGVDay[d].Rows[row].Cells[CaseNrDispo].Style.ForeColor = Color.Green;
+                DGVDay[d].Rows[row].Cells[CaseNrDetail].Style.ForeColor = Color.Green;
             }
             else
             {
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrHHMMSta].Style.ForeColor = Color.Red;
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrHHMMSto].Style.ForeColor = Color.Red;
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrDispo].Style.ForeColor = Color.Red;
-                DGVDay[d].Rows[nbrRows].Cells[CaseNrDetail].Style.ForeColor = Color.Red;
+                DGVDay[d].Rows[row].Cells[CaseNrHHMMSta].Style.ForeColor = Color.Red;
+                DGVDay[d].Rows[row].Cells[CaseNrHHMMSto].Style.ForeColor = Color.Red;
+                DGVDay[d].Rows[row].Cells[CaseNrDispo].Style.ForeColor = Color.Red;
+                DGVDay[d].Rows[row].Cells[CaseNrDetail].Style.ForeColor = Color.Red;
             }
         }
 
@@ -376,7 +374,7 @@ namespace horaire
 
         private void FnFillDGVGrid()
         {
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < NbrD; i++)
             {
                 // Data
                 this.dsList[i] = new DataSet();
@@ -446,7 +444,7 @@ namespace horaire
                 {
                     // The grid is data-bound, so rows are added through the DataTable; the combo
                     // cells are unbound and set on the grid row just created.
-                    this.dsList[i].Tables["Listing"].Rows.Add(new object[] { "" + ""});
+                    this.dsList[i].Tables["Listing"].Rows.Add(new object[] { ""});
                     this.DGVDay[i].Rows[j].Cells[CaseNrHHMMSta].Value = "0000";
                     this.DGVDay[i].Rows[j].Cells[CaseNrHHMMSto].Value = "0000";
 
