@@ -129,7 +129,7 @@ namespace horaire
             DataColumn cols_total = new DataColumn();
             DataColumn cols_fn = new DataColumn();
             DataColumn cols_hp = new DataColumn();
-            DataGridViewCheckBoxColumn DGVBtnCol6 = new DataGridViewCheckBoxColumn();
+            DataGridViewCheckBoxColumn DGVChkCol = new DataGridViewCheckBoxColumn();
 
             DGVBtnCol = new DataGridViewButtonColumn();
             DGVBtnCol.HeaderText = "X";
@@ -155,9 +155,9 @@ namespace horaire
             DGVBtnCol2.UseColumnTextForButtonValue = true;
             DGVBtnCol2.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
-            DGVBtnCol6.HeaderText = "K";
-            DGVBtnCol6.Width = BTColWidth;
-            DGVBtnCol6.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            DGVChkCol.HeaderText = "K";
+            DGVChkCol.Width = BTColWidth;
+            DGVChkCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
             DGVBtnCol4 = new DataGridViewButtonColumn();
             DGVBtnCol4.HeaderText = "M";
@@ -176,13 +176,13 @@ namespace horaire
             DGVList.Columns.Add(DGVBtnCol1);
             DGVList.Columns.Add(DGVBtnCol2);
             DGVList.Columns.Add(DGVBtnCol4);
-            DGVList.Columns.Add(DGVBtnCol6);
+            DGVList.Columns.Add(DGVChkCol);
             //Create  Columns
             for (int i = 0; i < 7; i++)
             {
                 cols_days[i] = new DataColumn();
                 cols_days[i].ColumnName = "Day-" + i;
-                cols_days[i].ReadOnly = true; ;
+                cols_days[i].ReadOnly = true;
                 // The day, total, name and H columns are read-only in the DataTable. Bound grid
                 // columns take that setting, so K is the only column a user can edit.
                 dsList.Tables["Listing"].Columns.Add(cols_days[i]);
@@ -252,7 +252,6 @@ namespace horaire
                 }
             }
 
-            employe employe_obj;
             //Remplissage du tableau - Filling the tab
             for (int j = 0; j < emp.Length; j++)
             {
@@ -260,7 +259,6 @@ namespace horaire
                 // emp index.
                 if (emp[j] != null)
                 {
-                    employe_obj = emp[j];
                     DGVFnAddLine(DGVMain, dsList, emp[j]);
                 }
             }
@@ -345,12 +343,12 @@ namespace horaire
                 }
                 if (e.ColumnIndex == DGVColBTPRW)
                 {
-                    DGVFnPrtHebdo(k); ;
+                    DGVFnPrtHebdo(k);
                     return;
                 }
                 if (e.ColumnIndex == DGVColBTSM)
                 {
-                    DGVFnPrtMensuHoraire(k); ;
+                    DGVFnPrtMensuHoraire(k);
                     return;
                 }
                 // Recolours every cell in the row, buttons and check box included, from emp[k]
@@ -568,10 +566,10 @@ namespace horaire
             if (res == DialogResult.Yes)
             {
                 //effacement dans la base
-                string us;
+                string name;
                 // The name is captured before the save and reload, so the final message does not
                 // read emp after them.
-                us = emp[ktodel].FirstName + " " + emp[ktodel].LastName;
+                name = emp[ktodel].FirstName + " " + emp[ktodel].LastName;
                 if (frmParent.isCloud)
                 {
                     this.frmParent.FnDelCloud(emp[ktodel]);
@@ -594,11 +592,11 @@ namespace horaire
                 }
                 if (PgmConfig.Instance.getLanguage() == Language.FR)
                 {
-                    txt = "L'employé " + us + " a été supprimé.";
+                    txt = "L'employé " + name + " a été supprimé.";
                 }
                 else if (PgmConfig.Instance.getLanguage() == Language.EN)
                 {
-                    txt = "The worker " + us + " has been deleted.";
+                    txt = "The worker " + name + " has been deleted.";
                 }
                 MessageBox.Show(txt, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
