@@ -557,8 +557,8 @@ namespace horaire
         internal static string FnGenerateBarCode(int cpt)
         {
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://barcode.example/interface/generate_employe_barcode.php");
-            string notSoSecret = "";
-            byte[] data = Encoding.UTF8.GetBytes(notSoSecret);
+            string postData = "";
+            byte[] data = Encoding.UTF8.GetBytes(postData);
             httpWebRequest.Method = "POST";
             httpWebRequest.ContentType = "application/x-www-form-urlencoded";
             httpWebRequest.ContentLength = data.Length;
@@ -605,11 +605,11 @@ namespace horaire
             return SQLQuery.FnExecSelectCount(q) > 0;
         }
 
-        internal static List<string> GetListUsersCloud(string p)
+        internal static List<string> GetListUsersCloud(string chosenPOS)
         {
             string query = "", limiter = "", manager = "";
            
-            if (p.Contains(":")) { string pos = p.Split(':')[0];limiter = " AND ( IDMainPos='" + EscapeSql(pos) + "' OR EZH_Is_Admin ='1' ) "; manager = " OR  (     Active='0' AND      EZH_Is_Admin ='1'   ) "; }
+            if (chosenPOS.Contains(":")) { string pos = chosenPOS.Split(':')[0];limiter = " AND ( IDMainPos='" + EscapeSql(pos) + "' OR EZH_Is_Admin ='1' ) "; manager = " OR  (     Active='0' AND      EZH_Is_Admin ='1'   ) "; }
             else { limiter = " AND   EZH_Is_Admin ='1'  "; manager = " OR  (     Active='0' AND      EZH_Is_Admin ='1'   ) "; }
 
             List<string> list = new List<string>();
