@@ -205,8 +205,8 @@ namespace horaire
         {
             if(MessageBox.Show("Voulez vous supprimer les documents repris dans cette enveloppe ?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                bool foutreal = false;
-                int indxfout = 0;
+                bool found = false;
+                int indexFound = 0;
                 string k = month.ToString();
                 if (month < 10)
                 {
@@ -215,30 +215,30 @@ namespace horaire
 
                 // Stops at the first envelope for this month and year, so only that one is
                 // removed.
-                while(!foutreal && indxfout < frmParent.NbrEnvelop)
+                while(!found && indexFound < frmParent.NbrEnvelop)
                 {
-                    if(frmParent.myEnvelop[indxfout] != null &&
-                    frmParent.myEnvelop[indxfout].YYYY == year.ToString() &&
-                    frmParent.myEnvelop[indxfout].MM == k)
+                    if(frmParent.myEnvelop[indexFound] != null &&
+                    frmParent.myEnvelop[indexFound].YYYY == year.ToString() &&
+                    frmParent.myEnvelop[indexFound].MM == k)
                     {
-                        foutreal = true;
+                        found = true;
                     }
                     else
                     {
-                        indxfout++;
+                        indexFound++;
                     }
                 }
-                if(foutreal)
+                if(found)
                 {
                     // Removes the envelope by shifting the later ones left and nulling the freed
                     // last slot. E.g. NbrEnvelop 3, match at 0: slots 1 and 2 move to 0 and 1,
                     // slot 2 becomes null.
                     frmParent.NbrEnvelop--;
-                    for(;indxfout < frmParent.NbrEnvelop;indxfout++)
+                    for(;indexFound < frmParent.NbrEnvelop;indexFound++)
                     {
-                        frmParent.myEnvelop[indxfout] = frmParent.myEnvelop[indxfout + 1];
+                        frmParent.myEnvelop[indexFound] = frmParent.myEnvelop[indexFound + 1];
                     }
-                    frmParent.myEnvelop[indxfout] = null;
+                    frmParent.myEnvelop[indexFound] = null;
                 }
 
                 // The panels exist here because FnFillEnvelop builds them on Load.
@@ -291,10 +291,9 @@ namespace horaire
                     FileStream MyStream = new FileStream(fullpath, FileMode.Open);
                     // Encoding.Default is the system ANSI code page; BTSave_Click writes with the
                     // same encoding, so text keeps its characters after a save.
-                    StreamReader John = new StreamReader(MyStream, System.Text.Encoding.Default);
-                    string myinput = John.ReadToEnd();
-                    TBDetail.Text = myinput;
-                    John.Close();
+                    StreamReader reader = new StreamReader(MyStream, System.Text.Encoding.Default);
+                    TBDetail.Text = reader.ReadToEnd();
+                    reader.Close();
                     MyStream.Close();
                 }
                 catch (Exception ex)
