@@ -281,14 +281,13 @@ namespace horaire
         }
         private void FnOpenFile(string path)
         {
-            string fullpath = path;
-            FileInfo myfile = new FileInfo(fullpath);
+            FileInfo myfile = new FileInfo(path);
             // A missing file leaves the text box empty with no message.
             if (myfile.Exists)
             {
                 try
                 {
-                    FileStream MyStream = new FileStream(fullpath, FileMode.Open);
+                    FileStream MyStream = new FileStream(path, FileMode.Open);
                     // Encoding.Default is the system ANSI code page; BTSave_Click writes with the
                     // same encoding, so text keeps its characters after a save.
                     StreamReader reader = new StreamReader(MyStream, System.Text.Encoding.Default);
@@ -298,7 +297,7 @@ namespace horaire
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Erreur pendant l'ouverture de " + fullpath + "\r\n" + ex);
+                    MessageBox.Show("Erreur pendant l'ouverture de " + path + "\r\n" + ex);
                 }
             }
         }
@@ -315,10 +314,9 @@ namespace horaire
 
         private void BTSave_Click(object sender, EventArgs e)
         {
-            string myfullName = path;
             try
             {
-                FileInfo myFile = new FileInfo(myfullName);
+                FileInfo myFile = new FileInfo(path);
 
                 // false overwrites the file with the text as shown, so a save adds no line break.
                 StreamWriter sw = new StreamWriter(myFile.ToString(), false, System.Text.Encoding.Default);
@@ -327,7 +325,7 @@ namespace horaire
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Erreur pendant l'ecriture du document\r\n" + myfullName + "\r\n" + ex);
+                MessageBox.Show("Erreur pendant l'ecriture du document\r\n" + path + "\r\n" + ex);
             }
         }
 

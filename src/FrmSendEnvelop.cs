@@ -109,24 +109,22 @@ namespace horaire
         private String FnOpenFile(String path)
         {
             String ret = String.Empty;
-            String filename = path;
-            System.IO.FileInfo fi = new System.IO.FileInfo(filename);
+            System.IO.FileInfo fi = new System.IO.FileInfo(path);
             if (fi.Exists)
             {
                 try
                 {
-                    FileStream fs = new FileStream(filename, FileMode.Open);
+                    FileStream fs = new FileStream(path, FileMode.Open);
                     StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
 
-                    string line = sr.ReadToEnd();
-                    ret = line;
+                    ret = sr.ReadToEnd();
 
                     sr.Close();
                     fs.Close();
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Erreur pendant l'ouverture de " + filename + "\r\n" + ex);
+                    MessageBox.Show("Erreur pendant l'ouverture de " + path + "\r\n" + ex);
                 }
             }
 
@@ -178,7 +176,6 @@ namespace horaire
             ws.Cells[1, col].EntireColumn.Font.Size = 9;
             ws.Cells[1, col].EntireColumn.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
 
-            String tp = frmParent.ReportToXLS.ToString();
             // Reads rows 1 to NbrLinesInXLS, so that field must hold the sheet's row count before
             // this is called.
             for (int i = 1; i <= NbrLinesInXLS; i++)
