@@ -49,9 +49,9 @@ namespace horaire
                     // A non-empty zone list takes precedence over ShowOnlySoc.
                     if (listSocForZoneFiltering.Count > 0)
                     {
-                        foreach (int stmp in listSocForZoneFiltering)
+                        foreach (int soc in listSocForZoneFiltering)
                         {
-                            if (stmp == frmParent.emp[i].PrimaryPlace)
+                            if (soc == frmParent.emp[i].PrimaryPlace)
                                 CKBList[i].Visible = true;
                         }
                     }
