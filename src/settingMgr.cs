@@ -96,8 +96,7 @@ namespace horaire
                 // A new Random on each call is seeded from the clock, so calls made close together
                 // can pick the same numbered server.
                 Random rnd = new Random();
-                String h = httpPath.Replace("daldeniabrilatro", "daldeniabrilatro" + rnd.Next(1, 5));
-                return h;
+                return httpPath.Replace("daldeniabrilatro", "daldeniabrilatro" + rnd.Next(1, 5));
             }
 
             if (httpPath.Contains("iceberg"))
@@ -106,8 +105,7 @@ namespace horaire
                 Random rnd = new Random();
                 // Only the "daldeniaicebergebrilatro" host is numbered. Any other address
                 // containing "iceberg" comes back unchanged.
-                String h = httpPath.Replace("daldeniaicebergebrilatro", "daldeniaicebergebrilatro" + rnd.Next(1, 5));
-                return h;
+                return httpPath.Replace("daldeniaicebergebrilatro", "daldeniaicebergebrilatro" + rnd.Next(1, 5));
             }
             return httpPath;
 
