@@ -364,8 +364,7 @@ namespace horaire
                     {
                         if (frmParent.myEnvelop[i].myLettre[t].Type == 1)
                         {
-                            String base_soc = String.Empty;
-                            base_soc = frmParent.myEnvelop[i].myLettre[t].PNom + "_" + frmParent.myEnvelop[i].myLettre[t].Nom;
+                            String base_soc = frmParent.myEnvelop[i].myLettre[t].PNom + "_" + frmParent.myEnvelop[i].myLettre[t].Nom;
                             // Per-person paths carry the category one part further on, so they
                             // need at least four dots. The name becomes PNom_Nom_Category_Company.
                             if (frmParent.myEnvelop[i].myLettre[t].path.Split('.')[3] == "0")
