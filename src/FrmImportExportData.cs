@@ -539,13 +539,13 @@ namespace horaire
                             FileInfo empFile;
                             int nbrEmp = localNbt;
 
-                            int localNbt2 = 0;
+                            int impoNbt = 0;
                             line = srImpo.ReadLine();
                             if (line != null)
                             {
-                                localNbt2 = int.Parse(line.Split(':')[1]);
+                                impoNbt = int.Parse(line.Split(':')[1]);
                             }
-                            for (int i = 0; i < localNbt2; i++)
+                            for (int i = 0; i < impoNbt; i++)
                             {
                                 line = srImpo.ReadLine();
                                 bool exist = false;
@@ -614,10 +614,10 @@ namespace horaire
                 }
                 else if (this.Option == 1)
                 {
-                    string SearchPattern = "data\\";
-                    string Source = "listeEmploye.dat";
+                    string Source = "data\\";
+                    string liste_employes = "listeEmploye.dat";
 
-                    FileInfo fi = new FileInfo(System.IO.Path.Combine(SearchPattern, Source));
+                    FileInfo fi = new FileInfo(System.IO.Path.Combine(Source, liste_employes));
                     DateTime workingDate = DateTime.Now;
                     string Filter = "*.emp";
                     // Example folder: <chosen path>\20240315_employes, dated with today. A second
@@ -649,7 +649,7 @@ namespace horaire
 
                     this.TXTBSummary.Text = this.TXTBSummary.Text + "\r\n" + fi.Name;
                     int localNbt = 0;
-                    FileStream fileListeEmpLocal = new FileStream(System.IO.Path.Combine(SearchPattern, Source), FileMode.Open);
+                    FileStream fileListeEmpLocal = new FileStream(System.IO.Path.Combine(Source, liste_employes), FileMode.Open);
                     StreamReader srListEmpLocal = new StreamReader(fileListeEmpLocal);
                     string lineLocal = srListEmpLocal.ReadLine();
                     if (lineLocal != null)
@@ -659,7 +659,7 @@ namespace horaire
                     for (int i = 0; i < localNbt; i++)
                     {
                         lineLocal = srListEmpLocal.ReadLine();
-                        FileInfo fEmploye = new FileInfo(System.IO.Path.Combine(SearchPattern, lineLocal.Split(':')[1]));
+                        FileInfo fEmploye = new FileInfo(System.IO.Path.Combine(Source, lineLocal.Split(':')[1]));
                         fEmploye.CopyTo(System.IO.Path.Combine(Destination, fEmploye.Name), true);
                     }
 
