@@ -649,7 +649,7 @@ namespace horaire {
 
 		private void PreDefHoraire_Load(object sender, System.EventArgs e)
 		{
-			lblname.Text="Horaires prédéfinis pour : "+(string)frmParent.emp[k].FirstName+" "+(string)frmParent.emp[k].LastName+" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortOfficialName(3) +" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortUsualName(3);
+			lblname.Text="Horaires prédéfinis pour : "+frmParent.emp[k].FirstName+" "+frmParent.emp[k].LastName+" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortOfficialName(3) +" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortUsualName(3);
             
             // All 7 x 9 x 4 summary labels (day, slot, letter) are created before
             // FnShowResumeHoraire runs, because it sets their colours and positions directly.
@@ -1196,7 +1196,7 @@ namespace horaire {
                         {
                             for (int l = 0; l < 3; l++)
                             {
-                                writerHoraire.WriteLine("Hours" + i + ":" + (float)frmParent.emp[k].TabHourDayN[i, j, l]);
+                                writerHoraire.WriteLine("Hours" + i + ":" + frmParent.emp[k].TabHourDayN[i, j, l]);
                             }
 
                             for (int l = 0; l < 3; l++)
@@ -1204,11 +1204,11 @@ namespace horaire {
                                 // Start and stop times are stored as integers in HHmm form, the
                                 // same form the cloud paths build with ToString("HHmm"). For
                                 // example, 08:30 is stored as 830.
-                                writerHoraire.WriteLine("HoursStart" + i + ":" + (int)frmParent.emp[k].TabHourTTStartN[i, j, l]);
+                                writerHoraire.WriteLine("HoursStart" + i + ":" + frmParent.emp[k].TabHourTTStartN[i, j, l]);
                             }
                             for (int l = 0; l < 3; l++)
                             {
-                                writerHoraire.WriteLine("HoursStop" + i + ":" + (int)frmParent.emp[k].TabHourTTEndN[i, j, l]);
+                                writerHoraire.WriteLine("HoursStop" + i + ":" + frmParent.emp[k].TabHourTTEndN[i, j, l]);
                             }
 
 
@@ -1328,7 +1328,7 @@ namespace horaire {
                             // SwapTabDateWeek[j] holds the day in characters 0-1 and the month in
                             // characters 3-4. For example, "25.12" gives 25 December of
                             // TabDateYear[j].
-                            DateTime holidayDate = new DateTime((int)frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
+                            DateTime holidayDate = new DateTime(frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
                             string temp = warning;
                             // FnCheckHolidayCopy appends to the warning when this day is a holiday
                             // for the employee. An unchanged string means a working day. A changed
@@ -1495,7 +1495,7 @@ namespace horaire {
             }
             // The holiday warnings gathered while loading are handed back once, with the employee
             // count in place of an index. The hour checks below follow the same pattern.
-            frmParent.FnCheckHolidayCopy((int)frmParent.NbrEmployee, 0, 0, warning);
+            frmParent.FnCheckHolidayCopy(frmParent.NbrEmployee, 0, 0, warning);
             if (warningstudentschool != string.Empty)
             {
                 MessageBox.Show(warningstudentschool, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1506,11 +1506,11 @@ namespace horaire {
             }
             if (frmParent.alert == 1)
             {
-                frmParent.checkHourMax((int)frmParent.NbrEmployee, warningextra);
+                frmParent.checkHourMax(frmParent.NbrEmployee, warningextra);
             }
             if (frmParent.alertHWMaxEmp)
             {
-                frmParent.checkHourMaxInd((int)frmParent.NbrEmployee, warninghw);
+                frmParent.checkHourMaxInd(frmParent.NbrEmployee, warninghw);
             }
         }
 
@@ -1561,7 +1561,7 @@ namespace horaire {
                                 frmParent.CaseEmpHoraireNbr[l].Text = HoraireLetter;
                                 FileStream file = new FileStream(fileName, FileMode.Open);
                                 StreamReader reader = new StreamReader(file);
-                                DateTime holidayDate = new DateTime((int)frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
+                                DateTime holidayDate = new DateTime(frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
                                 string temp = warning;
                                 warning = frmParent.FnCheckHolidayCopy(l, holidayDate.Year, holidayDate.DayOfYear, warning);
                                 if (temp == warning)
@@ -1695,7 +1695,7 @@ namespace horaire {
                 {
                     MessageBox.Show(warninginfo, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                frmParent.FnCheckHolidayCopy((int)frmParent.NbrEmployee, 0, 0, warning);
+                frmParent.FnCheckHolidayCopy(frmParent.NbrEmployee, 0, 0, warning);
                 if (warningstudentschool != string.Empty)
                 {
                     MessageBox.Show(warningstudentschool, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1706,11 +1706,11 @@ namespace horaire {
                 }
                 if (frmParent.alert == 1)
                 {
-                    frmParent.checkHourMax((int)frmParent.NbrEmployee, warningextra);
+                    frmParent.checkHourMax(frmParent.NbrEmployee, warningextra);
                 }
                 if (frmParent.alertHWMaxEmp)
                 {
-                    frmParent.checkHourMaxInd((int)frmParent.NbrEmployee, warninghw);
+                    frmParent.checkHourMaxInd(frmParent.NbrEmployee, warninghw);
                 }
             }
         }
@@ -1846,7 +1846,7 @@ namespace horaire {
                         frmParent.CaseEmpHoraireNbr[this.k].Text = HoraireLetter;
                         FileStream file = new FileStream(fileName, FileMode.Open);
                         StreamReader reader = new StreamReader(file);
-                        DateTime holidayDate = new DateTime((int)frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
+                        DateTime holidayDate = new DateTime(frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
                         String temp = warning;
                         warning = frmParent.FnCheckHolidayCopy(this.k, holidayDate.Year, holidayDate.DayOfYear, warning);
                         if (temp == warning)
