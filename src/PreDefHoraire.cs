@@ -41,7 +41,6 @@ namespace horaire {
 		public Label[,,] TabLblHA = new Label[7,9,4];
 		public Label[,] TabLblHALineH = new Label[10,4];
 		public Label[,] TabLblHALineV = new Label[8,4];
-		private float hrstemp;
 		private Button BTSaveAllA;
 		private Button BTLoadAllA;
 		private ToolTip[] TTipMult = new ToolTip[4];
@@ -58,7 +57,6 @@ namespace horaire {
         /// FnShowResumeHoraire.
         /// </summary>
         public float[,] TabHoraireTemp = new float[7, 9];
-        private int hrstartstop;
         private GroupBox groupBox1;
         private GroupBox groupBox2;
         private GroupBox groupBox3;
@@ -1366,8 +1364,7 @@ namespace horaire {
                                             else
                                             {
                                                 string[] lineTab = line.Split(':');
-                                                hrstemp = float.Parse(lineTab[1]);
-                                                frmParent.emp[l].TabHourDayN[i, j, k] = hrstemp;
+                                                frmParent.emp[l].TabHourDayN[i, j, k] = float.Parse(lineTab[1]);
                                             }
                                         }
                                         if (!eof)
@@ -1389,16 +1386,14 @@ namespace horaire {
                                                 string line = reader.ReadLine();
                                                 string[] lineTab = line.Split(':');
 
-                                                hrstartstop = int.Parse(lineTab[1]);
-                                                frmParent.emp[l].TabHourTTStartN[i, j, k] = hrstartstop;
+                                                frmParent.emp[l].TabHourTTStartN[i, j, k] = int.Parse(lineTab[1]);
                                             }
                                             for (int k = 0; k < 3; k++)
                                             {
                                                 string line = reader.ReadLine();
                                                 string[] lineTab = line.Split(':');
 
-                                                hrstartstop = int.Parse(lineTab[1]);
-                                                frmParent.emp[l].TabHourTTEndN[i, j, k] = hrstartstop;
+                                                frmParent.emp[l].TabHourTTEndN[i, j, k] = int.Parse(lineTab[1]);
                                             }
                                         }
                                     }
@@ -1592,8 +1587,7 @@ namespace horaire {
                                                 else
                                                 {
                                                     string[] lineTab = line.Split(':');
-                                                    hrstemp = float.Parse(lineTab[1]);
-                                                    frmParent.emp[l].TabHourDayN[i, j, k] = hrstemp;
+                                                    frmParent.emp[l].TabHourDayN[i, j, k] = float.Parse(lineTab[1]);
                                                 }
                                             }
                                             if (!eof)
@@ -1610,16 +1604,14 @@ namespace horaire {
                                                     string line = reader.ReadLine();
                                                     string[] lineTab = line.Split(':');
 
-                                                    hrstartstop = int.Parse(lineTab[1]);
-                                                    frmParent.emp[l].TabHourTTStartN[i, j, k] = hrstartstop;
+                                                    frmParent.emp[l].TabHourTTStartN[i, j, k] = int.Parse(lineTab[1]);
                                                 }
                                                 for (int k = 0; k < 3; k++)
                                                 {
                                                     string line = reader.ReadLine();
                                                     string[] lineTab = line.Split(':');
 
-                                                    hrstartstop = int.Parse(lineTab[1]);
-                                                    frmParent.emp[l].TabHourTTEndN[i, j, k] = hrstartstop;
+                                                    frmParent.emp[l].TabHourTTEndN[i, j, k] = int.Parse(lineTab[1]);
                                                 }
                                             }
                                         }
@@ -1877,8 +1869,7 @@ namespace horaire {
                                         else
                                         {
                                             string[] lineTab = line.Split(':');
-                                            hrstemp = float.Parse(lineTab[1]);
-                                            frmParent.emp[this.k].TabHourDayN[i, j, k] = hrstemp;
+                                            frmParent.emp[this.k].TabHourDayN[i, j, k] = float.Parse(lineTab[1]);
                                         }
                                     }
                                     if (!eof)
@@ -1895,16 +1886,14 @@ namespace horaire {
                                             string line = reader.ReadLine();
                                             string[] lineTab = line.Split(':');
 
-                                            hrstartstop = int.Parse(lineTab[1]);
-                                            frmParent.emp[this.k].TabHourTTStartN[i, j, k] = hrstartstop;
+                                            frmParent.emp[this.k].TabHourTTStartN[i, j, k] = int.Parse(lineTab[1]);
                                         }
                                         for (int k = 0; k < 3; k++)
                                         {
                                             string line = reader.ReadLine();
                                             string[] lineTab = line.Split(':');
 
-                                            hrstartstop = int.Parse(lineTab[1]);
-                                            frmParent.emp[this.k].TabHourTTEndN[i, j, k] = hrstartstop;
+                                            frmParent.emp[this.k].TabHourTTEndN[i, j, k] = int.Parse(lineTab[1]);
                                         }
                                     }
                                 }
