@@ -5,12 +5,12 @@ namespace horaire
 {
     public class myDay
     {
-        public myDay(string i1, string i2)
+        public myDay(string id, string idBis)
         {
             // A new day starts as type 5 with no detail text, WeekDay 0, and is neither a school
             // holiday nor a closed day.
-            ID = i1;
-            IDBis = i2;
+            ID = id;
+            IDBis = idBis;
             WeekDay = 0;
             TypeDay = 5;
             TypeDayDetail = "";
