@@ -716,7 +716,7 @@ namespace horaire
                 {
                     //read the file in place
                     System.IO.FileStream fileReader = new System.IO.FileStream(fileToRead, System.IO.FileMode.Open);
-                    System.IO.StreamReader outHeader = new System.IO.StreamReader(fileReader);
+                    System.IO.StreamReader dayReader = new System.IO.StreamReader(fileReader);
                     try
                     {
                     //Place in file to read
@@ -727,7 +727,7 @@ namespace horaire
                     // as zero hours.
                     for (int i = 0; EODay == false && i < activePlace * 9; i++)
                     {
-                        line = outHeader.ReadLine();
+                        line = dayReader.ReadLine();
                         if (line == null || !line.Contains(":"))
                             EODay = true;
                     }
@@ -737,7 +737,7 @@ namespace horaire
                         for (int i = 0; i < 3; i++)
                         {
                             float nbrHForTT = 0;
-                            line = outHeader.ReadLine();
+                            line = dayReader.ReadLine();
                             if (line != null && line.Contains(":"))
                             {
                                 tmp = line.Split(':');
@@ -761,7 +761,7 @@ namespace horaire
                     finally
                     {
                     // Closed on every path, an exception from float.Parse included.
-                    outHeader.Close();
+                    dayReader.Close();
                     fileReader.Close();
                     }
                 }
@@ -786,14 +786,14 @@ namespace horaire
                 {
                     //read the file in place
                     System.IO.FileStream fileReader = new System.IO.FileStream(fileToRead, System.IO.FileMode.Open);
-                    System.IO.StreamReader outHeader = new System.IO.StreamReader(fileReader);
+                    System.IO.StreamReader dayReader = new System.IO.StreamReader(fileReader);
                     try
                     {
                     //Place in file to read
                     bool EODay = false;
                     for (int i = 0; EODay == false && i < activePlace * 9; i++)
                     {
-                        line = outHeader.ReadLine();
+                        line = dayReader.ReadLine();
                         if (line == null || !line.Contains(":"))
                             EODay = true;
                     }
@@ -803,7 +803,7 @@ namespace horaire
                         for (int i = 0; i < 3; i++)
                         {
                             float nbrHForTT = 0;
-                            line = outHeader.ReadLine();
+                            line = dayReader.ReadLine();
                             if (line != null && line.Contains(":"))
                             {
                                 tmp = line.Split(':');
@@ -826,7 +826,7 @@ namespace horaire
                     }
                     finally
                     {
-                    outHeader.Close();
+                    dayReader.Close();
                     fileReader.Close();
                     }
                 }
