@@ -41,7 +41,6 @@ namespace horaire {
 		public Label[,,] TabLblHA = new Label[7,9,4];
 		public Label[,] TabLblHALineH = new Label[10,4];
 		public Label[,] TabLblHALineV = new Label[8,4];
-		private float hrstemp;
 		private Button BTSaveAllA;
 		private Button BTLoadAllA;
 		private ToolTip[] TTipMult = new ToolTip[4];
@@ -58,7 +57,6 @@ namespace horaire {
         /// FnShowResumeHoraire.
         /// </summary>
         public float[,] TabHoraireTemp = new float[7, 9];
-        private int hrstartstop;
         private GroupBox groupBox1;
         private GroupBox groupBox2;
         private GroupBox groupBox3;
@@ -649,7 +647,7 @@ namespace horaire {
 
 		private void PreDefHoraire_Load(object sender, System.EventArgs e)
 		{
-			lblname.Text="Horaires prédéfinis pour : "+(string)frmParent.emp[k].FirstName+" "+(string)frmParent.emp[k].LastName+" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortOfficialName(3) +" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortUsualName(3);
+			lblname.Text="Horaires prédéfinis pour : "+frmParent.emp[k].FirstName+" "+frmParent.emp[k].LastName+" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortOfficialName(3) +" : "+frmParent.entr[frmParent.emp[k].PrimaryPlace].GetShortUsualName(3);
             
             // All 7 x 9 x 4 summary labels (day, slot, letter) are created before
             // FnShowResumeHoraire runs, because it sets their colours and positions directly.
@@ -1196,7 +1194,7 @@ namespace horaire {
                         {
                             for (int l = 0; l < 3; l++)
                             {
-                                writerHoraire.WriteLine("Hours" + i + ":" + (float)frmParent.emp[k].TabHourDayN[i, j, l]);
+                                writerHoraire.WriteLine("Hours" + i + ":" + frmParent.emp[k].TabHourDayN[i, j, l]);
                             }
 
                             for (int l = 0; l < 3; l++)
@@ -1204,11 +1202,11 @@ namespace horaire {
                                 // Start and stop times are stored as integers in HHmm form, the
                                 // same form the cloud paths build with ToString("HHmm"). For
                                 // example, 08:30 is stored as 830.
-                                writerHoraire.WriteLine("HoursStart" + i + ":" + (int)frmParent.emp[k].TabHourTTStartN[i, j, l]);
+                                writerHoraire.WriteLine("HoursStart" + i + ":" + frmParent.emp[k].TabHourTTStartN[i, j, l]);
                             }
                             for (int l = 0; l < 3; l++)
                             {
-                                writerHoraire.WriteLine("HoursStop" + i + ":" + (int)frmParent.emp[k].TabHourTTEndN[i, j, l]);
+                                writerHoraire.WriteLine("HoursStop" + i + ":" + frmParent.emp[k].TabHourTTEndN[i, j, l]);
                             }
 
 
@@ -1328,7 +1326,7 @@ namespace horaire {
                             // SwapTabDateWeek[j] holds the day in characters 0-1 and the month in
                             // characters 3-4. For example, "25.12" gives 25 December of
                             // TabDateYear[j].
-                            DateTime holidayDate = new DateTime((int)frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
+                            DateTime holidayDate = new DateTime(frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
                             string temp = warning;
                             // FnCheckHolidayCopy appends to the warning when this day is a holiday
                             // for the employee. An unchanged string means a working day. A changed
@@ -1366,8 +1364,7 @@ namespace horaire {
                                             else
                                             {
                                                 string[] lineTab = line.Split(':');
-                                                hrstemp = float.Parse(lineTab[1]);
-                                                frmParent.emp[l].TabHourDayN[i, j, k] = hrstemp;
+                                                frmParent.emp[l].TabHourDayN[i, j, k] = float.Parse(lineTab[1]);
                                             }
                                         }
                                         if (!eof)
@@ -1389,16 +1386,14 @@ namespace horaire {
                                                 string line = reader.ReadLine();
                                                 string[] lineTab = line.Split(':');
 
-                                                hrstartstop = int.Parse(lineTab[1]);
-                                                frmParent.emp[l].TabHourTTStartN[i, j, k] = hrstartstop;
+                                                frmParent.emp[l].TabHourTTStartN[i, j, k] = int.Parse(lineTab[1]);
                                             }
                                             for (int k = 0; k < 3; k++)
                                             {
                                                 string line = reader.ReadLine();
                                                 string[] lineTab = line.Split(':');
 
-                                                hrstartstop = int.Parse(lineTab[1]);
-                                                frmParent.emp[l].TabHourTTEndN[i, j, k] = hrstartstop;
+                                                frmParent.emp[l].TabHourTTEndN[i, j, k] = int.Parse(lineTab[1]);
                                             }
                                         }
                                     }
@@ -1495,7 +1490,7 @@ namespace horaire {
             }
             // The holiday warnings gathered while loading are handed back once, with the employee
             // count in place of an index. The hour checks below follow the same pattern.
-            frmParent.FnCheckHolidayCopy((int)frmParent.NbrEmployee, 0, 0, warning);
+            frmParent.FnCheckHolidayCopy(frmParent.NbrEmployee, 0, 0, warning);
             if (warningstudentschool != string.Empty)
             {
                 MessageBox.Show(warningstudentschool, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1506,11 +1501,11 @@ namespace horaire {
             }
             if (frmParent.alert == 1)
             {
-                frmParent.checkHourMax((int)frmParent.NbrEmployee, warningextra);
+                frmParent.checkHourMax(frmParent.NbrEmployee, warningextra);
             }
             if (frmParent.alertHWMaxEmp)
             {
-                frmParent.checkHourMaxInd((int)frmParent.NbrEmployee, warninghw);
+                frmParent.checkHourMaxInd(frmParent.NbrEmployee, warninghw);
             }
         }
 
@@ -1561,7 +1556,7 @@ namespace horaire {
                                 frmParent.CaseEmpHoraireNbr[l].Text = HoraireLetter;
                                 FileStream file = new FileStream(fileName, FileMode.Open);
                                 StreamReader reader = new StreamReader(file);
-                                DateTime holidayDate = new DateTime((int)frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
+                                DateTime holidayDate = new DateTime(frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
                                 string temp = warning;
                                 warning = frmParent.FnCheckHolidayCopy(l, holidayDate.Year, holidayDate.DayOfYear, warning);
                                 if (temp == warning)
@@ -1592,8 +1587,7 @@ namespace horaire {
                                                 else
                                                 {
                                                     string[] lineTab = line.Split(':');
-                                                    hrstemp = float.Parse(lineTab[1]);
-                                                    frmParent.emp[l].TabHourDayN[i, j, k] = hrstemp;
+                                                    frmParent.emp[l].TabHourDayN[i, j, k] = float.Parse(lineTab[1]);
                                                 }
                                             }
                                             if (!eof)
@@ -1610,16 +1604,14 @@ namespace horaire {
                                                     string line = reader.ReadLine();
                                                     string[] lineTab = line.Split(':');
 
-                                                    hrstartstop = int.Parse(lineTab[1]);
-                                                    frmParent.emp[l].TabHourTTStartN[i, j, k] = hrstartstop;
+                                                    frmParent.emp[l].TabHourTTStartN[i, j, k] = int.Parse(lineTab[1]);
                                                 }
                                                 for (int k = 0; k < 3; k++)
                                                 {
                                                     string line = reader.ReadLine();
                                                     string[] lineTab = line.Split(':');
 
-                                                    hrstartstop = int.Parse(lineTab[1]);
-                                                    frmParent.emp[l].TabHourTTEndN[i, j, k] = hrstartstop;
+                                                    frmParent.emp[l].TabHourTTEndN[i, j, k] = int.Parse(lineTab[1]);
                                                 }
                                             }
                                         }
@@ -1695,7 +1687,7 @@ namespace horaire {
                 {
                     MessageBox.Show(warninginfo, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                frmParent.FnCheckHolidayCopy((int)frmParent.NbrEmployee, 0, 0, warning);
+                frmParent.FnCheckHolidayCopy(frmParent.NbrEmployee, 0, 0, warning);
                 if (warningstudentschool != string.Empty)
                 {
                     MessageBox.Show(warningstudentschool, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1706,11 +1698,11 @@ namespace horaire {
                 }
                 if (frmParent.alert == 1)
                 {
-                    frmParent.checkHourMax((int)frmParent.NbrEmployee, warningextra);
+                    frmParent.checkHourMax(frmParent.NbrEmployee, warningextra);
                 }
                 if (frmParent.alertHWMaxEmp)
                 {
-                    frmParent.checkHourMaxInd((int)frmParent.NbrEmployee, warninghw);
+                    frmParent.checkHourMaxInd(frmParent.NbrEmployee, warninghw);
                 }
             }
         }
@@ -1846,7 +1838,7 @@ namespace horaire {
                         frmParent.CaseEmpHoraireNbr[this.k].Text = HoraireLetter;
                         FileStream file = new FileStream(fileName, FileMode.Open);
                         StreamReader reader = new StreamReader(file);
-                        DateTime holidayDate = new DateTime((int)frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
+                        DateTime holidayDate = new DateTime(frmParent.TabDateYear[j], int.Parse(frmParent.SwapTabDateWeek[j].Substring(3, 2)), int.Parse(frmParent.SwapTabDateWeek[j].Substring(0, 2)));
                         String temp = warning;
                         warning = frmParent.FnCheckHolidayCopy(this.k, holidayDate.Year, holidayDate.DayOfYear, warning);
                         if (temp == warning)
@@ -1877,8 +1869,7 @@ namespace horaire {
                                         else
                                         {
                                             string[] lineTab = line.Split(':');
-                                            hrstemp = float.Parse(lineTab[1]);
-                                            frmParent.emp[this.k].TabHourDayN[i, j, k] = hrstemp;
+                                            frmParent.emp[this.k].TabHourDayN[i, j, k] = float.Parse(lineTab[1]);
                                         }
                                     }
                                     if (!eof)
@@ -1895,16 +1886,14 @@ namespace horaire {
                                             string line = reader.ReadLine();
                                             string[] lineTab = line.Split(':');
 
-                                            hrstartstop = int.Parse(lineTab[1]);
-                                            frmParent.emp[this.k].TabHourTTStartN[i, j, k] = hrstartstop;
+                                            frmParent.emp[this.k].TabHourTTStartN[i, j, k] = int.Parse(lineTab[1]);
                                         }
                                         for (int k = 0; k < 3; k++)
                                         {
                                             string line = reader.ReadLine();
                                             string[] lineTab = line.Split(':');
 
-                                            hrstartstop = int.Parse(lineTab[1]);
-                                            frmParent.emp[this.k].TabHourTTEndN[i, j, k] = hrstartstop;
+                                            frmParent.emp[this.k].TabHourTTEndN[i, j, k] = int.Parse(lineTab[1]);
                                         }
                                     }
                                 }
