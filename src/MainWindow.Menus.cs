@@ -106,7 +106,7 @@ namespace horaire
             return n;
         }
 
-        // The "Recopier" items copy the displayed week into the week of their code. MnuSaveMin1 is
+        // The "Recopier" items copy the displayed week into the week of their code. MnuSaveMin2 is
         // two weeks back, as FnInitMnu labels it.
         private void MnuSaveWeek_Click(object sender, EventArgs e)
         {
@@ -138,7 +138,7 @@ namespace horaire
             FnSave(999, 1, false);
         }
 
-        private void MnuSaveMin1_Click(object sender, EventArgs e)
+        private void MnuSaveMin2_Click(object sender, EventArgs e)
         {
             FnSave(998, 1, false);
         }

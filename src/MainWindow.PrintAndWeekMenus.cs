@@ -311,7 +311,7 @@ namespace horaire {
                         MnuLoadPrev.Text = LabelLoadText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
                         break;
                     case 998:
-                        MnuSaveMin1.Text = LabelCopyText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
+                        MnuSaveMin2.Text = LabelCopyText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
                         MnuLoadPrev2Week.Text = LabelLoadText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
                         break;
                     case 997:
@@ -365,7 +365,7 @@ namespace horaire {
                             MnuLoadPrev.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : semaine précédente ";
                             break;
                         case 998:
-                            MnuSaveMin1.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : il y a 2 semaines ";
+                            MnuSaveMin2.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : il y a 2 semaines ";
                             MnuLoadPrev2Week.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : il y a 2 semaines  ";
                             break;
                         case 997:
@@ -412,7 +412,7 @@ namespace horaire {
                             MnuLoadPrev.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : last week   ";
                             break;
                         case 998:
-                            MnuSaveMin1.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : 2 weeks ago";
+                            MnuSaveMin2.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : 2 weeks ago";
                             MnuLoadPrev2Week.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : 2 weeks ago ";
                             break;
                         case 997:

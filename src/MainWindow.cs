@@ -95,7 +95,7 @@ namespace horaire
         private MenuItem MnuSaveCurr;
         private MenuItem MnuAnnif;
         private MenuItem MnuSavePrec;
-        private MenuItem MnuSaveMin1;
+        private MenuItem MnuSaveMin2;
         private MenuItem MnuSaveMin3;
         private MenuItem MnuSaveMin4;
         private MenuItem MnuLoadPrev2Week;
