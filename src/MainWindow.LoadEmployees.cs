@@ -56,15 +56,15 @@ namespace horaire
                         FileInfo fe = new FileInfo(temp2);
                         FileStream fse = new FileStream(temp2, FileMode.Open);
                         sourceEmFile = new StreamReader(fse);
-                        // The employee file has a fixed line order: code, first name, phone,
+                        // The employee file has a fixed line order: first name, last name, phone,
                         // colour, then the fixed fields below. Each line is "label:value", and
                         // only the value is used.
                         string enr2 = sourceEmFile.ReadLine();
                         var subEnr = enr2.Split(new char[] {':'});
-                        string code = subEnr[1];
+                        string prenom = subEnr[1];
                         enr2 = sourceEmFile.ReadLine();
                         subEnr = enr2.Split(new char[] {':'});
-                        string prenom1 = subEnr[1];
+                        string nom = subEnr[1];
                         enr2 = sourceEmFile.ReadLine();
                         subEnr = enr2.Split(new char[] {':'});
                         string telephone = subEnr[1];
@@ -281,7 +281,7 @@ namespace horaire
                         string couleur = R + ":" + B + ":" + G + ":" + A;
                         // Creating the employee comes before the setters, which all address the
                         // newest entry at NbrEmployee - 1.
-                        CreateEmployee(prenom1, code, couleur, 0);
+                        CreateEmployee(nom, prenom, couleur, 0);
                         emp[NbrEmployee - 1].setEmpPhone(telephone);
                         string NumConv = "";
                         enr2 = sourceEmFile.ReadLine();
