@@ -159,14 +159,14 @@ namespace horaire
                 FnFinishLoad();
                 return;
             }
-            ToolTip Tab = new ToolTip();
+            ToolTip toolTip = new ToolTip();
             if (PgmConfig.Instance.getLanguage() == Language.FR)
             {
-                Tab.SetToolTip(this.BTSize, "Agrandir ou rétrécir l'affichage (grands écrans)");
+                toolTip.SetToolTip(this.BTSize, "Agrandir ou rétrécir l'affichage (grands écrans)");
             }
             else if (PgmConfig.Instance.getLanguage() == Language.EN)
             {
-                Tab.SetToolTip(this.BTSize, "Enlarge or shrink the screen (big screens)");
+                toolTip.SetToolTip(this.BTSize, "Enlarge or shrink the screen (big screens)");
             }
 
             for (int i = 0; i < 7; i++)
