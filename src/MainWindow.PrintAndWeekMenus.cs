@@ -219,10 +219,8 @@ namespace horaire {
         }
 
         private int FNCheckWeekNbr() {
-            int weekend;
             // Integer division truncates, so days 0 to 6 give 0 and day 20 gives 2.
-            weekend = ACTUALDAYOFYEAR / 7;
-            return weekend;
+            return ACTUALDAYOFYEAR / 7;
 
         }
 
@@ -432,7 +430,7 @@ namespace horaire {
         }
 
         // convert time from XXXX into XX:XX
-        private string FrmTime(int t) {
+        private string FnFormatTime(int t) {
             string tmp = "";
 
             if (t >= 2400) {
