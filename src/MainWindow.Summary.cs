@@ -10,16 +10,16 @@ namespace horaire
         /// unpadded): a holiday of Duration 100 in the employee's file, or one of the cloud that
         /// is not a period within that day.
         /// </summary>
-        internal bool FnCheckHolidayDay(int emp, int yyyyDDD)
+        internal bool FnCheckHolidayDay(int k, int yyyyDDD)
         {
             string s = yyyyDDD.ToString();
             DateTime day = new DateTime(int.Parse(s.Substring(0, 4)), 1, 1).AddDays(int.Parse(s.Substring(4)) - 1);
-            for (int i = 0; i < this.emp[emp].Nbrehd; i++)
+            for (int i = 0; i < this.emp[k].Nbrehd; i++)
             {
-                if (this.emp[emp].ehd[i].ID == day.ToString("yyyyMMdd") && this.emp[emp].ehd[i].Duration == 100)
+                if (this.emp[k].ehd[i].ID == day.ToString("yyyyMMdd") && this.emp[k].ehd[i].Duration == 100)
                     return true;
             }
-            foreach (EmpHoliday eh in this.emp[emp].list_EmpHoliday)
+            foreach (EmpHoliday eh in this.emp[k].list_EmpHoliday)
             {
                 if (eh.DateHoliday.Date == day && (!eh.isPeriode || eh.PeriodeDebut.Date != eh.PeriodeFin.Date))
                     return true;
@@ -31,19 +31,19 @@ namespace horaire
         /// 0 when the employee has no half-day holiday of the kind type (51 or 52) on the day
         /// yyyyDDD; otherwise type, with the holiday's code in typePlage.
         /// </summary>
-        internal int FnCheckHolidayPlageType(int emp, int yyyyDDD, int type, out string typePlage)
+        internal int FnCheckHolidayPlageType(int k, int yyyyDDD, int type, out string typePlage)
         {
             string s = yyyyDDD.ToString();
             string yyyymmdd = new DateTime(int.Parse(s.Substring(0, 4)), 1, 1).AddDays(int.Parse(s.Substring(4)) - 1).ToString("yyyyMMdd");
             typePlage = string.Empty;
             int idx = 0;
-            for (int i = 0; i < this.emp[emp].Nbrehd; i++)
+            for (int i = 0; i < this.emp[k].Nbrehd; i++)
             {
-                if (this.emp[emp].ehd[i].ID == yyyymmdd)
+                if (this.emp[k].ehd[i].ID == yyyymmdd)
                 {
-                    if (this.emp[emp].ehd[i].Duration == type)
+                    if (this.emp[k].ehd[i].Duration == type)
                     {
-                        typePlage = this.emp[emp].getTypeDay(yyyymmdd, idx);
+                        typePlage = this.emp[k].getTypeDay(yyyymmdd, idx);
                         return type;
                     }
                     idx++;
