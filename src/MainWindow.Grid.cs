@@ -149,9 +149,9 @@ namespace horaire
             CaseEmpChkBxPrint[n].Dock = DockStyle.Fill;
 
             tabPanelHoursEmp.Controls.Add(BtnDel[n], 0, n);
-            tabPanelHoursEmp.Controls.Add(BtnPrtReport[n], 1, n);
-            tabPanelHoursEmp.Controls.Add(BtnPrtHebdo[n], 2, n);
-            tabPanelHoursEmp.Controls.Add(BtnPrtMensu[n], 3, n);
+            tabPanelHoursEmp.Controls.Add(BtnPrtReport[n], colR, n);
+            tabPanelHoursEmp.Controls.Add(BtnPrtHebdo[n], colS, n);
+            tabPanelHoursEmp.Controls.Add(BtnPrtMensu[n], colM, n);
             tabPanelHoursEmp.Controls.Add(CaseEmpChkBxPrint[n], 4, n);
 
             // Black text on a light colour, white on a dark one (FrmTest.DGVRecolorCellBasedOnValue).
@@ -175,7 +175,7 @@ namespace horaire
             CaseEmp[n].AutoEllipsis = true;
             CaseEmp[n].Cursor = Cursors.Hand;
             CaseEmp[n].Click += new EventHandler(this.CaseEmp_Click);
-            tabPanelHoursEmp.Controls.Add(CaseEmp[n], 13, n);
+            tabPanelHoursEmp.Controls.Add(CaseEmp[n], colEmp, n);
 
             // The letter of the week's template; FNLoadEmployee puts the one of the displayed week
             // here in file mode, H being the default it writes.
