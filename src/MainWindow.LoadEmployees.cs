@@ -22,7 +22,7 @@ namespace horaire
                 int NbrEmp = 0;
                 float w = 0;
                 int dm = 0;
-                string fichier;
+                string ligne;
                 string temp1 = "";
                 temp1 = Path.Combine(SavedApplicationPath, "data\\listeEmploye.dat");
                 temp = "data\\listeEmploye.dat";
@@ -538,12 +538,12 @@ namespace horaire
                                     // times.
                                     for (int d = 0; !(inEmpty) && d < 3; d++)
                                     {
-                                        fichier = readsh.ReadLine();
-                                        if (fichier == null || !(fichier.Contains(":")))
+                                        ligne = readsh.ReadLine();
+                                        if (ligne == null || !(ligne.Contains(":")))
                                             inEmpty = true;
                                         else
                                         {
-                                            var t = fichier.Split(new char[] {':'});
+                                            var t = ligne.Split(new char[] {':'});
                                             w = float.Parse(t[1]);
                                             emp[NbrEmployee - 1].TabHourDayN[a, y, d] = w;
                                             // The optional third field sets the flag only when it
@@ -579,16 +579,16 @@ namespace horaire
                                         CalcHoursDaily(NbrEmployee - 1, y);
                                         for (int k = 0; k < 3; k++)
                                         {
-                                            fichier = readsh.ReadLine();
-                                            var Tdt = fichier.Split(new char[] {':'});
+                                            ligne = readsh.ReadLine();
+                                            var Tdt = ligne.Split(new char[] {':'});
                                             dm = int.Parse(Tdt[1]);
                                             emp[NbrEmployee - 1].TabHourTTStartN[a, y, k] = dm;
                                         }
 
                                         for (int k = 0; k < 3; k++)
                                         {
-                                            fichier = readsh.ReadLine();
-                                            var Tdt = fichier.Split(new char[] {':'});
+                                            ligne = readsh.ReadLine();
+                                            var Tdt = ligne.Split(new char[] {':'});
                                             dm = int.Parse(Tdt[1]);
                                             emp[NbrEmployee - 1].TabHourTTEndN[a, y, k] = dm;
                                         }
@@ -635,8 +635,8 @@ namespace horaire
                             {
                                 for (int d = 0; d < 3; d++)
                                 {
-                                    fichier = readsh.ReadLine();
-                                    var t = fichier.Split(new char[] {':'});
+                                    ligne = readsh.ReadLine();
+                                    var t = ligne.Split(new char[] {':'});
                                     w = float.Parse(t[1]);
                                     emp[NbrEmployee - 1].TabHourDayN[a, y, d] = w;
                                 }
@@ -651,16 +651,16 @@ namespace horaire
                                 CalcHoursDaily(NbrEmployee - 1, y);
                                 for (int k = 0; k < 3; k++)
                                 {
-                                    fichier = readsh.ReadLine();
-                                    var Tdt = fichier.Split(new char[] {':'});
+                                    ligne = readsh.ReadLine();
+                                    var Tdt = ligne.Split(new char[] {':'});
                                     dm = int.Parse(Tdt[1]);
                                     emp[NbrEmployee - 1].TabHourTTStartN[a, y, k] = dm;
                                 }
 
                                 for (int k = 0; k < 3; k++)
                                 {
-                                    fichier = readsh.ReadLine();
-                                    var Tdt = fichier.Split(new char[] {':'});
+                                    ligne = readsh.ReadLine();
+                                    var Tdt = ligne.Split(new char[] {':'});
                                     dm = int.Parse(Tdt[1]);
                                     emp[NbrEmployee - 1].TabHourTTEndN[a, y, k] = dm;
                                 }
