@@ -27,7 +27,6 @@ namespace horaire
                 temp1 = Path.Combine(SavedApplicationPath, "data\\listeEmploye.dat");
                 temp = "data\\listeEmploye.dat";
                 fn = temp;
-                FileInfo f = new FileInfo(temp1);
                 FileStream fs = new FileStream(temp1, FileMode.Open);
                 lecteurFichier = new StreamReader(fs);
                 string enr = lecteurFichier.ReadLine();
@@ -53,7 +52,6 @@ namespace horaire
                         temp2 = Path.Combine(SavedApplicationPath, "data\\" + sourceEmem);
                         temp = "\r\n" + temp2;
                         fn = temp2;
-                        FileInfo fe = new FileInfo(temp2);
                         FileStream fse = new FileStream(temp2, FileMode.Open);
                         sourceEmFile = new StreamReader(fse);
                         // The employee file has a fixed line order: first name, last name, phone,
@@ -626,7 +624,6 @@ namespace horaire
                             tempHist = "data\\historic\\dummy.cal";
                             temp = temp + "\r\n" + tempHist;
                             fn = tempHist;
-                            fh = new FileInfo(tempHist);
                             FileStream fsh = new FileStream(tempHist, FileMode.Open);
                             readsh = new StreamReader(fsh);
                             // The placeholder is read without the short-sheet checks, so it must
@@ -713,7 +710,6 @@ namespace horaire
                 // error.log is relative to the working directory and is overwritten on each
                 // failure.
                 string errLog = "error.log";
-                FileInfo fl = new FileInfo(errLog);
                 StreamWriter writelog = new StreamWriter(errLog, false, System.Text.Encoding.Default);
                 writelog.WriteLine(temp);
                 writelog.Close();
@@ -950,7 +946,6 @@ namespace horaire
             try
             {
                 string fn = Path.Combine(SavedApplicationPath, "data\\activity\\activity.dat");
-                FileInfo fi = new FileInfo(fn);
                 writeemp = new StreamWriter(fn, false, System.Text.Encoding.Default);
                 for (int i = 0; i < NbrEmployee; i++)
                 {

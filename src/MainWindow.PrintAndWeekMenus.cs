@@ -535,7 +535,6 @@ namespace horaire {
 
 
 
-                FileInfo myfile = new FileInfo(filename);
 
                 // The file is written with the system's default ANSI encoding.
                 StreamWriter wrfile = new StreamWriter(filename, false, System.Text.Encoding.Default);  // false : overwrite
@@ -576,7 +575,6 @@ namespace horaire {
             try {
                 string filename = Path.Combine(SavedApplicationPath, "data/historic/dummyweek.cal");
 
-                FileInfo myfile = new FileInfo(filename);
 
                 StreamWriter wrfile = new StreamWriter(filename, false, System.Text.Encoding.Default);
 
