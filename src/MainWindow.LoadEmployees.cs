@@ -22,12 +22,11 @@ namespace horaire
                 int NbrEmp = 0;
                 float w = 0;
                 int dm = 0;
-                string fichier;
+                string ligne;
                 string temp1 = "";
                 temp1 = Path.Combine(SavedApplicationPath, "data\\listeEmploye.dat");
                 temp = "data\\listeEmploye.dat";
                 fn = temp;
-                FileInfo f = new FileInfo(temp1);
                 FileStream fs = new FileStream(temp1, FileMode.Open);
                 lecteurFichier = new StreamReader(fs);
                 string enr = lecteurFichier.ReadLine();
@@ -53,18 +52,17 @@ namespace horaire
                         temp2 = Path.Combine(SavedApplicationPath, "data\\" + sourceEmem);
                         temp = "\r\n" + temp2;
                         fn = temp2;
-                        FileInfo fe = new FileInfo(temp2);
                         FileStream fse = new FileStream(temp2, FileMode.Open);
                         sourceEmFile = new StreamReader(fse);
-                        // The employee file has a fixed line order: code, first name, phone,
+                        // The employee file has a fixed line order: first name, last name, phone,
                         // colour, then the fixed fields below. Each line is "label:value", and
                         // only the value is used.
                         string enr2 = sourceEmFile.ReadLine();
                         var subEnr = enr2.Split(new char[] {':'});
-                        string code = subEnr[1];
+                        string prenom = subEnr[1];
                         enr2 = sourceEmFile.ReadLine();
                         subEnr = enr2.Split(new char[] {':'});
-                        string prenom1 = subEnr[1];
+                        string nom = subEnr[1];
                         enr2 = sourceEmFile.ReadLine();
                         subEnr = enr2.Split(new char[] {':'});
                         string telephone = subEnr[1];
@@ -281,7 +279,7 @@ namespace horaire
                         string couleur = R + ":" + B + ":" + G + ":" + A;
                         // Creating the employee comes before the setters, which all address the
                         // newest entry at NbrEmployee - 1.
-                        CreateEmployee(prenom1, code, couleur, 0);
+                        CreateEmployee(nom, prenom, couleur, 0);
                         emp[NbrEmployee - 1].setEmpPhone(telephone);
                         string NumConv = "";
                         enr2 = sourceEmFile.ReadLine();
@@ -538,12 +536,12 @@ namespace horaire
                                     // times.
                                     for (int d = 0; !(inEmpty) && d < 3; d++)
                                     {
-                                        fichier = readsh.ReadLine();
-                                        if (fichier == null || !(fichier.Contains(":")))
+                                        ligne = readsh.ReadLine();
+                                        if (ligne == null || !(ligne.Contains(":")))
                                             inEmpty = true;
                                         else
                                         {
-                                            var t = fichier.Split(new char[] {':'});
+                                            var t = ligne.Split(new char[] {':'});
                                             w = float.Parse(t[1]);
                                             emp[NbrEmployee - 1].TabHourDayN[a, y, d] = w;
                                             // The optional third field sets the flag only when it
@@ -579,16 +577,16 @@ namespace horaire
                                         CalcHoursDaily(NbrEmployee - 1, y);
                                         for (int k = 0; k < 3; k++)
                                         {
-                                            fichier = readsh.ReadLine();
-                                            var Tdt = fichier.Split(new char[] {':'});
+                                            ligne = readsh.ReadLine();
+                                            var Tdt = ligne.Split(new char[] {':'});
                                             dm = int.Parse(Tdt[1]);
                                             emp[NbrEmployee - 1].TabHourTTStartN[a, y, k] = dm;
                                         }
 
                                         for (int k = 0; k < 3; k++)
                                         {
-                                            fichier = readsh.ReadLine();
-                                            var Tdt = fichier.Split(new char[] {':'});
+                                            ligne = readsh.ReadLine();
+                                            var Tdt = ligne.Split(new char[] {':'});
                                             dm = int.Parse(Tdt[1]);
                                             emp[NbrEmployee - 1].TabHourTTEndN[a, y, k] = dm;
                                         }
@@ -626,7 +624,6 @@ namespace horaire
                             tempHist = "data\\historic\\dummy.cal";
                             temp = temp + "\r\n" + tempHist;
                             fn = tempHist;
-                            fh = new FileInfo(tempHist);
                             FileStream fsh = new FileStream(tempHist, FileMode.Open);
                             readsh = new StreamReader(fsh);
                             // The placeholder is read without the short-sheet checks, so it must
@@ -635,8 +632,8 @@ namespace horaire
                             {
                                 for (int d = 0; d < 3; d++)
                                 {
-                                    fichier = readsh.ReadLine();
-                                    var t = fichier.Split(new char[] {':'});
+                                    ligne = readsh.ReadLine();
+                                    var t = ligne.Split(new char[] {':'});
                                     w = float.Parse(t[1]);
                                     emp[NbrEmployee - 1].TabHourDayN[a, y, d] = w;
                                 }
@@ -651,16 +648,16 @@ namespace horaire
                                 CalcHoursDaily(NbrEmployee - 1, y);
                                 for (int k = 0; k < 3; k++)
                                 {
-                                    fichier = readsh.ReadLine();
-                                    var Tdt = fichier.Split(new char[] {':'});
+                                    ligne = readsh.ReadLine();
+                                    var Tdt = ligne.Split(new char[] {':'});
                                     dm = int.Parse(Tdt[1]);
                                     emp[NbrEmployee - 1].TabHourTTStartN[a, y, k] = dm;
                                 }
 
                                 for (int k = 0; k < 3; k++)
                                 {
-                                    fichier = readsh.ReadLine();
-                                    var Tdt = fichier.Split(new char[] {':'});
+                                    ligne = readsh.ReadLine();
+                                    var Tdt = ligne.Split(new char[] {':'});
                                     dm = int.Parse(Tdt[1]);
                                     emp[NbrEmployee - 1].TabHourTTEndN[a, y, k] = dm;
                                 }
@@ -713,7 +710,6 @@ namespace horaire
                 // error.log is relative to the working directory and is overwritten on each
                 // failure.
                 string errLog = "error.log";
-                FileInfo fl = new FileInfo(errLog);
                 StreamWriter writelog = new StreamWriter(errLog, false, System.Text.Encoding.Default);
                 writelog.WriteLine(temp);
                 writelog.Close();
@@ -950,7 +946,6 @@ namespace horaire
             try
             {
                 string fn = Path.Combine(SavedApplicationPath, "data\\activity\\activity.dat");
-                FileInfo fi = new FileInfo(fn);
                 writeemp = new StreamWriter(fn, false, System.Text.Encoding.Default);
                 for (int i = 0; i < NbrEmployee; i++)
                 {

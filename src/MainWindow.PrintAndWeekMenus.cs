@@ -219,10 +219,8 @@ namespace horaire {
         }
 
         private int FNCheckWeekNbr() {
-            int weekend;
             // Integer division truncates, so days 0 to 6 give 0 and day 20 gives 2.
-            weekend = ACTUALDAYOFYEAR / 7;
-            return weekend;
+            return ACTUALDAYOFYEAR / 7;
 
         }
 
@@ -311,7 +309,7 @@ namespace horaire {
                         MnuLoadPrev.Text = LabelLoadText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
                         break;
                     case 998:
-                        MnuSaveMin1.Text = LabelCopyText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
+                        MnuSaveMin2.Text = LabelCopyText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
                         MnuLoadPrev2Week.Text = LabelLoadText + ":" + tmpTabDateCorr[0].ToString("dd-MM-yyyy");
                         break;
                     case 997:
@@ -365,7 +363,7 @@ namespace horaire {
                             MnuLoadPrev.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : semaine précédente ";
                             break;
                         case 998:
-                            MnuSaveMin1.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : il y a 2 semaines ";
+                            MnuSaveMin2.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : il y a 2 semaines ";
                             MnuLoadPrev2Week.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : il y a 2 semaines  ";
                             break;
                         case 997:
@@ -412,7 +410,7 @@ namespace horaire {
                             MnuLoadPrev.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : last week   ";
                             break;
                         case 998:
-                            MnuSaveMin1.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : 2 weeks ago";
+                            MnuSaveMin2.Text = LabelCopyText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : 2 weeks ago";
                             MnuLoadPrev2Week.Text = LabelLoadText + tabDateCorr[tempday] + "/" + tabMonthCorr[tempday] + "   : 2 weeks ago ";
                             break;
                         case 997:
@@ -432,7 +430,7 @@ namespace horaire {
         }
 
         // convert time from XXXX into XX:XX
-        private string FrmTime(int t) {
+        private string FnFormatTime(int t) {
             string tmp = "";
 
             if (t >= 2400) {
@@ -537,7 +535,6 @@ namespace horaire {
 
 
 
-                FileInfo myfile = new FileInfo(filename);
 
                 // The file is written with the system's default ANSI encoding.
                 StreamWriter wrfile = new StreamWriter(filename, false, System.Text.Encoding.Default);  // false : overwrite
@@ -578,7 +575,6 @@ namespace horaire {
             try {
                 string filename = Path.Combine(SavedApplicationPath, "data/historic/dummyweek.cal");
 
-                FileInfo myfile = new FileInfo(filename);
 
                 StreamWriter wrfile = new StreamWriter(filename, false, System.Text.Encoding.Default);
 
