@@ -68,215 +68,215 @@ namespace horaire
                         string telephone = subEnr[1];
                         enr2 = sourceEmFile.ReadLine();
                         subEnr = enr2.Split(new char[] {':'});
-                        int R = 0;
-                        int G = 0;
-                        int B = 0;
-                        int A = 0;
+                        int alpha = 0;
+                        int green = 0;
+                        int red = 0;
+                        int blue = 0;
                         // A colour line with 2 fields is a colour name. A name that is not listed
                         // leaves all four values at 0.
                         if (subEnr.Length == 2)
                         {
                             if (subEnr[1] == "Orange")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 128;
-                                A = 0;
+                                alpha = 255;
+                                red = 255;
+                                green = 128;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "Turquoise")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 255;
-                                A = 255;
+                                alpha = 255;
+                                red = 0;
+                                green = 255;
+                                blue = 255;
                             }
 
                             if (subEnr[1] == "Blue")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 0;
-                                A = 255;
+                                alpha = 255;
+                                red = 0;
+                                green = 0;
+                                blue = 255;
                             }
 
                             if (subEnr[1] == "DeepSkyBlue")
                             {
-                                R = 255;
-                                B = 128;
-                                G = 128;
-                                A = 255;
+                                alpha = 255;
+                                red = 128;
+                                green = 128;
+                                blue = 255;
                             }
 
                             if (subEnr[1] == "Red")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 0;
-                                A = 0;
+                                alpha = 255;
+                                red = 255;
+                                green = 0;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "Magenta")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 0;
-                                A = 128;
+                                alpha = 255;
+                                red = 255;
+                                green = 0;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "LightGreen")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 255;
-                                A = 128;
+                                alpha = 255;
+                                red = 0;
+                                green = 255;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "Lime")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 255;
-                                A = 0;
+                                alpha = 255;
+                                red = 0;
+                                green = 255;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "Yellow")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 255;
-                                A = 128;
+                                alpha = 255;
+                                red = 255;
+                                green = 255;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "MediumSeaGreen")
                             {
-                                R = 255;
-                                B = 128;
-                                G = 255;
-                                A = 128;
+                                alpha = 255;
+                                red = 128;
+                                green = 255;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "BlueViolet")
                             {
-                                R = 255;
-                                B = 128;
-                                G = 0;
-                                A = 128;
+                                alpha = 255;
+                                red = 128;
+                                green = 0;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "Salmon")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 128;
-                                A = 128;
+                                alpha = 255;
+                                red = 255;
+                                green = 128;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "Gold")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 255;
-                                A = 0;
+                                alpha = 255;
+                                red = 255;
+                                green = 255;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "HotPink")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 0;
-                                A = 255;
+                                alpha = 255;
+                                red = 255;
+                                green = 0;
+                                blue = 255;
                             }
 
                             if (subEnr[1] == "Black")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 0;
-                                A = 0;
+                                alpha = 255;
+                                red = 0;
+                                green = 0;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "Chocolate")
                             {
-                                R = 255;
-                                B = 128;
-                                G = 0;
-                                A = 0;
+                                alpha = 255;
+                                red = 128;
+                                green = 0;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "SlateGray")
                             {
-                                R = 255;
-                                B = 192;
-                                G = 192;
-                                A = 192;
+                                alpha = 255;
+                                red = 192;
+                                green = 192;
+                                blue = 192;
                             }
 
                             if (subEnr[1] == "DarkOliveGreen")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 64;
-                                A = 0;
+                                alpha = 255;
+                                red = 0;
+                                green = 64;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "DarkSlateGray")
                             {
-                                R = 255;
-                                B = 128;
-                                G = 128;
-                                A = 128;
+                                alpha = 255;
+                                red = 128;
+                                green = 128;
+                                blue = 128;
                             }
 
                             if (subEnr[1] == "SlateBlue")
                             {
-                                R = 255;
-                                B = 128;
-                                G = 128;
-                                A = 192;
+                                alpha = 255;
+                                red = 128;
+                                green = 128;
+                                blue = 192;
                             }
 
                             if (subEnr[1] == "IndianRed")
                             {
-                                R = 255;
-                                B = 255;
-                                G = 128;
-                                A = 192;
+                                alpha = 255;
+                                red = 255;
+                                green = 128;
+                                blue = 192;
                             }
 
                             if (subEnr[1] == "Teal")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 128;
-                                A = 64;
+                                alpha = 255;
+                                red = 0;
+                                green = 128;
+                                blue = 64;
                             }
 
                             if (subEnr[1] == "Olive")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 128;
-                                A = 0;
+                                alpha = 255;
+                                red = 0;
+                                green = 128;
+                                blue = 0;
                             }
 
                             if (subEnr[1] == "Navy")
                             {
-                                R = 255;
-                                B = 0;
-                                G = 0;
-                                A = 128;
+                                alpha = 255;
+                                red = 0;
+                                green = 0;
+                                blue = 128;
                             }
                         }
                         else if (subEnr.Length == 5)
                         {
-                            R = int.Parse(subEnr[1]);
-                            B = int.Parse(subEnr[2]);
-                            G = int.Parse(subEnr[3]);
-                            A = int.Parse(subEnr[4]);
+                            alpha = int.Parse(subEnr[1]);
+                            red = int.Parse(subEnr[2]);
+                            green = int.Parse(subEnr[3]);
+                            blue = int.Parse(subEnr[4]);
                         }
 
-                        string couleur = R + ":" + B + ":" + G + ":" + A;
+                        string couleur = alpha + ":" + red + ":" + green + ":" + blue;
                         // Creating the employee comes before the setters, which all address the
                         // newest entry at NbrEmployee - 1.
                         CreateEmployee(nom, prenom, couleur, 0);
