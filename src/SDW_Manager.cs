@@ -257,12 +257,12 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
             // An empty result means no rows, and the method returns an empty list rather than
             // null.
             if (ret == "") { return toReturn; }
-            string indexOfNewEmp = ";";
+            string rowSeparator = ";";
             // The row count is the number of ';' characters, which treats every row as ending with
             // ';'. A final row without one would be skipped.
-            int countOfNewEmp = (ret.Length - ret.Replace(indexOfNewEmp, "").Length) /
-                                indexOfNewEmp.Length;
-            for (int x = 0; x < countOfNewEmp; x++)
+            int rowCount = (ret.Length - ret.Replace(rowSeparator, "").Length) /
+                                rowSeparator.Length;
+            for (int x = 0; x < rowCount; x++)
             {
                 // Field indexes 0 to 4 follow the SELECT column order ID, IDEMP, IDPOS, DateWork,
                 // CodeEmpSDW. Changing that order breaks the parsing. A non-numeric id makes
@@ -301,10 +301,10 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
             string ret = SQLQuery.FnExecSelectQueryToCloudForIceBerg(@"SELECT ID, IDEMP , IDPOS, DateWork, CodeEmpSDW FROM SDW_MAPPING_CODEEMP WHERE DateWork>='" + dtsta.ToString("yyyy-MM-dd") + "' AND  DateWork<='" + dtSto.ToString("yyyy-MM-dd") + "'   ORDER BY DateWork DESC  ;  ");
 
             if (ret == "") { return toReturn; }
-            string indexOfNewEmp = ";";
-            int countOfNewEmp = (ret.Length - ret.Replace(indexOfNewEmp, "").Length) /
-                                indexOfNewEmp.Length;
-            for (int x = 0; x < countOfNewEmp; x++)
+            string rowSeparator = ";";
+            int rowCount = (ret.Length - ret.Replace(rowSeparator, "").Length) /
+                                rowSeparator.Length;
+            for (int x = 0; x < rowCount; x++)
             {
                 DateTime dtr = TranslateDate.TranslateStringToDate(ret.Split(';')[x].Split('|')[3]);
                 SDW_MAPPING_CODEEMP mapping = new SDW_MAPPING_CODEEMP(
@@ -353,10 +353,10 @@ AND Employee.ID = EmpHoliday.IDEmployee AND POS.SDW_NumPOS =  '" + dossier + "' 
             string ret = SQLQuery.FnExecSelectQueryToCloudForIceBerg(@"SELECT ID, IDEMP , IDPOS, DateWork, CodeEmpSDW FROM SDW_MAPPING_CODEEMP WHERE DateWork>='" + dtsta.ToString("yyyy-MM-dd") + "' AND  DateWork<='" + dtSto.ToString("yyyy-MM-dd") + "'  AND IDPOS='" + iDMainPOS + @"'   ORDER BY DateWork DESC  ;  ");
 
             if (ret == "") { return toReturn; }
-            string indexOfNewEmp = ";";
-            int countOfNewEmp = (ret.Length - ret.Replace(indexOfNewEmp, "").Length) /
-                                indexOfNewEmp.Length;
-            for (int x = 0; x < countOfNewEmp; x++)
+            string rowSeparator = ";";
+            int rowCount = (ret.Length - ret.Replace(rowSeparator, "").Length) /
+                                rowSeparator.Length;
+            for (int x = 0; x < rowCount; x++)
             {
                 DateTime dtr = TranslateDate.TranslateStringToDate(ret.Split(';')[x].Split('|')[3]);
                 SDW_MAPPING_CODEEMP mapping = new SDW_MAPPING_CODEEMP(
