@@ -16,75 +16,75 @@ namespace horaire
             // The hour display is switched on before the demo employees are created.
             FNBTShowHour(1);
 
-            int h1 = 255;
-            int h2 = 5;
-            int h3 = 218;
-            int h4 = 33;
+            int alpha = 255;
+            int red = 5;
+            int green = 218;
+            int blue = 33;
 
-            string n, s;
-            n = "Dupond";
-            s = "Paul";
+            string nom, prenom;
+            nom = "Dupond";
+            prenom = "Paul";
             // The colour string is built as four values joined by ':', for example "255:5:218:33".
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             // EmpID is set to first name "." last name, the same pair used in the history file
             // names below.
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 218;
-            h3 = 5;
-            h4 = 5;
-            n = "Durant";
-            s = "Roger";
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            red = 218;
+            green = 5;
+            blue = 5;
+            nom = "Durant";
+            prenom = "Roger";
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 5;
-            h3 = 33;
-            h4 = 218;
-            n = "Dubois";
-            s = "Marc";
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            red = 5;
+            green = 33;
+            blue = 218;
+            nom = "Dubois";
+            prenom = "Marc";
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 239;
-            h3 = 19;
-            h4 = 166;
-            n = "Sonnet";
-            s = "Eric";
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            red = 239;
+            green = 19;
+            blue = 166;
+            nom = "Sonnet";
+            prenom = "Eric";
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 121;
-            h3 = 84;
-            h4 = 169;
-            n = "Vanberg";
-            s = "Jan";
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            red = 121;
+            green = 84;
+            blue = 169;
+            nom = "Vanberg";
+            prenom = "Jan";
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 241;
-            h3 = 169;
-            h4 = 0;
-            n = "Jacob";
-            s = "Andre";
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            red = 241;
+            green = 169;
+            blue = 0;
+            nom = "Jacob";
+            prenom = "Andre";
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 48;
-            h3 = 241;
-            h4 = 0;
-            n = "Dumont";
-            s = "Gwen";
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            red = 48;
+            green = 241;
+            blue = 0;
+            nom = "Dumont";
+            prenom = "Gwen";
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
-            h2 = 0;
-            h3 = 0;
-            h4 = 0;
-            n = "Lambil";
-            s = "Jessica";
+            red = 0;
+            green = 0;
+            blue = 0;
+            nom = "Lambil";
+            prenom = "Jessica";
 
-            CreateEmployee(n, s, "" + h1 + ":" + h2 + ":" + h3 + ":" + h4, 0f);
+            CreateEmployee(nom, prenom, "" + alpha + ":" + red + ":" + green + ":" + blue, 0f);
             emp[NbrEmployee - 1].EmpID = emp[NbrEmployee - 1].FirstName + "." + emp[NbrEmployee - 1].LastName;
 
             // The employees are saved before their history files are written, and FnReinitAll then
