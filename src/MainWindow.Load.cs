@@ -218,7 +218,7 @@ namespace horaire
             DayPerMonth[9] = DayPerMonthPrev[9] = 31;
             DayPerMonth[10] = DayPerMonthPrev[10] = 30;
             DayPerMonth[11] = DayPerMonthPrev[11] = 31;
-            int yt = 0;
+            int monthIndex = 0;
             if (bisextile == 1)
             {
                 this.totalday = 366;
@@ -244,29 +244,29 @@ namespace horaire
             int s = 0;
             // Builds a day-of-year lookup: index s (0-based) gives the day of the month in
             // tabDateCorr and the month (1 to 12) in tabMonthCorr, e.g. index 31 is 1 February.
-            while (s < this.totalday && yt < 12)
+            while (s < this.totalday && monthIndex < 12)
             {
-                for (int i = 1; i <= DayPerMonth[yt]; i++)
+                for (int i = 1; i <= DayPerMonth[monthIndex]; i++)
                 {
                     this.tabDateCorr[s] = i;
-                    this.tabMonthCorr[s] = yt + 1;
+                    this.tabMonthCorr[s] = monthIndex + 1;
                     s++;
                 }
-                yt++;
+                monthIndex++;
             }
-            yt = 0;
+            monthIndex = 0;
             int ss = 0;
             // Same lookup for the previous year, whose February length depends on whether year - 1
             // was a leap year.
-            while (ss < this.totaldayprev && yt < 12)
+            while (ss < this.totaldayprev && monthIndex < 12)
             {
-                for (int i = 1; i <= DayPerMonthPrev[yt]; i++)
+                for (int i = 1; i <= DayPerMonthPrev[monthIndex]; i++)
                 {
                     this.tabDateCorrPrev[ss] = i;
-                    this.tabMonthCorrPrev[ss] = yt + 1;
+                    this.tabMonthCorrPrev[ss] = monthIndex + 1;
                     ss++;
                 }
-                yt++;
+                monthIndex++;
             }
             // DayOfYear of the Monday starting the current week, e.g. a Wednesday on day 45 gives
             // dow 2 and DayCalc 43. It can fall to zero or below during the first days of January.
