@@ -498,9 +498,9 @@ namespace horaire
 			}
 			while (this.frmParent.isCloud && iMin < iMax)
 			{
-				int _23h = 0;
-				int plf = 0;
-				int health = 0;
+				int joursTotaux = 0;
+				int dimanchesTotaux = 0;
+				int ferieTotaux = 0;
 				// JT, DT and FT count the employee's days with hours in the period: all of them,
 				// the Sundays and the public holidays (md TypeDay 4), as outside cloud mode.
 				List<DateTime> daysWorked = new List<DateTime>();
@@ -509,15 +509,15 @@ namespace horaire
 					if (h.DBIDEmp == this.frmParent.emp[iMin].DBID && h.HoursWorked != 0f && !daysWorked.Contains(h.DateTimeStart.Date))
 					{
 						daysWorked.Add(h.DateTimeStart.Date);
-						_23h++;
+						joursTotaux++;
 						if (h.DateTimeStart.DayOfWeek == DayOfWeek.Sunday)
 						{
-							plf++;
+							dimanchesTotaux++;
 						}
 						int MDIndice = this.frmParent.FnReturnIndiceForMD(int.Parse(h.DateTimeStart.ToString("yyyyMMdd")));
 						if (MDIndice != 999998 && this.frmParent.md[MDIndice].TypeDay == 4)
 						{
-							health++;
+							ferieTotaux++;
 						}
 					}
 				}
@@ -531,11 +531,11 @@ namespace horaire
 					"\r\n",
 					childText,
 					" :  ",
-					_23h.ToString().PadRight(3, ' '),
+					joursTotaux.ToString().PadRight(3, ' '),
 					":  ",
-					plf.ToString().PadRight(3, ' '),
+					dimanchesTotaux.ToString().PadRight(3, ' '),
 					":  ",
-					health.ToString().PadRight(3, ' ')
+					ferieTotaux.ToString().PadRight(3, ' ')
 				};
 				tBListing2.Text = string.Concat(tHead);
 				foreach (EmpHolidayType empHolidayType in ListEmployeeHoliday)
@@ -554,12 +554,12 @@ namespace horaire
 			{
 				DateTime startDate = this.DTPStart.Value;
 				DateTime aDate = new DateTime(int.Parse(startDate.ToString("yyyy")), int.Parse(startDate.ToString("MM")), int.Parse(startDate.ToString("dd")));
-				int plf2 = 0;
-				int _23h2 = 0;
+				int absencesTotaux = 0;
+				int joursTotaux = 0;
 				int dimanchesTotaux = 0;
 				int ferieTotaux = 0;
-				int health2 = 0;
-				int PAWithMdFS = 0;
+				int maladiesTotaux = 0;
+				int congesTotaux = 0;
 				// The stop date is examined too, as in the cost listing.
 				while (int.Parse(aDate.ToString("yyyyMMdd")) <= int.Parse(this.DTPStop.Value.ToString("yyyyMMdd")))
 				{
@@ -574,8 +574,8 @@ namespace horaire
 					{
 						if (holiday.DateHoliday.Date == aDate.Date && holiday.EmpID == this.frmParent.emp[iMin].EmpID)
 						{
-							plf2++;
-							PAWithMdFS++;
+							absencesTotaux++;
+							congesTotaux++;
 							yet = true;
 						}
 					}
@@ -583,17 +583,17 @@ namespace horaire
 					{
 						if (this.frmParent.FnCheckHolidayDay(iMin, mydaytobelooked))
 						{
-							plf2++;
+							absencesTotaux++;
 							int Typeday = this.frmParent.FnCheckHolidayDayType(iMin, mydaytobelooked);
 							// Day type 3 counts as sickness (M) and type 0 counts only in A. Every
 							// other type also counts in C.
 							if (Typeday != 3 && Typeday != 0)
 							{
-								PAWithMdFS++;
+								congesTotaux++;
 							}
 							else if (Typeday == 3)
 							{
-								health2++;
+								maladiesTotaux++;
 							}
 						}
 						else
@@ -629,7 +629,7 @@ namespace horaire
 												if (float.Parse(array[1]) != 0f)
 												{
 													WorkedToday = true;
-													_23h2++;
+													joursTotaux++;
 													if (aDate.DayOfWeek == DayOfWeek.Sunday)
 													{
 														dimanchesTotaux++;
@@ -688,17 +688,17 @@ namespace horaire
 					"\r\n",
 					childText2,
 					" :  ",
-					_23h2.ToString().PadRight(3, ' '),
+					joursTotaux.ToString().PadRight(3, ' '),
 					":  ",
 					dimanchesTotaux.ToString().PadRight(3, ' '),
 					":  ",
 					ferieTotaux.ToString().PadRight(3, ' '),
 					":  ",
-					plf2.ToString().PadRight(3, ' '),
+					absencesTotaux.ToString().PadRight(3, ' '),
 					":  ",
-					PAWithMdFS.ToString().PadRight(3, ' '),
+					congesTotaux.ToString().PadRight(3, ' '),
 					":  ",
-					health2.ToString().PadRight(3, ' ')
+					maladiesTotaux.ToString().PadRight(3, ' ')
 				};
 				tBListing5.Text = string.Concat(tHead2);
 				iMin++;
@@ -813,7 +813,7 @@ namespace horaire
 				printFont = new System.Drawing.Font("Courier New", 6f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			}
 			Graphics g = e.Graphics;
-			string LillaProduction = this.myReader.ReadLine();
+			string line = this.myReader.ReadLine();
 			float yPos = 0f;
 			float leftMargin = e.MarginBounds.Left;
 			float topMargin = e.MarginBounds.Top;
@@ -827,8 +827,8 @@ namespace horaire
 			{
 				yPos = topMargin + printFont.GetHeight(e.Graphics) * i;
 				// Courier New keeps the PadRight alignment, which depends on a monospaced font.
-				g.DrawString(LillaProduction, printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
-				LillaProduction = this.myReader.ReadLine();
+				g.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
+				line = this.myReader.ReadLine();
 			}
 			e.HasMorePages = false;
 		}
