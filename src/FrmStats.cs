@@ -228,8 +228,7 @@ namespace horaire
 			}
 			foreach (EmpHoliday empHoliday in ListHolidayToPrint)
 			{
-				TextBox tBListing = this.TBListing;
-				tBListing.Text = tBListing.Text + "\r\n" + empHoliday.ToStringWeb(true, this.NameLength);
+				this.TBListing.Text += "\r\n" + empHoliday.ToStringWeb(true, this.NameLength);
 			}
 			while (iMin < iMax)
 			{
@@ -237,8 +236,8 @@ namespace horaire
 				// cloud mode only the list printed above appears.
 				if (!this.frmParent.isCloud)
 				{
-					string tLine2 = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
-					tLine2 = tLine2.PadRight(this.NameLength, ' ');
+					string name = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
+					name = name.PadRight(this.NameLength, ' ');
 					int days = 0;
 					while (days < this.frmParent.emp[iMin].Nbrehd)
 					{
@@ -249,35 +248,27 @@ namespace horaire
 							// only" is ticked.
 							if (this.frmParent.emp[iMin].ehd[days].Duration == 100 && int.Parse(this.DTPStart.Value.ToString("yyyyMMdd")) <= int.Parse(this.frmParent.emp[iMin].ehd[days].ID) && int.Parse(this.DTPStop.Value.ToString("yyyyMMdd")) >= int.Parse(this.frmParent.emp[iMin].ehd[days].ID))
 							{
-								TextBox tBListing2 = this.TBListing;
-								tBListing2.Text = tBListing2.Text + "\r\n" + tLine2;
-								TextBox tBListing3 = this.TBListing;
+								this.TBListing.Text += "\r\n" + name;
 								// Substrings turn "20240315" into "15/03/2024".
-								tBListing3.Text = tBListing3.Text + " : " + this.frmParent.emp[iMin].ehd[days].ID.Substring(6, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(4, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(0, 4);
-								TextBox tBListing4 = this.TBListing;
-								tBListing4.Text = tBListing4.Text + " : " + this.frmParent.FnReturnTypeDayHoliday(iMin, days);
-								TextBox tBListing5 = this.TBListing;
-								tBListing5.Text = tBListing5.Text + " [ " + this.frmParent.FnReturnDurationName(this.frmParent.emp[iMin].ehd[days].Duration) + " ] ";
+								this.TBListing.Text += " : " + this.frmParent.emp[iMin].ehd[days].ID.Substring(6, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(4, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(0, 4);
+								this.TBListing.Text += " : " + this.frmParent.FnReturnTypeDayHoliday(iMin, days);
+								this.TBListing.Text += " [ " + this.frmParent.FnReturnDurationName(this.frmParent.emp[iMin].ehd[days].Duration) + " ] ";
 							}
 						}
 						else if (int.Parse(this.DTPStart.Value.ToString("yyyyMMdd")) <= int.Parse(this.frmParent.emp[iMin].ehd[days].ID) && int.Parse(this.DTPStop.Value.ToString("yyyyMMdd")) >= int.Parse(this.frmParent.emp[iMin].ehd[days].ID))
 						{
-							TextBox tBListing6 = this.TBListing;
-							tBListing6.Text = tBListing6.Text + "\r\n" + tLine2;
-							TextBox tBListing7 = this.TBListing;
-							tBListing7.Text = tBListing7.Text + " : " + this.frmParent.emp[iMin].ehd[days].ID.Substring(6, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(4, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(0, 4);
+							this.TBListing.Text += "\r\n" + name;
+							this.TBListing.Text += " : " + this.frmParent.emp[iMin].ehd[days].ID.Substring(6, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(4, 2) + "/" + this.frmParent.emp[iMin].ehd[days].ID.Substring(0, 4);
 							this.TBListing.Text += " : " + this.frmParent.FnReturnTypeDayHoliday(iMin, days);
 							// Duration 0 shows the start and stop times instead of a duration
 							// name.
 							if (this.frmParent.emp[iMin].ehd[days].Duration == 0)
 							{
-								TextBox tBListing8 = this.TBListing;
-								tBListing8.Text = tBListing8.Text + " [ " + this.frmParent.emp[iMin].ehd[days].HHMMStart + " - " + this.frmParent.emp[iMin].ehd[days].HHMMStop + " ] ";
+								this.TBListing.Text += " [ " + this.frmParent.emp[iMin].ehd[days].HHMMStart + " - " + this.frmParent.emp[iMin].ehd[days].HHMMStop + " ] ";
 							}
 							else
 							{
-								TextBox tBListing9 = this.TBListing;
-								tBListing9.Text = tBListing9.Text + " [ " + this.frmParent.FnReturnDurationName(this.frmParent.emp[iMin].ehd[days].Duration) + " ] ";
+								this.TBListing.Text += " [ " + this.frmParent.FnReturnDurationName(this.frmParent.emp[iMin].ehd[days].Duration) + " ] ";
 							}
 						}
 						days++;
@@ -303,71 +294,38 @@ namespace horaire
 				iMax++;
 			}
 			string listingHeader = this.FnGenerateHeader();
-			string month = ("\r\nCoûts personnel pour la période du " + this.DTPStart.Value.ToString("dd/MM/yyyy") + " au " + this.DTPStop.Value.ToString("dd/MM/yyyy"));
+			string title = "\r\nCoûts personnel pour la période du " + this.DTPStart.Value.ToString("dd/MM/yyyy") + " au " + this.DTPStop.Value.ToString("dd/MM/yyyy");
 			// headerLenght is overwritten with the title length, so the dash lines match the title
 			// rather than the column header.
-			this.headerLenght = month.Length;
+			this.headerLenght = title.Length;
 			this.TBListing.Text = "".PadRight(this.headerLenght, '-');
-			this.TBListing.Text += month;
+			this.TBListing.Text += title;
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
 			this.TBListing.Text += listingHeader;
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
-			float TotalHourOfAllEmployee = 0f;
-			string tLine;
-			string[] tHead;
+			float totalCost = 0f;
 			while (iMin < iMax)
 			{
-				string tLine2 = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
-				tLine2 = tLine2.PadRight(this.NameLength, ' ');
-				CalculTotalHourPeriod cls_CTHP = new CalculTotalHourPeriod();
-				float HourRestant;
+				string name = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
+				name = name.PadRight(this.NameLength, ' ');
+				CalculTotalHourPeriod cTHP = new CalculTotalHourPeriod();
+				float cost;
 				if (this.frmParent.isCloud)
 				{
-					CalculTotalHourPeriod cTHP_Cloud = cls_CTHP;
-					MainWindow parent = this.frmParent;
-					int emp18id = iMin;
-					DateTime start = this.DTPStart.Value;
-					DateTime starts2 = start.Date;
-					DateTime stop = this.DTPStop.Value;
 					// Cost is hours over [start.Date, stop.Date] times the employee's Rate, e.g.
 					// 35 h × 12.5 = 437.5 euros. The total sums costs, not hours.
-					HourRestant = cTHP_Cloud.FnCalculTotalHourPeriodCloud(parent, emp18id, starts2, stop.Date) * this.frmParent.emp[iMin].Rate;
+					cost = cTHP.FnCalculTotalHourPeriodCloud(this.frmParent, iMin, this.DTPStart.Value.Date, this.DTPStop.Value.Date) * this.frmParent.emp[iMin].Rate;
 				}
 				else
 				{
-					CalculTotalHourPeriod cTHP = cls_CTHP;
-					MainWindow parent2 = this.frmParent;
-					int emp18id2 = iMin;
-					DateTime start2 = this.DTPStart.Value;
-					DateTime starts = start2.Date;
-					DateTime stop2 = this.DTPStop.Value;
-					HourRestant = cTHP.FnCalculTotalHourPeriod(parent2, emp18id2, starts, stop2.Date) * this.frmParent.emp[iMin].Rate;
+					cost = cTHP.FnCalculTotalHourPeriod(this.frmParent, iMin, this.DTPStart.Value.Date, this.DTPStop.Value.Date) * this.frmParent.emp[iMin].Rate;
 				}
-				TextBox tBListing = this.TBListing;
-				tLine = tBListing.Text;
-				tHead = new string[5]
-				{
-					tLine,
-					"\r\n",
-					tLine2,
-					" :  ",
-					HourRestant.ToString().PadRight(3, ' ')
-				};
-				tBListing.Text = string.Concat(tHead);
-				TotalHourOfAllEmployee += HourRestant;
+				this.TBListing.Text += "\r\n" + name + " :  " + cost.ToString().PadRight(3, ' ');
+				totalCost += cost;
 				iMin++;
 			}
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
-			TextBox tBListing2 = this.TBListing;
-			object text = tBListing2.Text;
-			object[] tHead2 = new object[4]
-			{
-				text,
-				"\r\nCoût total: ",
-				TotalHourOfAllEmployee,
-				" euros"
-			};
-			tBListing2.Text = string.Concat(tHead2);
+			this.TBListing.Text += "\r\nCoût total: " + totalCost + " euros";
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
 		}
 
@@ -375,10 +333,10 @@ namespace horaire
 		{
 			this.TBListing.Text = string.Empty;
 			string listingHeader = this.FnGenerateHeader();
-			string month = ("\r\nSTATISTIQUES pour la période du " + this.DTPStart.Value.ToString("dd/MM/yyyy") + " au " + this.DTPStop.Value.ToString("dd/MM/yyyy"));
-			this.headerLenght = month.Length;
+			string title = "\r\nSTATISTIQUES pour la période du " + this.DTPStart.Value.ToString("dd/MM/yyyy") + " au " + this.DTPStop.Value.ToString("dd/MM/yyyy");
+			this.headerLenght = title.Length;
 			this.TBListing.Text = "".PadRight(this.headerLenght, '-');
-			this.TBListing.Text += month;
+			this.TBListing.Text += title;
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
 			this.TBListing.Text += listingHeader;
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
@@ -427,11 +385,9 @@ namespace horaire
 				}
 				if (this.frmParent.entr[k] != null)
 				{
-					TextBox tBListing = this.TBListing;
-					tBListing.Text = tBListing.Text + "\r\n" + this.frmParent.entr[k].usualName.PadRight(maxNameLen);
+					this.TBListing.Text += "\r\n" + this.frmParent.entr[k].usualName.PadRight(maxNameLen);
 				}
-				TextBox tBListing2 = this.TBListing;
-				tBListing2.Text = tBListing2.Text + " : " + totalHoursWorked.ToString().PadRight(5) + " heures";
+				this.TBListing.Text += " : " + totalHoursWorked.ToString().PadRight(5) + " heures";
 				this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
 			}
 		}
@@ -469,8 +425,7 @@ namespace horaire
 				listingHeader = this.FnGenerateHeader();
 			}
 			this.TBListing.Text = "".PadRight(this.headerLenght, '-');
-			TextBox tBListing = this.TBListing;
-			tBListing.Text += "\r\nSTATISTIQUES pour la période du " + this.DTPStart.Value.ToString("dd/MM/yyyy") + " au " + this.DTPStop.Value.ToString("dd/MM/yyyy");
+			this.TBListing.Text += "\r\nSTATISTIQUES pour la période du " + this.DTPStart.Value.ToString("dd/MM/yyyy") + " au " + this.DTPStop.Value.ToString("dd/MM/yyyy");
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
 			this.TBListing.Text += listingHeader;
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
@@ -521,30 +476,15 @@ namespace horaire
 						}
 					}
 				}
-				string childText = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
-				childText = childText.PadRight(this.NameLength, ' ');
-				TextBox tBListing2 = this.TBListing;
-				string text = tBListing2.Text;
-				string[] tHead = new string[9]
-				{
-					text,
-					"\r\n",
-					childText,
-					" :  ",
-					joursTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					dimanchesTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					ferieTotaux.ToString().PadRight(3, ' ')
-				};
-				tBListing2.Text = string.Concat(tHead);
+				string name = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
+				name = name.PadRight(this.NameLength, ' ');
+				this.TBListing.Text += "\r\n" + name + " :  " + joursTotaux.ToString().PadRight(3, ' ') + ":  " + dimanchesTotaux.ToString().PadRight(3, ' ') + ":  " + ferieTotaux.ToString().PadRight(3, ' ');
 				foreach (EmpHolidayType empHolidayType in ListEmployeeHoliday)
 				{
 					// Counters are matched to the employee by DBID, not EmpID.
 					if (empHolidayType.DBIDEmployeeForCounter == this.frmParent.emp[iMin].DBID)
 					{
-						TextBox tBListing3 = this.TBListing;
-						tBListing3.Text = tBListing3.Text + ":  " + empHolidayType.counter.ToString().PadRight(3, ' ');
+						this.TBListing.Text += ":  " + empHolidayType.counter.ToString().PadRight(3, ' ');
 					}
 				}
 				Console.WriteLine(this.TBListing.Text);
@@ -676,31 +616,12 @@ namespace horaire
 					}
 					aDate = aDate.AddDays(1.0);
 				}
-				string childText2 = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
-				childText2 = childText2.PadRight(this.NameLength, ' ');
-				TextBox tBListing5 = this.TBListing;
-				string text2 = tBListing5.Text;
+				string name = this.frmParent.emp[iMin].FirstName + " " + this.frmParent.emp[iMin].LastName;
+				name = name.PadRight(this.NameLength, ' ');
 				// Column order must match the header JT, DT, FT, A, C, M: worked days, Sundays,
 				// holidays, absences, leave, sickness.
-				string[] tHead2 = new string[15]
-				{
-					text2,
-					"\r\n",
-					childText2,
-					" :  ",
-					joursTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					dimanchesTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					ferieTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					absencesTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					congesTotaux.ToString().PadRight(3, ' '),
-					":  ",
-					maladiesTotaux.ToString().PadRight(3, ' ')
-				};
-				tBListing5.Text = string.Concat(tHead2);
+				this.TBListing.Text += "\r\n" + name + " :  " + joursTotaux.ToString().PadRight(3, ' ') + ":  " + dimanchesTotaux.ToString().PadRight(3, ' ') + ":  " + ferieTotaux.ToString().PadRight(3, ' ')
+					+ ":  " + absencesTotaux.ToString().PadRight(3, ' ') + ":  " + congesTotaux.ToString().PadRight(3, ' ') + ":  " + maladiesTotaux.ToString().PadRight(3, ' ');
 				iMin++;
 			}
 			this.TBListing.Text += "\r\n".PadRight(this.headerLenght, '-');
