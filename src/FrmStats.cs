@@ -507,7 +507,7 @@ namespace horaire
 					// give 20245, and day 45 gives 202445. The same key names the historic file
 					// below.
 					int mydaytobelooked = int.Parse(aDate.Year.ToString() + aDate.DayOfYear.ToString());
-					bool yet = false;
+					bool counted = false;
 					// An accepted holiday from the list counts in both A and C, and it skips the
 					// per-day checks for that date.
 					foreach (EmpHoliday holiday in ListHoliday)
@@ -516,10 +516,10 @@ namespace horaire
 						{
 							absencesTotaux++;
 							congesTotaux++;
-							yet = true;
+							counted = true;
 						}
 					}
-					if (!yet)
+					if (!counted)
 					{
 						if (this.frmParent.FnCheckHolidayDay(iMin, mydaytobelooked))
 						{
@@ -544,19 +544,19 @@ namespace horaire
 								// File path is relative to the working directory:
 								// data\historic\<key>.<EmpID>.cal.
 								string casesFilePath = "data\\historic\\" + mydaytobelooked + "." + this.frmParent.emp[iMin].EmpID + ".cal";
-								FileInfo me = new FileInfo(casesFilePath);
-								if (me.Exists)
+								FileInfo fileInfo = new FileInfo(casesFilePath);
+								if (fileInfo.Exists)
 								{
-									FileStream cases = new FileStream(casesFilePath, FileMode.Open);
-									reader = new StreamReader(cases);
-									bool pointed = false;
+									FileStream fileStream = new FileStream(casesFilePath, FileMode.Open);
+									reader = new StreamReader(fileStream);
+									bool endOfFile = false;
 									bool WorkedToday = false;
 									// Each place takes a 9-line block. The first 3 lines are
 									// "label:value" and are checked, and the next 6 are skipped. A
 									// missing line (end of file) stops the scan for that file.
 									for (int h = 0; !WorkedToday && h < this.frmParent.NbrActivePlace; h++)
 									{
-										for (int i = 0; !WorkedToday && !pointed && i < 3; i++)
+										for (int i = 0; !WorkedToday && !endOfFile && i < 3; i++)
 										{
 											string line = reader.ReadLine();
 											if (line != null)
@@ -586,10 +586,10 @@ namespace horaire
 											}
 											else
 											{
-												pointed = true;
+												endOfFile = true;
 											}
 										}
-										if (!WorkedToday && !pointed)
+										if (!WorkedToday && !endOfFile)
 										{
 											for (int j = 0; !WorkedToday && j < 3; j++)
 											{
