@@ -159,7 +159,7 @@ namespace horaire
             this.BTPrintHTMLNoMgr.TabIndex = 26;
             this.BTPrintHTMLNoMgr.Text = "Impression HTML SANS MANAGERS";
             this.BTPrintHTMLNoMgr.UseVisualStyleBackColor = true;
-            this.BTPrintHTMLNoMgr.Click += new System.EventHandler(this.button1_Click);
+            this.BTPrintHTMLNoMgr.Click += new System.EventHandler(this.BTPrintHTMLNoMgr_Click);
             // 
             // BTOpenOnlinePlanning
             // 

@@ -118,7 +118,7 @@ namespace horaire
         private void FnFillTBDetail(bool withManagers)
         {
             string[] tabPlageLbl = new string[] { frmParent.LblPlage0, frmParent.LblPlage1, frmParent.LblPlage2 };
-            string d1;
+            string typePlage;
             maxEmpPerCase = 0;
             for (int d = 0; d < 7; d++)
             {
@@ -133,8 +133,8 @@ namespace horaire
                     {
                         if ((withManagers || !frmParent.emp[k].manager) && frmParent.emp[k].TabHourDayN[Place, d, s] != 0f
                             && !frmParent.FnCheckHolidayDay(k, frmParent.TabDateWeekYYYYDay[d])
-                            && (s == 2 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[d], 51, out d1) == 0)
-                            && (s == 0 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[d], 52, out d1) == 0))
+                            && (s == 2 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[d], 51, out typePlage) == 0)
+                            && (s == 0 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[d], 52, out typePlage) == 0))
                         {
                             int r = myTableCpt[d, s]++;
                             myTable[d, s, r] = frmParent.emp[k].FirstName + " " + frmParent.emp[k].LastName;
@@ -218,7 +218,7 @@ namespace horaire
             if (MaxNameLenght < 20) { printFont = new Font("Courier New", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))); }
             else if (MaxNameLenght < 25) { printFont = new Font("Courier New", 8, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))); }
             else if (MaxNameLenght < 30) { printFont = new Font("Courier New", 7, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))); }
-            else { printFont = new Font("Courier New", (float)6.5, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))); }
+            else { printFont = new Font("Courier New", 6.5f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))); }
 
 
             StringFormat format = new StringFormat();
@@ -536,7 +536,7 @@ namespace horaire
                     for (int e = 0; e < 7; e++)	/* nb de jour par tableau = 7 */
                     {
 
-                        bool pasTrouveBalise = false;
+                        bool baliseEcrite = false;
 
                         // A colour start containing "td" is a full opening cell tag. Background
                         // mode writes it as the cell itself. Name mode nests it inside a plain
@@ -548,27 +548,27 @@ namespace horaire
                             if (frmParent.OnlineColorBackground && !frmParent.OnlineColorNames)
                             {
                                 fichierOut.WriteLine(myTableColorStart[e, i, j]);   // on colore uniquement le background du td
-                                pasTrouveBalise = true;
+                                baliseEcrite = true;
                             }
                             else if (frmParent.OnlineColorNames)
                             {
                                 fichierOut.WriteLine("<td>"); // si on colore le nom il faut pas imprimer la couleur dans le td
                                 fichierOut.WriteLine(myTableColorStart[e, i, j]);      // et colorer uniquement le nom
-                                pasTrouveBalise = true;
+                                baliseEcrite = true;
                             }
                             else
                             {
                                 fichierOut.WriteLine("<td>");                      // pas de couleur voulu mais on imprime le td
-                                pasTrouveBalise = true;
+                                baliseEcrite = true;
                             }
                         }
                         else
                         {
                             fichierOut.WriteLine("<td>");                      // pas de couleur voulu mais on imprime le td
-                            pasTrouveBalise = true;
+                            baliseEcrite = true;
                         }
 
-                        if (!pasTrouveBalise)
+                        if (!baliseEcrite)
                         {
                             fichierOut.WriteLine("<td>");                      // pas de couleur voulu mais on imprime le td
                         }
@@ -646,7 +646,7 @@ namespace horaire
         }
 
         // REDUIRE AU MINIMUM LA SECTION DES MANAGERS DANS PLANNING
-        private void button1_Click(object sender, EventArgs e)
+        private void BTPrintHTMLNoMgr_Click(object sender, EventArgs e)
         {
             // Renders the page from a fill with false, then refills with true so the text box and
             // tables used by print, Excel and upload cover the full week again.
