@@ -447,24 +447,24 @@ namespace horaire
 								if (frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[i], 51, out d) == 0 || frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[i], 52, out d) == 0)
 								{
 
-									string e = string.Empty;
+									string date = string.Empty;
 
 									// Dates are normalised to five characters: "3/12" becomes
 									// "03/12", and a four-character result such as "03/5" gets a
 									// trailing space.
 									if (frmParent.TabDateWeek[i].Substring(1, 1) == "/")
 									{
-										e = "0" + frmParent.TabDateWeek[i];
+										date = "0" + frmParent.TabDateWeek[i];
 									}
 									else
 									{
-										e = frmParent.TabDateWeek[i];
+										date = frmParent.TabDateWeek[i];
 									}
-									if (e.Length == 4)
+									if (date.Length == 4)
 									{
-										e = e + " ";
+										date = date + " ";
 									}
-									text = "\r\n" + e + ":" + tabDayLbl[i].Substring(0, 2) + ":";
+									text = "\r\n" + date + ":" + tabDayLbl[i].Substring(0, 2) + ":";
 
 									// Labels are empty when place listing is off, and then the
 									// place column is left out entirely.
@@ -536,23 +536,23 @@ namespace horaire
 						// Hours at any active place give the day a line here.
 						if (Enumerable.Range(0, frmParent.NbrActivePlace).Any(p => (frmParent.emp[k].TabHourDayN[p, i, 0] != 0f) || (frmParent.emp[k].TabHourDayN[p, i, 1] != 0f) || (frmParent.emp[k].TabHourDayN[p, i, 2] != 0f)))
 						{
-							string text3 = string.Empty;
+							string date = string.Empty;
 							if (frmParent.TabDateWeek[i].Substring(1, 1) == "/")
 							{
-								text3 = "0" + frmParent.TabDateWeek[i];
+								date = "0" + frmParent.TabDateWeek[i];
 							}
 							else
 							{
-								text3 = frmParent.TabDateWeek[i];
+								date = frmParent.TabDateWeek[i];
 							}
-							if (text3.Length == 4)
+							if (date.Length == 4)
 							{
-								text3 += " ";
+								date += " ";
 							}
 							text = string.Concat(new string[]
 							{
 								"\r\n",
-								text3,
+								date,
 								":",
 								this.tabDayLbl[i].Substring(0, 2),
 								":"
@@ -565,25 +565,25 @@ namespace horaire
 							}
 							for (int i2 = 0; i2 < 3; i2++)
 							{
-								bool flag = false;
+								bool slotFilled = false;
 								string d = string.Empty;
 								// In the merged view, each slot takes its times from the
 								// lowest-numbered place that has hours in it. The flag stops a
 								// later place from adding a second range to the same slot.
 								for (int j2 = 0; j2 < frmParent.NbrActivePlace; j2++)
 								{
-									if (!(flag) && frmParent.emp[k].TabHourDayN[j2, i, i2] != 0f)
+									if (!(slotFilled) && frmParent.emp[k].TabHourDayN[j2, i, i2] != 0f)
 									{
 										if (i2 == 0 && frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[i], 51, out d) == 0
 											|| (i2 == 1) && (frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[i], 51, out d) == 0) && (frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[i], 52, out d) == 0)
 											|| (i2 == 2) && (frmParent.FnCheckHolidayPlageType(k, frmParent.TabDateWeekYYYYDay[i], 52, out d) == 0))
 										{
 											text = text + this.AddHTime(frmParent.emp[k].TabHourTTStartN[j2, i, i2]) + "-" + this.AddHTime(frmParent.emp[k].TabHourTTEndN[j2, i, i2]) + ":";
-											flag = true;
+											slotFilled = true;
 										}
 									}
 								}
-								if (!flag)
+								if (!slotFilled)
 								{
 									text = text + "".PadRight(11) + ":";
 								}
@@ -605,19 +605,16 @@ namespace horaire
 					if ((frmParent.emp[k].TabHoursWeekN[i] != 0f) && (frmParent.ShowTotal))
 					{
 						se += "\r\n";
-						string str = "";
 						// Names are padded to the longest one so the colons line up. For example,
 						// "Nord" and "Centre" give "Total Nord   : 12 heures" and "Total Centre :
 						// 8 heures". The grand total below uses blanks of the same width.
-						str = lblLong[i].PadRight(MaxLenghtLBL, ' ');
-						se = se + "Total " + str + " : " + frmParent.emp[k].TabHoursWeekN[i] + " heures";
+						se = se + "Total " + lblLong[i].PadRight(MaxLenghtLBL, ' ') + " : " + frmParent.emp[k].TabHoursWeekN[i] + " heures";
 					}
 				}
 			}
 			if (frmParent.ShowTotal)
 			{
-				string str2 = "".PadRight(MaxLenghtLBL, ' ');
-				se = se + "\r\nTotal " + str2 + " : " + frmParent.emp[k].getEmpHours() + " heures";
+				se = se + "\r\nTotal " + "".PadRight(MaxLenghtLBL, ' ') + " : " + frmParent.emp[k].getEmpHours() + " heures";
 				se = se + this.line;
 			}
 			// 99 is the same value that marks an empty slot in TabEmpPrnt. Here it adds an extra
