@@ -310,8 +310,7 @@ namespace horaire
 			LBLColor.BackColor = ColorX;
 			LBLColor2.BackColor = ColorX;
 
-            TextBox tb = TXTBDetail;
-			tb.Text = tb.Text + FnPadString("Nom, Prénom") + frmParent.emp[EN].LastName + (",") + frmParent.emp[EN].FirstName;
+			TXTBDetail.Text += FnPadString("Nom, Prénom") + frmParent.emp[EN].LastName + "," + frmParent.emp[EN].FirstName;
 
 			TXTBDetail.Text += "\r\n" + FnPadString("Point de vente") + posName;
 
@@ -463,14 +462,14 @@ namespace horaire
 		{
 			bool PrintIt = false;
 			bool openit = true;
-			bool Logit = false;
+			bool PrintLandscape = false;
 
 			new TransformToExcel(Application.StartupPath,
 				"Fiche." + frmParent.emp[Emp_Number].FirstName + "." + frmParent.emp[Emp_Number].LastName,
 				TXTBDetail.Text,
 				PrintIt,
 				openit,
-				Logit);
+				PrintLandscape);
 		}
 
 		private void BTPrintXLS_Click(object sender, EventArgs e)
@@ -478,28 +477,28 @@ namespace horaire
 
 			bool PrintIt = true;
 			bool openit = false;
-			bool Logit = false;
+			bool PrintLandscape = false;
 
 			new TransformToExcel(Application.StartupPath,
 				"Fiche." + frmParent.emp[Emp_Number].FirstName + "." + frmParent.emp[Emp_Number].LastName,
 				TXTBDetail.Text,
 				PrintIt,
 				openit,
-				Logit);
+				PrintLandscape);
 		}
 
         private void BTPDFMail_Click(object sender, EventArgs e)
         {
             bool PrintIt = false;
             bool openit = false;
-            bool Logit = false;
+            bool PrintLandscape = false;
 
             TransformToExcel transformToExcel = new TransformToExcel(Application.StartupPath,
                 "Fiche." + frmParent.emp[Emp_Number].FirstName + "." + frmParent.emp[Emp_Number].LastName,
                 TXTBDetail.Text,
                 PrintIt,
                 openit,
-                Logit,
+                PrintLandscape,
                 true,
                 true
                 );
@@ -522,14 +521,14 @@ namespace horaire
         {
             bool PrintIt = false;
             bool openit = true;
-            bool Logit = false;
+            bool PrintLandscape = false;
 
             new TransformToExcel(Application.StartupPath,
                 "Fiche." + frmParent.emp[Emp_Number].FirstName + "." + frmParent.emp[Emp_Number].LastName,
                 TXTBDetail.Text,
                 PrintIt,
                 openit,
-                Logit,
+                PrintLandscape,
                 true,
                 true
                 );
