@@ -39,11 +39,11 @@ namespace horaire
         // *******************************************************************
         #region constructor Destructor
 
-        public CalSchoolHoliday(MainWindow frmParent,int y)
+        public CalSchoolHoliday(MainWindow frmParent,int year)
         {
            InitializeComponent();
            this.frmParent = frmParent;
-           this.year = y;
+           this.year = year;
            frmParent.FnTranslateRecursive(this);
         }
 
@@ -56,12 +56,12 @@ namespace horaire
 
         private void BTAdd_Click(object sender, EventArgs e)
         {
-            FnActionBis(true);
+            FnSetSchoolHoliday(true);
         }
 
         private void BTDel_Click(object sender, EventArgs e)
         {
-            FnActionBis(false);
+            FnSetSchoolHoliday(false);
         }
 
         private void CalSchoolHoliday_Load(object sender, EventArgs e)
@@ -92,13 +92,13 @@ namespace horaire
         /// </summary>
         private void FnCheckCalForYear()
         {
-            bool b = false;
-            for (int i = 0; (i < frmParent.Nbrmd) && (!b); i++)
+            bool found = false;
+            for (int i = 0; (i < frmParent.Nbrmd) && (!found); i++)
             {
                 if (frmParent.md[i].ID.Substring(0, 4) == this.year.ToString())
-                    b = true;
+                    found = true;
             }
-            if (!b)
+            if (!found)
             {
                 DateTime d1 = new DateTime(year, 1, 1);
                 DateTime d2 = new DateTime(year + 1,1,1);
@@ -175,7 +175,7 @@ namespace horaire
         /// shown and nothing changes. Days without an entry are appended first, using the same ID
         /// format as FnCheckCalForYear.
         /// </summary>
-        private void FnActionBis(bool schoolholiday)
+        private void FnSetSchoolHoliday(bool schoolholiday)
         {
             DateTime cursor = DTSta.Value.Date;
             if(cursor.CompareTo(DTSto.Value.Date) > 0)
@@ -235,19 +235,19 @@ namespace horaire
             printFont.Dispose();
             if (nbrLines < 70)
             {
-                printFont = new Font("Courier New", (float)10.0f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                printFont = new Font("Courier New", 10.0f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
             else if (nbrLines < 80)
             {
-                printFont = new Font("Courier New", (float)8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                printFont = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
             else if (nbrLines < 90)
             {
-                printFont = new Font("Courier New", (float)7.50f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                printFont = new Font("Courier New", 7.50f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
             else
             {
-                printFont = new Font("Courier New", (float)6f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                printFont = new Font("Courier New", 6f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
 
             StringFormat format = new StringFormat();
