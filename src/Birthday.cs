@@ -142,17 +142,17 @@ namespace horaire
             // for the closing rule.
             nbrlines = 3;
             int age = 0;
-            string named = "";
-            string lastd = "";
+            string name = "";
+            string ageText = "";
             for (int i = 0; i < frmParent.NbrEmployee; i++)
             {
-                named = frmParent.emp[i].FirstName + " " + frmParent.emp[i].LastName;
-                TXTBAnnif.Text += "\r\n" + named;
+                name = frmParent.emp[i].FirstName + " " + frmParent.emp[i].LastName;
+                TXTBAnnif.Text += "\r\n" + name;
                 // Pads names to 25 characters so the " : " column lines up in the monospaced font;
                 // longer names are left whole and push their row to the right.
-                if (named.Length < 25)
+                if (name.Length < 25)
                 {
-                    for (int j = 0; j < (25 - named.Length); j++)
+                    for (int j = 0; j < (25 - name.Length); j++)
                     {
                         TXTBAnnif.Text += " ";
                     }
@@ -171,29 +171,29 @@ namespace horaire
                     // gives 43; a birthday later in June shows the coming age with "bientôt".
                     age = DateTime.Now.Year - int.Parse(frmParent.emp[i].GetBirthDate().Substring(4, 4));
                     // The five month and day tests below exclude each other and cover every case,
-                    // so exactly one of them sets lastd for this employee.
+                    // so exactly one of them sets ageText for this employee.
                     if (today.Month > int.Parse(frmParent.emp[i].GetBirthDate().Substring(2, 2)))
                     {
-                        lastd = " -->         " + age + " ans";
+                        ageText = " -->         " + age + " ans";
                     }
                     if ((today.Month == int.Parse(frmParent.emp[i].GetBirthDate().Substring(2, 2))) && (today.Day > int.Parse(frmParent.emp[i].GetBirthDate().Substring(0, 2))))
                     {
-                        lastd = " -->         " + age + " ans";
+                        ageText = " -->         " + age + " ans";
                     }
                     if ((today.Month == int.Parse(frmParent.emp[i].GetBirthDate().Substring(2, 2))) && (today.Day == int.Parse(frmParent.emp[i].GetBirthDate().Substring(0, 2))))
                     {
-                        lastd = " --> Annif : " + age + " ans";
+                        ageText = " --> Annif : " + age + " ans";
                     }
                     if ((today.Month == int.Parse(frmParent.emp[i].GetBirthDate().Substring(2, 2))) && (today.Day < int.Parse(frmParent.emp[i].GetBirthDate().Substring(0, 2))))
                     {
-                        lastd = " --> bientôt " + age + " ans";
+                        ageText = " --> bientôt " + age + " ans";
                     }
                     if (today.Month < int.Parse(frmParent.emp[i].GetBirthDate().Substring(2, 2)))
                     {
                         age--;
-                        lastd = " -->         " + age + " ans";
+                        ageText = " -->         " + age + " ans";
                     }
-                    TXTBAnnif.Text += lastd;
+                    TXTBAnnif.Text += ageText;
                 }
                 else
                 {
