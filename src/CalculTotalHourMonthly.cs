@@ -31,7 +31,6 @@ namespace horaire
             DateTime EndDate = new DateTime();
             EndDate = CurrentDate.AddMonths(1);
             
-            int empID = EmpNo;
             float totalHour = 0f;
             // The dates are compared as yyyyMMdd integers, so the loop covers every day from the
             // 1st up to the day before the first of the next month.
@@ -41,8 +40,8 @@ namespace horaire
                 // The day key is the four-digit year followed by the unpadded day of year, so 5
                 // February 2024 gives "2024" + "36" = 202436; the holiday check and the file name
                 // below use this same form.
-                int currentDate = int.Parse(CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear);
-                if (frmParent.FnCheckHolidayDay(EmpNo, currentDate) == false)
+                int dayKey = int.Parse(CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear);
+                if (frmParent.FnCheckHolidayDay(EmpNo, dayKey) == false)
                 {
                     // If a line fails to parse or the file can't be opened, the rest of that day
                     // is skipped silently, and the hours counted before the failure stay in the
@@ -54,7 +53,7 @@ namespace horaire
 
                         string[] sArray;
                         // opens a file for the employee
-                        string fileHoraire = Path.Combine(frmParent.SavedApplicationPath, "data\\historic\\" + CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear + "." + frmParent.emp[empID].EmpID + ".cal");
+                        string fileHoraire = Path.Combine(frmParent.SavedApplicationPath, "data\\historic\\" + CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear + "." + frmParent.emp[EmpNo].EmpID + ".cal");
 
                         FileInfo fiHoraire = new FileInfo(fileHoraire);
 

@@ -24,9 +24,9 @@ namespace horaire
             for (DateTime CurrentDate = start.Date; CurrentDate <= stop.Date; CurrentDate = CurrentDate.AddDays(1))
             {
                 // Same day key and file as CalculTotalHourMonthly: year and unpadded day of year.
-                int currentDate = int.Parse(CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear);
-                string fileHoraire = "data\\historic\\" + currentDate + "." + frmParent.emp[EmpNo].EmpID + ".cal";
-                if (frmParent.FnCheckHolidayDay(EmpNo, currentDate) || !new FileInfo(fileHoraire).Exists)
+                int dayKey = int.Parse(CurrentDate.ToString("yyyy") + CurrentDate.DayOfYear);
+                string fileHoraire = "data\\historic\\" + dayKey + "." + frmParent.emp[EmpNo].EmpID + ".cal";
+                if (frmParent.FnCheckHolidayDay(EmpNo, dayKey) || !new FileInfo(fileHoraire).Exists)
                 {
                     continue;
                 }
@@ -35,8 +35,8 @@ namespace horaire
                     string typePlage;
                     // Line 0 counts when half day 51 is clear, line 2 when 52 is clear, line 1
                     // needs both.
-                    bool clear51 = frmParent.FnCheckHolidayPlageType(EmpNo, currentDate, 51, out typePlage) == 0;
-                    bool clear52 = frmParent.FnCheckHolidayPlageType(EmpNo, currentDate, 52, out typePlage) == 0;
+                    bool clear51 = frmParent.FnCheckHolidayPlageType(EmpNo, dayKey, 51, out typePlage) == 0;
+                    bool clear52 = frmParent.FnCheckHolidayPlageType(EmpNo, dayKey, 52, out typePlage) == 0;
                     using (StreamReader sr = new StreamReader(fileHoraire))
                     {
                         // Each place takes 9 lines: 3 hour lines, then 3 starts and 3 stops.
