@@ -123,8 +123,8 @@ namespace horaire
         public void AutoFitColumn(Excel.Worksheet ws, int col)
         {
             ((Excel.Range)ws.Cells[1, col]).EntireColumn.Font.Size = 7;
-            ((Excel.Range)ws.Cells[1, col]).EntireColumn.Font.Name = (object)("Verdana");
-            ((Excel.Range)ws.Cells[1, col]).EntireColumn.Borders.LineStyle = (object)Excel.XlLineStyle.xlContinuous;
+            ((Excel.Range)ws.Cells[1, col]).EntireColumn.Font.Name = "Verdana";
+            ((Excel.Range)ws.Cells[1, col]).EntireColumn.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             ((Excel.Range)ws.Cells[1, col]).EntireColumn.AutoFit();
         }
 
