@@ -161,7 +161,7 @@ namespace horaire
         private void FnGenerateListing(int k)
         {
             string se = string.Empty;
-            string d = string.Empty;
+            string typePlage = string.Empty;
             float[] totalPlace = new float[99];
             float totalHSH = 0f;
             int nbrDaysWorked = 0;
@@ -209,7 +209,7 @@ namespace horaire
                         continue;
 
                     // A place gets a line only if holiday type 51 or type 52 is clear that day.
-                    if (frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out d) != 0 && frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out d) != 0)
+                    if (frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out typePlage) != 0 && frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out typePlage) != 0)
                         continue;
 
                     string text = "\r\n" + day.ToString("dd'/'MM") + ":" + (legalFormat == 1 ? tabDayLbl[dow] : tabDayLbl[dow].Substring(0, 2)) + ":";
@@ -223,8 +223,8 @@ namespace horaire
                     {
                         // Slot 0 needs type 51 clear, slot 2 needs type 52 clear, and slot 1 needs both.
                         if (tabHourN[n, i, j] != 0f
-                            && (j == 0 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out d) == 0)
-                            && (j == 2 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out d) == 0))
+                            && (j == 0 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out typePlage) == 0)
+                            && (j == 2 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out typePlage) == 0))
                         {
                             slots = slots + AddHTime(tabStartN[n, i, j]) + "-" + AddHTime(tabEndN[n, i, j]) + ":";
                             hours += tabHourN[n, i, j];
