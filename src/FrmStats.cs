@@ -174,8 +174,7 @@ namespace horaire
 			listingLegend += "\r\n(FT)Férié Travaillé";
 			foreach (EmpHolidayType item in listEmpHolidayType)
 			{
-				string listingLegend2 = listingLegend;
-				listingLegend = listingLegend2 + "\r\n(" + item.shortType + ")" + item.typeHoliday;
+				listingLegend += "\r\n(" + item.shortType + ")" + item.typeHoliday;
 			}
 			this.legendLength = listingLegend.Length;
 			return listingLegend;
