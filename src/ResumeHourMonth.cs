@@ -28,15 +28,15 @@ namespace horaire
         private int[] ToEmpMail = new int[99];
 
         private string[] tabDayLbl = { "Lundi", "Mardi", "Mercredi", "Jeudi", "Vendredi", "Samedi", "Dimanche" };
-        private string[] lbl = new string[99];
-        private string[] lblLong = new string[99];
+        private string[] lbl = new string[MainWindow.NbrHorairesMax];
+        private string[] lblLong = new string[MainWindow.NbrHorairesMax];
         private int MaxLenghtLBL = 0;
 
         // Hours, HSH flag, start and stop of the month, by place, day of the month (0-based) and slot.
-        private float[,,] tabHourN = new float[99, 31, 3];
-        private bool[,,] tabHSHN = new bool[99, 31, 3];
-        private int[,,] tabStartN = new int[99, 31, 3];
-        private int[,,] tabEndN = new int[99, 31, 3];
+        private float[,,] tabHourN = new float[MainWindow.NbrHorairesMax, 31, 3];
+        private bool[,,] tabHSHN = new bool[MainWindow.NbrHorairesMax, 31, 3];
+        private int[,,] tabStartN = new int[MainWindow.NbrHorairesMax, 31, 3];
+        private int[,,] tabEndN = new int[MainWindow.NbrHorairesMax, 31, 3];
 
         public ResumeHourMonth(MainWindow frmParent, int Emp_Number, int month, int year, string monthName, string scope, int legalFormat, bool ReportToXLS)
         {
@@ -162,7 +162,7 @@ namespace horaire
         {
             string se = string.Empty;
             string typePlage = string.Empty;
-            float[] totalPlace = new float[99];
+            float[] totalPlace = new float[MainWindow.NbrHorairesMax];
             float totalHSH = 0f;
             int nbrDaysWorked = 0;
             DateTime firstDay = new DateTime(year, month, 1);

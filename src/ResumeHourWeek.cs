@@ -28,15 +28,15 @@ namespace horaire
 			int nbrlines = 0;
 
 		private string[] tabDayLbl = new string[7];
-		private string[, ,] tabCollegueN = new string[99, 7, 3];
-		private int[] tabMaxColN = new int[99];
+		private string[, ,] tabCollegueN = new string[MainWindow.NbrHorairesMax, 7, 3];
+		private int[] tabMaxColN = new int[MainWindow.NbrHorairesMax];
 
 		private string line = "";
 
 		private
-			string[] lbl = new string[99];
+			string[] lbl = new string[MainWindow.NbrHorairesMax];
 		private
-			string[] lblLong = new string[99];
+			string[] lblLong = new string[MainWindow.NbrHorairesMax];
 		private Button BTClose;
 		private Button BTPrint;
 		private Button BTNote;
