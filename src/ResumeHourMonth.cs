@@ -28,15 +28,15 @@ namespace horaire
         private int[] ToEmpMail = new int[99];
 
         private string[] tabDayLbl = { "Lundi", "Mardi", "Mercredi", "Jeudi", "Vendredi", "Samedi", "Dimanche" };
-        private string[] lbl = new string[99];
-        private string[] lblLong = new string[99];
+        private string[] lbl = new string[MainWindow.NbrHorairesMax];
+        private string[] lblLong = new string[MainWindow.NbrHorairesMax];
         private int MaxLenghtLBL = 0;
 
         // Hours, HSH flag, start and stop of the month, by place, day of the month (0-based) and slot.
-        private float[,,] tabHourN = new float[99, 31, 3];
-        private bool[,,] tabHSHN = new bool[99, 31, 3];
-        private int[,,] tabStartN = new int[99, 31, 3];
-        private int[,,] tabEndN = new int[99, 31, 3];
+        private float[,,] tabHourN = new float[MainWindow.NbrHorairesMax, 31, 3];
+        private bool[,,] tabHSHN = new bool[MainWindow.NbrHorairesMax, 31, 3];
+        private int[,,] tabStartN = new int[MainWindow.NbrHorairesMax, 31, 3];
+        private int[,,] tabEndN = new int[MainWindow.NbrHorairesMax, 31, 3];
 
         public ResumeHourMonth(MainWindow frmParent, int Emp_Number, int month, int year, string monthName, string scope, int legalFormat, bool ReportToXLS)
         {
@@ -161,8 +161,8 @@ namespace horaire
         private void FnGenerateListing(int k)
         {
             string se = string.Empty;
-            string d = string.Empty;
-            float[] totalPlace = new float[99];
+            string typePlage = string.Empty;
+            float[] totalPlace = new float[MainWindow.NbrHorairesMax];
             float totalHSH = 0f;
             int nbrDaysWorked = 0;
             DateTime firstDay = new DateTime(year, month, 1);
@@ -209,7 +209,7 @@ namespace horaire
                         continue;
 
                     // A place gets a line only if holiday type 51 or type 52 is clear that day.
-                    if (frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out d) != 0 && frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out d) != 0)
+                    if (frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out typePlage) != 0 && frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out typePlage) != 0)
                         continue;
 
                     string text = "\r\n" + day.ToString("dd'/'MM") + ":" + (legalFormat == 1 ? tabDayLbl[dow] : tabDayLbl[dow].Substring(0, 2)) + ":";
@@ -223,8 +223,8 @@ namespace horaire
                     {
                         // Slot 0 needs type 51 clear, slot 2 needs type 52 clear, and slot 1 needs both.
                         if (tabHourN[n, i, j] != 0f
-                            && (j == 0 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out d) == 0)
-                            && (j == 2 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out d) == 0))
+                            && (j == 0 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 52, out typePlage) == 0)
+                            && (j == 2 || frmParent.FnCheckHolidayPlageType(k, yyyyDDD, 51, out typePlage) == 0))
                         {
                             slots = slots + AddHTime(tabStartN[n, i, j]) + "-" + AddHTime(tabEndN[n, i, j]) + ":";
                             hours += tabHourN[n, i, j];
