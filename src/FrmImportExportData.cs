@@ -219,8 +219,6 @@ namespace horaire
 
                                         string target = System.IO.Path.Combine(Destination, fi.Name + "_temp");
 
-                                            FileInfo fnew = new FileInfo(target);
-
                                             // existeDest is always false here, so the writer
                                             // truncates any "_temp" file left by an earlier failed
                                             // run.
@@ -305,7 +303,6 @@ namespace horaire
                                         srSource = new StreamReader(fsSource);
                                         string target = System.IO.Path.Combine(Destination, fi.Name);
 
-                                        FileInfo fnew = new FileInfo(target);
                                         sw = new StreamWriter(target, existeDest, System.Text.Encoding.Default);
 
                                         bool theEnd = false;
@@ -459,7 +456,6 @@ namespace horaire
                                     StreamReader sr = new StreamReader(fs);
 
                                     string target = System.IO.Path.Combine(Destination, fi.Name);
-                                    FileInfo fnew = new FileInfo(target);
                                     StreamWriter sw = new StreamWriter(target, false, System.Text.Encoding.Default);
 
                                     for (int i = 0; i < this.CBPlace.SelectedIndex * 9; i++)
@@ -597,7 +593,6 @@ namespace horaire
                             srLoc.Close();
                             sW2.Close();
 
-                            FileInfo f = new FileInfo(System.IO.Path.Combine(Destination, liste_employes));
                             FileInfo f2 = new FileInfo(System.IO.Path.Combine(Destination, liste_employes + "_temp"));
                             f2.CopyTo(System.IO.Path.Combine(Destination, liste_employes), true);
                             f2.Delete();
