@@ -1369,14 +1369,14 @@ namespace horaire {
                                         }
                                         if (!eof)
                                         {
-                                            float rr = 0f;
+                                            float dayTotal = 0f;
                                             for (int k = 0; k < 3; k++)
                                             {
-                                                rr = rr + frmParent.emp[l].TabHourDayN[i, j, k];
+                                                dayTotal = dayTotal + frmParent.emp[l].TabHourDayN[i, j, k];
                                             }
                                             // The sum of the three slots of this place is written
                                             // to the daily cell before CalcHoursDaily is called.
-                                            frmParent.CaseHDaily[l, j].Text = rr.ToString();
+                                            frmParent.CaseHDaily[l, j].Text = dayTotal.ToString();
                                             frmParent.CalcHoursDaily(l, j);
                                             // Start and stop lines are read without a null check.
                                             // A file that holds the hours lines of a place must
@@ -1592,12 +1592,12 @@ namespace horaire {
                                             }
                                             if (!eof)
                                             {
-                                                float rr = 0f;
+                                                float dayTotal = 0f;
                                                 for (int k = 0; k < 3; k++)
                                                 {
-                                                    rr = rr + frmParent.emp[l].TabHourDayN[i, j, k];
+                                                    dayTotal = dayTotal + frmParent.emp[l].TabHourDayN[i, j, k];
                                                 }
-                                                frmParent.CaseHDaily[l, j].Text = rr.ToString();
+                                                frmParent.CaseHDaily[l, j].Text = dayTotal.ToString();
                                                 frmParent.CalcHoursDaily(l, j);
                                                 for (int k = 0; k < 3; k++)
                                                 {
@@ -1874,12 +1874,12 @@ namespace horaire {
                                     }
                                     if (!eof)
                                     {
-                                        float rr = 0f;
+                                        float dayTotal = 0f;
                                         for (int k = 0; k < 3; k++)
                                         {
-                                            rr = rr + frmParent.emp[this.k].TabHourDayN[i, j, k];
+                                            dayTotal = dayTotal + frmParent.emp[this.k].TabHourDayN[i, j, k];
                                         }
-                                        frmParent.CaseHDaily[this.k, j].Text = rr.ToString();
+                                        frmParent.CaseHDaily[this.k, j].Text = dayTotal.ToString();
                                         frmParent.CalcHoursDaily(this.k, j);
                                         for (int k = 0; k < 3; k++)
                                         {
