@@ -8,11 +8,11 @@ namespace horaire
         public string ID;
         public string STATUSNAME;
         public double STATUSRATE;
-        public Employee_status(string _ID, string _SN, double _SR)
+        public Employee_status(string id, string statusName, double statusRate)
         {
-            ID = _ID;
-            STATUSNAME = _SN;
-            STATUSRATE = _SR;
+            ID = id;
+            STATUSNAME = statusName;
+            STATUSRATE = statusRate;
         }
     }
 
