@@ -116,10 +116,10 @@ namespace horaire
         {
             DataView dv;
 
-            DataGridViewButtonColumn DGVBtnCol;
-            DataGridViewButtonColumn DGVBtnCol1;
-            DataGridViewButtonColumn DGVBtnCol2;
-            DataGridViewButtonColumn DGVBtnCol4;
+            DataGridViewButtonColumn DGVBtnColX;
+            DataGridViewButtonColumn DGVBtnColR;
+            DataGridViewButtonColumn DGVBtnColS;
+            DataGridViewButtonColumn DGVBtnColM;
 
             // Create a new DataTable named Listing.
             dsList.Tables.Add("Listing");
@@ -131,51 +131,51 @@ namespace horaire
             DataColumn cols_hp = new DataColumn();
             DataGridViewCheckBoxColumn DGVChkCol = new DataGridViewCheckBoxColumn();
 
-            DGVBtnCol = new DataGridViewButtonColumn();
-            DGVBtnCol.HeaderText = "X";
-            DGVBtnCol.Text = "X";
-            DGVBtnCol.Name = "X";
-            DGVBtnCol.Width = BTColWidth;
-            DGVBtnCol.UseColumnTextForButtonValue = true;
-            DGVBtnCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            DGVBtnColX = new DataGridViewButtonColumn();
+            DGVBtnColX.HeaderText = "X";
+            DGVBtnColX.Text = "X";
+            DGVBtnColX.Name = "X";
+            DGVBtnColX.Width = BTColWidth;
+            DGVBtnColX.UseColumnTextForButtonValue = true;
+            DGVBtnColX.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
-            DGVBtnCol1 = new DataGridViewButtonColumn();
-            DGVBtnCol1.HeaderText = "R";
-            DGVBtnCol1.Name = "R";
-            DGVBtnCol1.Text = "R";
-            DGVBtnCol1.Width = BTColWidth;
-            DGVBtnCol1.UseColumnTextForButtonValue = true;
-            DGVBtnCol1.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            DGVBtnColR = new DataGridViewButtonColumn();
+            DGVBtnColR.HeaderText = "R";
+            DGVBtnColR.Name = "R";
+            DGVBtnColR.Text = "R";
+            DGVBtnColR.Width = BTColWidth;
+            DGVBtnColR.UseColumnTextForButtonValue = true;
+            DGVBtnColR.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
-            DGVBtnCol2 = new DataGridViewButtonColumn();
-            DGVBtnCol2.HeaderText = "S";
-            DGVBtnCol2.Name = "S";
-            DGVBtnCol2.Text = "S";
-            DGVBtnCol2.Width = BTColWidth;
-            DGVBtnCol2.UseColumnTextForButtonValue = true;
-            DGVBtnCol2.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            DGVBtnColS = new DataGridViewButtonColumn();
+            DGVBtnColS.HeaderText = "S";
+            DGVBtnColS.Name = "S";
+            DGVBtnColS.Text = "S";
+            DGVBtnColS.Width = BTColWidth;
+            DGVBtnColS.UseColumnTextForButtonValue = true;
+            DGVBtnColS.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
             DGVChkCol.HeaderText = "K";
             DGVChkCol.Width = BTColWidth;
             DGVChkCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
-            DGVBtnCol4 = new DataGridViewButtonColumn();
-            DGVBtnCol4.HeaderText = "M";
-            DGVBtnCol4.Name = "M";
-            DGVBtnCol4.Text = "M";
-            DGVBtnCol4.Width = BTColWidth;
-            DGVBtnCol4.UseColumnTextForButtonValue = true;
-            DGVBtnCol4.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            DGVBtnColM = new DataGridViewButtonColumn();
+            DGVBtnColM.HeaderText = "M";
+            DGVBtnColM.Name = "M";
+            DGVBtnColM.Text = "M";
+            DGVBtnColM.Width = BTColWidth;
+            DGVBtnColM.UseColumnTextForButtonValue = true;
+            DGVBtnColM.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
-            DGVBtnCol1.UseColumnTextForButtonValue = true;
-            DGVBtnCol2.UseColumnTextForButtonValue = true;
-            DGVBtnCol4.UseColumnTextForButtonValue = true;
+            DGVBtnColR.UseColumnTextForButtonValue = true;
+            DGVBtnColS.UseColumnTextForButtonValue = true;
+            DGVBtnColM.UseColumnTextForButtonValue = true;
             // This add order fixes positions 0..4 that DGVColBTDel, DGVColBTPRM, DGVColBTPRW and
             // DGVColBTSM point to.
-            DGVList.Columns.Add(DGVBtnCol);
-            DGVList.Columns.Add(DGVBtnCol1);
-            DGVList.Columns.Add(DGVBtnCol2);
-            DGVList.Columns.Add(DGVBtnCol4);
+            DGVList.Columns.Add(DGVBtnColX);
+            DGVList.Columns.Add(DGVBtnColR);
+            DGVList.Columns.Add(DGVBtnColS);
+            DGVList.Columns.Add(DGVBtnColM);
             DGVList.Columns.Add(DGVChkCol);
             //Create  Columns
             for (int i = 0; i < 7; i++)
