@@ -255,7 +255,7 @@ namespace horaire
             {
                 // Recovers the day index from the grid name "DGVDay|c" set in FnInitLayout;
                 // renaming the grids breaks this parse.
-                string TabID = ((DataGridView)sender).Name.ToString();
+                string TabID = ((DataGridView)sender).Name;
                 string[] Tabz = TabID.Split('|');
                 int d = int.Parse(Tabz[1]);
 
