@@ -549,14 +549,7 @@ namespace horaire
 							{
 								date += " ";
 							}
-							text = string.Concat(new string[]
-							{
-								"\r\n",
-								date,
-								":",
-								this.tabDayLbl[i].Substring(0, 2),
-								":"
-							});
+							text = "\r\n" + date + ":" + this.tabDayLbl[i].Substring(0, 2) + ":";
 							// The merged line always shows the primary place label, even when a
 							// slot's times come from another place.
 							if (this.lbl[frmParent.emp[k].PrimaryPlace].Length > 0)
