@@ -31,7 +31,7 @@ namespace horaire
             this.BTOK = new System.Windows.Forms.Button();
             this.BTTest = new System.Windows.Forms.Button();
             this.BTModif = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BTDefault = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // TLPMail
@@ -93,15 +93,15 @@ namespace horaire
             this.BTModif.UseVisualStyleBackColor = true;
             this.BTModif.Click += new System.EventHandler(this.BTModif_Click);
             // 
-            // button1
+            // BTDefault
             // 
-            this.button1.Location = new System.Drawing.Point(242, 376);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(117, 23);
-            this.button1.TabIndex = 4;
-            this.button1.Text = "Valeurs par défaut";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BTDefault.Location = new System.Drawing.Point(242, 376);
+            this.BTDefault.Name = "BTDefault";
+            this.BTDefault.Size = new System.Drawing.Size(117, 23);
+            this.BTDefault.TabIndex = 4;
+            this.BTDefault.Text = "Valeurs par défaut";
+            this.BTDefault.UseVisualStyleBackColor = true;
+            this.BTDefault.Click += new System.EventHandler(this.BTDefault_Click);
             // 
             // FrmMailCfg
             // 
@@ -109,7 +109,7 @@ namespace horaire
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(414, 411);
             this.ControlBox = false;
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.BTDefault);
             this.Controls.Add(this.BTModif);
             this.Controls.Add(this.BTTest);
             this.Controls.Add(this.BTOK);
@@ -136,6 +136,6 @@ namespace horaire
         internal System.Windows.Forms.CheckBox CKBSSL;
         private System.Windows.Forms.Button BTTest;
         private System.Windows.Forms.Button BTModif;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BTDefault;
     }
 }

@@ -159,7 +159,7 @@ namespace horaire
             CKBSSL.Enabled = true;
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void BTDefault_Click(object sender, System.EventArgs e)
         {
             frmParent.MyEmail.reinitconfig();
 
